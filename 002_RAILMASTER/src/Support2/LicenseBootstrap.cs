@@ -1,0 +1,9 @@
+namespace Support2
+{
+    class LicenseBootstrap
+    {
+        public LicenseBootstrap()
+        {
+        }
+    }
+}
