@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Support;
 
@@ -71,6 +72,21 @@ namespace LorroRex
         protected Binary TimingSeven;
 
         /// <summary>
+        /// The injector window names the fields by their short names (RAILMASTER.IxdalinTestsNames, "k" for
+        /// the version); SetData, GetData, GetMinValue and GetMaxValue take them for the long names below.
+        /// </summary>
+        private static readonly Dictionary<string, string> LongNames = new Dictionary<string, string> {
+            { "EM", "Range" }, { "LL", "Length" }, { "VL", "VerticalSteps" }, { "VE", "SensorElement" }, { "VE2", "SensorElement2" },
+            { "KEM", "CombinedRange" }, { "VE3", "SensorElement3" }, { "ISA", "Isolator" }, { "TP4", "LLITpye" }, { "TP2", "LDM" },
+            { "TP6", "HLM" }, { "TP7", "ElectronicsCode" }, { "k", "VersionBits" } };
+
+        private static string LongName(string FieldName)
+        {
+            string Name;
+            return FieldName != null && LongNames.TryGetValue(FieldName, out Name) ? Name : FieldName;
+        }
+
+        /// <summary>
         /// Tries to set code
         /// </summary>
         /// <param name="Code"></param>
@@ -96,10 +112,11 @@ namespace LorroRex
         /// <exception cref="ArgumentException">FieldName is invalid or given field is not available (TimingSix for example) or FieldValue is invalid</exception>
         public void SetData(string FieldName, int FieldValue)
         {
-            // Names are matched exactly and case-sensitively, so callers must spell them as in
-            // these case labels, "LLITpye" included. "VersionBits" has no case here. The version
+            // Names (these case labels, "LLITpye" included, or a short name of LongNames) are matched
+            // exactly and case-sensitively. "VersionBits" ("k") has no case here. The version
             // field can be read through GetData but not written by name; that name falls to the
             // default and throws.
+            FieldName = LongName(FieldName);
             switch (FieldName)
             {
                 //Set range
@@ -238,6 +255,7 @@ namespace LorroRex
         {
             int FieldValue;
             // Accepts one name more than SetData: "VersionBits", which reads KeyLevel.
+            FieldName = LongName(FieldName);
             switch (FieldName)
             {
                 case "VersionBits":
@@ -363,6 +381,7 @@ namespace LorroRex
             int MinValue;
             // Keep this case list in step with GetData and GetMaxValue, so a name accepted by one
             // is accepted by all.
+            FieldName = LongName(FieldName);
             switch (FieldName)
             {
                 case "VersionBits":
@@ -486,6 +505,7 @@ namespace LorroRex
             int MaxValue;
             // Throws ArgumentException for the same unknown names and missing fields as
             // GetMinValue, although the summary lists no exception.
+            FieldName = LongName(FieldName);
             switch (FieldName)
             {
                 case "VersionBits":

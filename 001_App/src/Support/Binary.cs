@@ -11,7 +11,7 @@ namespace Support
         /// <summary>
         /// Unterstütze Datenformate
         /// </summary>
-        public enum DataFormat : byte { SIGNED = 0, UNSIGNED = 1 }
+        public enum DataFormat : byte { SIGNED = 0, UNSIGNED = 1, Power2 = SIGNED, Unsigned = UNSIGNED }
 
         #region Attributes
         private DataFormat _Format;

@@ -48,14 +48,14 @@ namespace App.States
             int TestValue;
             for (int i = BitReader.mr(1); i < BitReader.mr(7); i += BitReader.mr(2)) //Hier entsteht das erste BitArray zur Basis 32
             {
-                TestValue = StringResources.mo(28127).IndexOf(Code[i]);
+                TestValue = Alphabet.IndexOf(Code[i]);
                 if (TestValue == -1) return LorroRex.EnteredCodeInfo.Ungueltige_Zeichen_im_Code;
                 m_BitVector.Write(BitReader.mr(6) * i, BitReader.mr(6), (byte)TestValue);
             }
 
             for (int i = BitReader.mr(1); i < BitReader.mr(2); i += BitReader.mr(2)) //Auch hier das zweite BitArray zur Basis 32
             {
-                TestValue = StringResources.mo(28127).IndexOf(Code[((BitReader.mr(7) + i))]);
+                TestValue = Alphabet.IndexOf(Code[((BitReader.mr(7) + i))]);
                 if (TestValue == -1) return LorroRex.EnteredCodeInfo.Ungueltige_Zeichen_im_Code;
                 m_BitVector2.Write(BitReader.mr(6) * i, BitReader.mr(6), (byte)TestValue);
             }
@@ -97,11 +97,11 @@ namespace App.States
 
             for (int i = BitReader.mr(1); i < BitReader.mr(7); i += BitReader.mr(2))
             {
-                Code += StringResources.mo(28158)[m_BitVector.Read(BitReader.mr(6) * i, BitReader.mr(6))];
+                Code += Alphabet[m_BitVector.Read(BitReader.mr(6) * i, BitReader.mr(6))];
             }
             for (int i = BitReader.mr(1); i < BitReader.mr(2); i += BitReader.mr(2))
             {
-                Code += StringResources.mo(28158)[m_BitVector2.Read(BitReader.mr(6) * i, BitReader.mr(6))];
+                Code += Alphabet[m_BitVector2.Read(BitReader.mr(6) * i, BitReader.mr(6))];
             }
             return Code;
         }

@@ -43,7 +43,7 @@ namespace App.States
             Code = Code.ToUpper();
             for (int i = BitReader.mr(1); i < BitReader.mr(7); i += BitReader.mr(2)) //Hier entsteht das BitArray zur Basis 32
             {
-                int TestValue = StringResources.mo(28004).IndexOf(Code[i]);
+                int TestValue = Alphabet.IndexOf(Code[i]);
                 if (TestValue == -1) return LorroRex.EnteredCodeInfo.Ungueltige_Zeichen_im_Code;
                 m_BitVector.Write(BitReader.mr(6) * i, BitReader.mr(6), (byte)TestValue);
             }
@@ -77,7 +77,7 @@ namespace App.States
 
             for (int i = BitReader.mr(1); i < BitReader.mr(7); i += BitReader.mr(2))
             {
-                Code += StringResources.mo(27783)[m_BitVector.Read(BitReader.mr(6) * i, BitReader.mr(6))];
+                Code += Alphabet[m_BitVector.Read(BitReader.mr(6) * i, BitReader.mr(6))];
             }
             return Code;
         }

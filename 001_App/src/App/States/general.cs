@@ -25,7 +25,7 @@ namespace App.States
     /// <summary>
     /// Zusatzfunktionen
     /// </summary>
-    abstract class BitChecker
+    abstract partial class BitChecker
     {
         /// <summary>
         /// Gleich wie Binary And
