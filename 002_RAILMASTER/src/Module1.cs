@@ -1,10 +1,12 @@
 class Module1
 {
     /// <summary>
-    /// Empty entry point; running this assembly directly does nothing at all.
+    /// Entry point: runs the main window.
     /// </summary>
+    [System.STAThread]
     static void Main()
     {
-      
+        System.Windows.Forms.Application.EnableVisualStyles();
+        System.Windows.Forms.Application.Run(new RAILMASTER.Form1());
     }
 }

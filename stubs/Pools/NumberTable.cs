@@ -14,6 +14,6 @@ namespace Support2
         public static float GetFloat(int id) { return id; }
         public static float GetSingle(int id) { return id; }
         public static double GetDouble(int id) { return id; }
-        public static double GetReal(int id) { return id; }
+        public static float GetReal(int id) { return id; }
     }
 }

@@ -68,11 +68,11 @@ namespace Connections
                 lock (((System.Collections.ICollection)TxBuffer).SyncRoot)
                 {
                     DataToTransmit = TxBuffer.Dequeue();
-                    dati_comando_oneshot[(num_ev - 1) % NumberTable.dcn(0)].Num = num_ev - 1;
+                    dati_comando_oneshot[(num_ev - 1) % 50].Num = num_ev - 1;
                     // The command text is recovered by skipping the header and trailer, which
                     // together make up NumberTable.dcn(8) bytes.
-                    dati_comando_oneshot[(num_ev - 1) % NumberTable.dcn(0)].Text = Encoding.ASCII.GetString(DataToTransmit.TxCommand, NumberTable.dcn(7), DataToTransmit.TxCommand.Length - NumberTable.dcn(8));
-                    dati_comando_oneshot[(num_ev - 1) % NumberTable.dcn(0)].evaso = false;
+                    dati_comando_oneshot[(num_ev - 1) % 50].Text = Encoding.ASCII.GetString(DataToTransmit.TxCommand, NumberTable.dcn(7), DataToTransmit.TxCommand.Length - NumberTable.dcn(8));
+                    dati_comando_oneshot[(num_ev - 1) % 50].evaso = false;
                     return true;
                 }
             }

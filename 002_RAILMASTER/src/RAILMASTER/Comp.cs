@@ -378,7 +378,7 @@ namespace RAILMASTER
 
                             }
                         }
-                        FileInfo info = new FileInfo(Main.Instance.FolderProfile + System.IO.Path.DirectorySeparatorChar + fileToCompress.Name + ".gz");
+                        FileInfo info = new FileInfo(fileToCompress.FullName + ".gz");
                         Console.WriteLine($"Compressed {fileToCompress.Name} from {fileToCompress.Length.ToString()} to {info.Length.ToString()} bytes.");
                     }
                 }

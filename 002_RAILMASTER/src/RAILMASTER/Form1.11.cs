@@ -449,7 +449,7 @@ namespace RAILMASTER
         //exit from form1
         private void OnFormClosing(object sender, FormClosingEventArgs e)
         {
-            LicenseManager license = new LicenseManager();
+            Support2.LicenseManager license = new Support2.LicenseManager();
             license.UpdateLastExecution();
             ResetLicenseFileAttributes();
 

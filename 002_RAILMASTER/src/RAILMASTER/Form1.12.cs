@@ -1,32 +1,16 @@
 namespace RAILMASTER
 {
     using Connections;
-    using DataBaseLN;
     using Dundas.Gauges.WinControl;
     using log4net;
     using log4net.Config;
     using log4net.Core;
     using Microsoft.Win32;
-    using PacketLNLib;
-    using TorteviaBC;
-    using TorteviaLicence;
-    using RAILMASTER.Macchine;
-    using RAILMASTER.Objects;
-    using RAILMASTER.Schermate_Semiautomatica;
-    using RAILMASTER.source;
-    using RAILMASTER.source.Configurazioni;
-    using RAILMASTER.source.Debug;
-    using RAILMASTER.source.Elementi;
-    using RAILMASTER.source.LN;
-    using RAILMASTER.source.TRST_FILE.SPECIFICHE;
-    using RAILMASTER.source.TRST_FILE_L;
-    using SolidArrowEditor.Model;
     using Support2;
     using System.Data;
     using System.IO.Ports;
     using System.Management;
     using System.Windows.Forms;
-    using TRACKLib.Settaggi;
 
     public partial class Form1 : Form, CommunicationMember
     {

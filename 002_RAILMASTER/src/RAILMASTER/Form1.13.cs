@@ -17,9 +17,7 @@ using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting;
 using System.Windows.Forms.VisualStyles;
 using Connections;
-using Microsoft.Reporting.WinForms;
 using System.IO.Compression;
-using Db4objects.Db4o;
 using System.Xml.Linq;
 
 

@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Drawing.Printing;
 using System.Text;
 using System.Windows.Forms;
-using DAL;
 using log4net;
 using Connections;
-using Settings = RAILMASTER_C.Properties.Settings;
-using Errori;
 using Support2;
 
 namespace RAILMASTER

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using CommonFunctions;
 using Connections;
 using log4net;
 
@@ -143,6 +142,8 @@ namespace RAILMASTER
             public string SCV_SlopeMultiplier;
 
             public string VacuumPressure;
+            public string RegSwitchX;
+            public float NominalCurrent;
             
 		}
 
@@ -307,6 +308,8 @@ namespace RAILMASTER
             public string impedenza;
 
             public string capacita;
+
+            public int ytime;
 
         }
 

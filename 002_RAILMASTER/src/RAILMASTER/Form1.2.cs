@@ -44,7 +44,7 @@ namespace RAILMASTER
 
             ConfigState = 0;
             var mstr = "";
-            var Lman = new LicenseManager();
+            var Lman = new Support2.LicenseManager();
             if (Lman.IsEnabled())
             {
                 ConfigState = 2;
@@ -61,7 +61,7 @@ namespace RAILMASTER
                     // LICENZA_CODER, LICENZA_C3I and the QR fields. When the license manager is
                     // disabled or no license is found, they keep their prior values.
                     LoadLicenseData();
-                    if (Lman.IsActivated(true, LicenseManager.LicenseCode))
+                    if (Lman.IsActivated(true, Support2.LicenseManager.LicenseCode))
                     {
                         if (remainingDays == 0)
                         {
@@ -444,7 +444,7 @@ namespace RAILMASTER
         /// </summary>
         private void LoadLicenseData()
         {
-            DataLicense license = new LicenseManager().LoadLicense();
+            DataLicense license = new Support2.LicenseManager().LoadLicense();
 
             VERSIONE_LICENZA = 4;
             LICENZA_MATRICOLA = license.Code;

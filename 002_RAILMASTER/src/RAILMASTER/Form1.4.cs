@@ -7,7 +7,6 @@ using System.Net;
 using System.Diagnostics;
 using System.Xml;
 using Support2;
-using Dundas;
 using Dundas.Gauges.WinControl;
 using log4net;
 
@@ -216,6 +215,7 @@ namespace RAILMASTER
 
         private void UpdateTitle()
         {
+            string buf;
             if (ConfigState == 1)
             {
                 LicenseManager lm = new LicenseManager();

@@ -3,13 +3,12 @@ using System.Windows.Forms;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Diagnostics;
-using RAILMASTER.Connections;
+using Connections;
 using System.Data.SqlClient;
 using System.Management;
 using System.Data.OleDb;
 using Dundas.Gauges.WinControl;
 using log4net;
-using FileOperations;
 using System.Text.RegularExpressions;
 using System.Data.Linq;
 using System.Xml.Serialization;
@@ -168,12 +167,12 @@ namespace RAILMASTER
                             // case sensitive.
                             if (data[1].ToUpper() == "ENABLED")
                             {
-                                ELSANEX_SENSOR = true;
+                                CODITEC_SENSOR = true;
                                 ToolsMenuItem.Checked = true;
                             }
                             else
                             {
-                                ELSANEX_SENSOR = false;
+                                CODITEC_SENSOR = false;
                                 ToolsMenuItem.Checked = false;
                             }
                             break;
@@ -420,7 +419,7 @@ namespace RAILMASTER
                         {
                             // Slot index is Num modulo 50, e.g. Num 73 goes to slot 23, so the
                             // one-shot table needs 50 entries.
-                            lanCommunication.dati_comando_oneshot[Num % 50].rx = s;
+                            lanCommunication.dati_comando_oneshot[Num % 50].Reply = s;
                             lanCommunication.dati_comando_oneshot[Num % 50].evaso = true;
                             numero_com_oneshot_ricevuta = Num % 50;
                         }
@@ -428,7 +427,7 @@ namespace RAILMASTER
                         {
                             // Num is used without the modulo here, so the cyclic table needs an
                             // entry for every Num the board sends.
-                            lanCommunication.dati_comando_ciclico[Num].rx = s;
+                            lanCommunication.dati_comando_ciclico[Num].Reply = s;
                             lanCommunication.dati_comando_ciclico[Num].evaso = true;
                             numero_com_ciclico_ricevuta = Num;
                         }
@@ -449,13 +448,13 @@ namespace RAILMASTER
                         if (s.Substring(0, 1) != "PG")
                         {
                             // Same handling as the LAN branch, applied to the serial connection.
-                            backupConnection.dati_comando_oneshot[Num % 50].rx = s;
+                            backupConnection.dati_comando_oneshot[Num % 50].Reply = s;
                             backupConnection.dati_comando_oneshot[Num % 50].evaso = true;
                             numero_com_oneshot_ricevuta = Num % 50;
                         }
                         else
                         {
-                            backupConnection.dati_comando_ciclico[Num].rx = s;
+                            backupConnection.dati_comando_ciclico[Num].Reply = s;
                             backupConnection.dati_comando_ciclico[Num].evaso = true;
                             numero_com_ciclico_ricevuta = Num;
                         }

@@ -6,12 +6,10 @@ using System.Windows.Forms;
 using log4net;
 using System.Media;
 using Microsoft.Win32;
-using CryptoLib;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Management;
 using System.ComponentModel.Design.Serialization;
-using Rabotti_BC;
 using System.Xml.Serialization;
 using Support2;
 

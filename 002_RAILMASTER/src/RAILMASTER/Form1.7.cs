@@ -8,13 +8,10 @@ using System.Xml.Serialization;
 using System.Runtime;
 using System.Data.SqlClient;
 using System.Data.Linq;
-using Tortevia_BC;
 using RAILMASTER.Properties;
-using Db4objects.Db4o;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Dundas.Gauges.WinControl;
-using CryptoLib;
 using Connections;
 using System.Management;
 using Support2;
@@ -237,7 +234,7 @@ namespace RAILMASTER
 							PrintLog("EXCEPTION: " + ex.Message);
 						}
 						
-						float pRESSIONE_INPUT_POMPA = PRESSIONE_INPUT_POMPA;
+						float pRESSIONE_INPUT_POMPA = (float)PRESSIONE_INPUT_POMPA;
 						// Inside the window the label stays gold. Outside it, visibility flips on
 						// every call, so the label blinks at the refresh rate.
 						if (pRESSIONE_INPUT_POMPA > num2 && pRESSIONE_INPUT_POMPA < num3)

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Connections;
+using FTD2XX_NET;
 using Support2;
 
 namespace RAILMASTER
@@ -507,7 +508,7 @@ namespace RAILMASTER
 								}
 								else
 								{
-									this.PrintLogError(ResourceLookup.GetString(44624));
+									PrintLogError(ResourceLookup.GetString(44624));
 									MessageBox.Show(ResourceLookup.GetString(44671), ResourceLookup.GetString(44645), (MessageBoxButtons)NumberTable.dcn(1), (MessageBoxIcon)NumberTable.dcn(TIMEOUT_MSG_TICKET));
 								}
 							}
@@ -517,7 +518,7 @@ namespace RAILMASTER
 			}
 			catch (Exception ex)
 			{
-				this.PrintLogError(ResourceLookup.GetString(44691) + ex.Message);
+				PrintLogError(ResourceLookup.GetString(44691) + ex.Message);
 			}
 		}
 
@@ -708,7 +709,7 @@ namespace RAILMASTER
 						Form1.fase_coder = "";
 						this.CoderPort.Write(Form1.Conn_C3I.Tables.amq, NumberTable.dcn(1), Form1.Conn_C3I.Tables.amq.Length);
 						string sent = string.Join(ResourceLookup.GetString(44943), Form1.Conn_C3I.Tables.amq.Select<byte, string>(Form1.ByteFormatter.Instance.FormatWithPattern).ToArray<string>());
-						this.PrintLogDebug(ResourceLookup.GetString(44937) + sent);
+						PrintLogDebug(ResourceLookup.GetString(44937) + sent);
 					}
 					else if (text == ResourceLookup.GetString(44947))
 					{
@@ -774,7 +775,7 @@ namespace RAILMASTER
 			}
 			catch (Exception ex)
 			{
-				this.PrintLogError(ResourceLookup.GetString(45040) + ex.Message);
+				PrintLogError(ResourceLookup.GetString(45040) + ex.Message);
 			}
 		}
 	}

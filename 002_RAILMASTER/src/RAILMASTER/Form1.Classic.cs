@@ -349,7 +349,7 @@ namespace RAILMASTER
         
  /// <summary>
  /// Clamps the measured response time into the c3i_tim range, shows the deviation for the injector
- /// under test, and builds the code for injector b through delphicoding.nf. ILLEGAL_RT is reset on
+ /// under test, and builds the code for injector b through delphicoding.EncodeEntryFromValues. ILLEGAL_RT is reset on
  /// each call; CODING_IMPOSSIBLE is only ever set here, never cleared.
  /// </summary>
  private void ApplyResponseTiming(int b, int corrente)
@@ -490,100 +490,100 @@ namespace RAILMASTER
                     if (this.textBox1.Text.Length < 36)
                     {
                        
-                        Form1.delphicoding.nc[b].pg = 0;
-                        Form1.delphicoding.nc[b].pf = Form1.datiiniettore[b].CheckSum_M;
-                        Form1.delphicoding.nc[b].ph = 0;
-                        Form1.delphicoding.nc[b].pi = 0;
-                        Form1.delphicoding.nc[b].pj = 0;
-                        Form1.delphicoding.nc[b].pk = 0;
-                        Form1.delphicoding.nc[b].pl = 0;
-                        Form1.delphicoding.nc[b].pm = 0;
-                        Form1.delphicoding.nc[b].pn = 0;
-                        Form1.delphicoding.nc[b].po = 0;
+                        Form1.delphicoding.Entries[b].ComponentA = 0;
+                        Form1.delphicoding.Entries[b].Form = Form1.datiiniettore[b].CheckSum_M;
+                        Form1.delphicoding.Entries[b].ComponentB = 0;
+                        Form1.delphicoding.Entries[b].ComponentC = 0;
+                        Form1.delphicoding.Entries[b].ComponentD = 0;
+                        Form1.delphicoding.Entries[b].ComponentE = 0;
+                        Form1.delphicoding.Entries[b].ComponentF = 0;
+                        Form1.delphicoding.Entries[b].ComponentG = 0;
+                        Form1.delphicoding.Entries[b].ComponentH = 0;
+                        Form1.delphicoding.Entries[b].ComponentI = 0;
                     }
                     break;
                 case 1:
                     if (this.textBox2.Text.Length < 36)
                     {
                        
-                        Form1.delphicoding.nc[b].pg = 0;
-                        Form1.delphicoding.nc[b].pf = Form1.datiiniettore[b].CheckSum_M;
-                        Form1.delphicoding.nc[b].ph = 0;
-                        Form1.delphicoding.nc[b].pi = 0;
-                        Form1.delphicoding.nc[b].pj = 0;
-                        Form1.delphicoding.nc[b].pk = 0;
-                        Form1.delphicoding.nc[b].pl = 0;
-                        Form1.delphicoding.nc[b].pm = 0;
-                        Form1.delphicoding.nc[b].pn = 0;
-                        Form1.delphicoding.nc[b].po = 0;
+                        Form1.delphicoding.Entries[b].ComponentA = 0;
+                        Form1.delphicoding.Entries[b].Form = Form1.datiiniettore[b].CheckSum_M;
+                        Form1.delphicoding.Entries[b].ComponentB = 0;
+                        Form1.delphicoding.Entries[b].ComponentC = 0;
+                        Form1.delphicoding.Entries[b].ComponentD = 0;
+                        Form1.delphicoding.Entries[b].ComponentE = 0;
+                        Form1.delphicoding.Entries[b].ComponentF = 0;
+                        Form1.delphicoding.Entries[b].ComponentG = 0;
+                        Form1.delphicoding.Entries[b].ComponentH = 0;
+                        Form1.delphicoding.Entries[b].ComponentI = 0;
                     }
                     break;
                 case 2:
                     if (this.textBox3.Text.Length < 36)
                     {
-                        Form1.delphicoding.nc[b].pg = 0;
-                        Form1.delphicoding.nc[b].pf = Form1.datiiniettore[b].CheckSum_M;
-                        Form1.delphicoding.nc[b].ph = 0;
-                        Form1.delphicoding.nc[b].pi = 0;
-                        Form1.delphicoding.nc[b].pj = 0;
-                        Form1.delphicoding.nc[b].pk = 0;
-                        Form1.delphicoding.nc[b].pl = 0;
-                        Form1.delphicoding.nc[b].pm = 0;
-                        Form1.delphicoding.nc[b].pn = 0;
-                        Form1.delphicoding.nc[b].po = 0;
+                        Form1.delphicoding.Entries[b].ComponentA = 0;
+                        Form1.delphicoding.Entries[b].Form = Form1.datiiniettore[b].CheckSum_M;
+                        Form1.delphicoding.Entries[b].ComponentB = 0;
+                        Form1.delphicoding.Entries[b].ComponentC = 0;
+                        Form1.delphicoding.Entries[b].ComponentD = 0;
+                        Form1.delphicoding.Entries[b].ComponentE = 0;
+                        Form1.delphicoding.Entries[b].ComponentF = 0;
+                        Form1.delphicoding.Entries[b].ComponentG = 0;
+                        Form1.delphicoding.Entries[b].ComponentH = 0;
+                        Form1.delphicoding.Entries[b].ComponentI = 0;
                     }
                     break;
                 case 3:
                     if (this.textBox4.Text.Length < 36)
                     {
-                        Form1.delphicoding.nc[b].pg = 0;
-                        Form1.delphicoding.nc[b].pf = Form1.datiiniettore[b].CheckSum_M;
-                        Form1.delphicoding.nc[b].ph = 0;
-                        Form1.delphicoding.nc[b].pi = 0;
-                        Form1.delphicoding.nc[b].pj = 0;
-                        Form1.delphicoding.nc[b].pk = 0;
-                        Form1.delphicoding.nc[b].pl = 0;
-                        Form1.delphicoding.nc[b].pm = 0;
-                        Form1.delphicoding.nc[b].pn = 0;
-                        Form1.delphicoding.nc[b].po = 0;
+                        Form1.delphicoding.Entries[b].ComponentA = 0;
+                        Form1.delphicoding.Entries[b].Form = Form1.datiiniettore[b].CheckSum_M;
+                        Form1.delphicoding.Entries[b].ComponentB = 0;
+                        Form1.delphicoding.Entries[b].ComponentC = 0;
+                        Form1.delphicoding.Entries[b].ComponentD = 0;
+                        Form1.delphicoding.Entries[b].ComponentE = 0;
+                        Form1.delphicoding.Entries[b].ComponentF = 0;
+                        Form1.delphicoding.Entries[b].ComponentG = 0;
+                        Form1.delphicoding.Entries[b].ComponentH = 0;
+                        Form1.delphicoding.Entries[b].ComponentI = 0;
                     }
                     break;
                 case 4:
                     if (this.textBox5.Text.Length < 36)
                     {
                        
-                        Form1.delphicoding.nc[b].pg = 0;
-                        Form1.delphicoding.nc[b].pf = Form1.datiiniettore[b].CheckSum_M;
-                        Form1.delphicoding.nc[b].ph = 0;
-                        Form1.delphicoding.nc[b].pi = 0;
-                        Form1.delphicoding.nc[b].pj = 0;
-                        Form1.delphicoding.nc[b].pk = 0;
-                        Form1.delphicoding.nc[b].pl = 0;
-                        Form1.delphicoding.nc[b].pm = 0;
-                        Form1.delphicoding.nc[b].pn = 0;
-                        Form1.delphicoding.nc[b].po = 0;
+                        Form1.delphicoding.Entries[b].ComponentA = 0;
+                        Form1.delphicoding.Entries[b].Form = Form1.datiiniettore[b].CheckSum_M;
+                        Form1.delphicoding.Entries[b].ComponentB = 0;
+                        Form1.delphicoding.Entries[b].ComponentC = 0;
+                        Form1.delphicoding.Entries[b].ComponentD = 0;
+                        Form1.delphicoding.Entries[b].ComponentE = 0;
+                        Form1.delphicoding.Entries[b].ComponentF = 0;
+                        Form1.delphicoding.Entries[b].ComponentG = 0;
+                        Form1.delphicoding.Entries[b].ComponentH = 0;
+                        Form1.delphicoding.Entries[b].ComponentI = 0;
                     }
                     break;
                 case 5:
                     if (this.textBox6.Text.Length < 36)
                     {
-                        Form1.delphicoding.nc[b].pg = 0;
-                        Form1.delphicoding.nc[b].pf = Form1.datiiniettore[b].CheckSum_M;
-                        Form1.delphicoding.nc[b].ph = 0;
-                        Form1.delphicoding.nc[b].pi = 0;
-                        Form1.delphicoding.nc[b].pj = 0;
-                        Form1.delphicoding.nc[b].pk = 0;
-                        Form1.delphicoding.nc[b].pl = 0;
-                        Form1.delphicoding.nc[b].pm = 0;
-                        Form1.delphicoding.nc[b].pn = 0;
-                        Form1.delphicoding.nc[b].po = 0;
+                        Form1.delphicoding.Entries[b].ComponentA = 0;
+                        Form1.delphicoding.Entries[b].Form = Form1.datiiniettore[b].CheckSum_M;
+                        Form1.delphicoding.Entries[b].ComponentB = 0;
+                        Form1.delphicoding.Entries[b].ComponentC = 0;
+                        Form1.delphicoding.Entries[b].ComponentD = 0;
+                        Form1.delphicoding.Entries[b].ComponentE = 0;
+                        Form1.delphicoding.Entries[b].ComponentF = 0;
+                        Form1.delphicoding.Entries[b].ComponentG = 0;
+                        Form1.delphicoding.Entries[b].ComponentH = 0;
+                        Form1.delphicoding.Entries[b].ComponentI = 0;
                     }
                     break;
             }
           
             // The clamped corrente goes to nf together with this injector's correzione entries 6,
             // 7, 8 and 10 to 14.
-            string str = Form1.delphicoding.nf(b, corrente, this.correzione[b, 6], this.correzione[b, 7], this.correzione[b, 8], this.correzione[b, 10], this.correzione[b, 11], this.correzione[b, 12], this.correzione[b, 13], this.correzione[b, 14]);
+            string str = Form1.delphicoding.EncodeEntryFromValues(b, corrente, this.correzione[b, 6], this.correzione[b, 7], this.correzione[b, 8], this.correzione[b, 10], this.correzione[b, 11], this.correzione[b, 12], this.correzione[b, 13], this.correzione[b, 14]);
 
           
             // The nf result is discarded when the injector is marked. It becomes OFF PARAM if this
@@ -634,7 +634,7 @@ namespace RAILMASTER
 
        
  /// <summary>
- /// Builds the code through densocoding.pq from CodeType, PUNTI_DENSO, Calibration_Id and the
+ /// Builds the code through densocoding.BuildCode from CodeType, PUNTI_DENSO, Calibration_Id and the
  /// injector's corrections, or gives NO INFO when the injector is marked.
  /// </summary>
  private void GenerateDensoCode(int b)
@@ -655,7 +655,7 @@ namespace RAILMASTER
                     array[i] = this.correzione[b, i];
                 }
             
-                str = Form1.densocoding.pq(Form1.datiiniettore[b].CodeType, this.PUNTI_DENSO, Form1.datiiniettore[b].Calibration_Id, array);
+                str = Form1.densocoding.BuildCode(Form1.datiiniettore[b].CodeType, this.PUNTI_DENSO, Form1.datiiniettore[b].Calibration_Id, array);
             
                 Form1.datiiniettore[b].CODICE = str;
             }

@@ -3,9 +3,7 @@ using Dundas.Charting.WinControl;
 using Dundas.Gauges.WinControl;
 using log4net;
 using Microsoft.Win32;
-using Ormanager;
 using RAILMASTER.Properties;
-using Tortevia.BoardCommand;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -25,6 +23,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using FTD2XX_NET;
 
 namespace RAILMASTER
 {
@@ -49,38 +48,40 @@ namespace RAILMASTER
 
         public static string TIPO_MISURA = "";
         public static string STATO_CILINDRO = "PRONTO";
-        public static bool[] SENSORE_TR = new bool[2] { false, false };
-        public static string CPU_INFO;
-        public static string HDD_INFO;
-        public static string ID_INFO;
+        public static string TIPO_MISURA_INIETTORE = "FLUSSO CC";
+        public static string UNITA_MISURA = "[mm3/1000 colpi]";
+        public static bool[] SENSORE_TR = new bool[Support2.NumberTable.dcn(10)];
+        public static string CPU_INFO = "";
+        public static string HDD_INFO = "";
+        public static string ID_INFO = "";
         public static string[] MAC_COMPUTER = new string[2];
         public static bool COMUNICA_VIA_LAN = false;
 
 
 
-        public static string INTESTAZIONE;
+        public static string INTESTAZIONE = "";
 
         public static bool partenza_pid = false;
         public static int FASE_START = 0;
-        public static string MACHINE; //nome macchina
-        public static string LINGUA;  //linguaggio macchina
-        public static string RELEASE_PARAMETRI;
+        public static string MACHINE = Support2.ResourceLookup.GetString(88450); //nome macchina
+        public static string LINGUA = Support2.ResourceLookup.GetString(88457);  //linguaggio macchina
+        public static string RELEASE_PARAMETRI = "";
         public static int VER_C = 0;
-        public static string RELEASE_IXDALIN;
-        public static string RELEASE_DELPHI;
-        public static string RELEASE_DENSO;
-        public static string RELEASE_CATERPILLAR;
-        public static string RELEASE_SIEMENS;
+        public static string RELEASE_IXDALIN = "";
+        public static string RELEASE_DELPHI = "";
+        public static string RELEASE_DENSO = "";
+        public static string RELEASE_CATERPILLAR = "";
+        public static string RELEASE_SIEMENS = "";
 
      
-        public static string LOGIN;
+        public static string LOGIN = Support2.ResourceLookup.GetString(88501);
         public static bool cambiauser = false; //serve per dire se l'user è stato cambiato e quindi disabilitare i pulsanti allarmi.
         public static bool SIMULATORE = false;
         public static bool SIMULATORE_INJ = false;
-        public static bool BLOCCA_CODIFICA;
+        public static bool BLOCCA_CODIFICA = Support2.NumberTable.dcn(1) != 0;
         public static bool ANSWER_CONNESSO = false;  // settata a TRUE in Form ComSerial...
 
-        public static bool porta_coder_exist;
+        public static bool porta_coder_exist = Support2.NumberTable.dcn(1) != 0;
 
         public static bool QRCODER_CONNESSO = false;
         public static bool IICCODER_CONNESSO = false;
@@ -88,7 +89,7 @@ namespace RAILMASTER
         public static string iic_code = "0000";
         public static string IIC_CODER_VERSION;
         public static string IIC_SERIAL_NUMBER;
-        public static bool WAIT_IIC_RELEASE;
+        public static bool WAIT_IIC_RELEASE = Support2.NumberTable.dcn(2) != 0;
 
         public static float KDIV = 128.0F;
         public static int COMANDO_CICLICO_CODER = 0x30;
@@ -96,9 +97,13 @@ namespace RAILMASTER
         public static double ENCODER_MOTORE=0;
         public static double BATTUTE_BURETTA=0;
         public static int DEFAULT_BATTUTE=200;
+        /// <summary>
+        /// The burette counter starts from the same stroke count it shows when idle (DEFAULT_BATTUTE).
+        /// </summary>
+        public static int periodo_campionamento_burette { get { return DEFAULT_BATTUTE; } }
         public static bool TESTCOOLING_INCORSO= false;
-        static int TimerPhase;
-        public static bool LOGGA_PORTATE;
+        static int TimerPhase = Support2.NumberTable.dcn(1);
+        public static bool LOGGA_PORTATE = Support2.NumberTable.dcn(1) != 0;
         public static bool forza_stato_vacuum_on = false;
         public static bool forza_stato_vacuum_off = false;
         public static bool RICHIEDI_VELOCITA=false;
@@ -114,13 +119,13 @@ namespace RAILMASTER
         public static bool F7_DISABLED = false;
         public static bool F8_DISABLED = false;
 
-        public static int ticktick;
-        public static float DCYL;
-        public static int STROKES;
-        public static int CILINDRO_M;
+        public static int ticktick = Support2.NumberTable.dcn(1);
+        public static float DCYL = Support2.NumberTable.dnc(35);
+        public static int STROKES = Support2.NumberTable.dcn(8);
+        public static int CILINDRO_M = Support2.NumberTable.dcn(1);
 
-        public static double POSIZIONE_RIGA;
-        public static int INJ_FILTERMAX;
+        public static double POSIZIONE_RIGA = Support2.NumberTable.dnd(2);
+        public static int INJ_FILTERMAX = Support2.NumberTable.dcn(12);
 
         public static int MISURE_CILINDRO_NECESSARIE = 7;
         public static int MISURE_CILINDRO_ATTUALI = 0;
@@ -145,7 +150,7 @@ namespace RAILMASTER
         public const string USER_NAME = "DB_USER_PLACEHOLDER";
         public const string USER_PASSWORD = "DB_PASSWORD_PLACEHOLDER";
 
-        public static SqlConnectionStringBuilder StrBuilder;
+        public static SqlConnectionStringBuilder StrBuilder = new System.Data.SqlClient.SqlConnectionStringBuilder();
         
         
         
@@ -165,7 +170,7 @@ namespace RAILMASTER
 
 
         public static int iID_TelemetriaInizio = -1;
-        public static int[] iID_TestTestata = new int[6];
+        public static int[] iID_TestTestata = new int[Support2.NumberTable.dcn(10)];
         public static int iID_TestTestataPompa = -1;
         public static int iID_TelemCom2 = 0; // ID sottoelemento TELEMETRIA_COM2
         private bool coderFlagA;
@@ -193,12 +198,12 @@ namespace RAILMASTER
         public static SCHEDA_SENSORI scheda_sensori;
 
 
-        public static string comando_da_inviare; //variabile da settare quando al di fuori delle funzioni di test specifiche devo usare INVIA_COMANDO_NON_BLOCCANTE().
+        public static string comando_da_inviare = Support2.ResourceLookup.GetString(88498); //variabile da settare quando al di fuori delle funzioni di test specifiche devo usare INVIA_COMANDO_NON_BLOCCANTE().
 
 
         public static bool FAN1, FAN2, FAN3, FAN4; // fan settate da SchedaRisponde
 
-        public static INCT[] inct;
+        public static INCT[] inct = new INCT[Support2.NumberTable.dcn(54)];
         public static bool policies_verificate = false;
         public static POLICIES policies; //info sui counters della scheda.
 
@@ -214,28 +219,27 @@ namespace RAILMASTER
 
         public string risposta_seriale;
 
-        public static Form_Tec101 form_tec101;
-        public static FormTestPompa PumpTestForm;
-        public static FormTestIniettore InjectorTestForm;
-        public static FormTestFree FreeTestForm;
-        public static FormDiag DiagForm;
-        public static FormReports ReportsForm;
-        public static FormCreaTest fc;
-        public static FormTaratura ft;
-        public static FormTaraturaScheda fBoardSetting;
-        public static FormComs fboard;
-        public static FormAutoK formautok;
-        public static FormAttrezzaggioDenso fad;
+        public static Form_Tec101 form_tec101 = new Form_Tec101();
+        public static FormTestPompa PumpTestForm = new FormTestPompa();
+        public static FormTestIniettore InjectorTestForm = new FormTestIniettore();
+        public static FormTestFree FreeTestForm = new FormTestFree();
+        public static FormDiag DiagForm = new FormDiag();
+        public static FormReports ReportsForm = new FormReports();
+        public static FormCreaTest fc = new FormCreaTest();
+        public static FormTaratura ft = new FormTaratura();
+        public static FormComs fboard = new FormComs();
+        public static FormAutoK formautok = new FormAutoK();
+        public static FormAttrezzaggioDenso fad = new FormAttrezzaggioDenso();
 
-        public static FormNews fnews;
-        public static FormLicense formlicense;
-        public static FormFotoInstallazionePompa fip;
-        public static FormInjLimit formlimit;
-        public static FormTestBuretta formtestburetta;
-        public static FormAdjust formadjust;
+        public static FormNews fnews = new FormNews();
+        public static FormLicense formlicense = new FormLicense();
+        public static FormFotoInstallazionePompa fip = new FormFotoInstallazionePompa();
+        public static FormInjLimit formlimit = new FormInjLimit();
+        public static FormTestBuretta formtestburetta = new FormTestBuretta();
+        public static FormAdjust formadjust = new FormAdjust();
 
 
-        public static Support2.CodeGenerator Conn_C3I;
+        public static Support2.CodeGenerator Conn_C3I = new Support2.CodeGenerator();
 
 
         public int tick_coder;
@@ -250,32 +254,41 @@ namespace RAILMASTER
 
 
         // Per l'invio dei comandi coder
+        /// <summary>
+        /// Coder reply types (byte 4 of a coder frame). The coder's own values are not in the first
+        /// commit: these are distinct stand-in values, apart from 84 and 91 that ProcessReceivedFrame
+        /// handles itself.
+        /// </summary>
+        const byte ANSWERBACK = 1, ANSWER_HMI_AN = 2, ANSWER_AUTH = 3, RX_CALL_DLL = 4, CHANGEOVER_ALARM = 5;
+        const byte ICC_CODER_LICENSE = 6, ICC_CODER_TICKET = 7;
         public static int[] buffer_tempo_risposta = new int[] { 0, 0 };
         public static int BUFFER_TR_MAX = 5;
 
 
         public static bool vialibera_coder = false;
-        public static bool invia_comando_coder;
-        public static bool intercetta_risposta;
+        public static bool invia_comando_coder = Support2.NumberTable.dcn(1) != 0;
+        public static bool intercetta_risposta = Support2.NumberTable.dcn(1) != 0;
 
-        public static bool CODER_LICENZA_ERRATA;
-        public static string fase_coder;
+        public static bool CODER_LICENZA_ERRATA = Support2.NumberTable.dcn(1) != 0;
+        public static string fase_coder = Support2.ResourceLookup.GetString(88510);
 
-        public static string bytes_letti_dll;
+        public static string bytes_letti_dll = Support2.ResourceLookup.GetString(88494);
 
-        public static int TRIGGER_1800;
-        public static int TRIGGER_1600;
-        public static int TRIGGER_1400;
-        public static int TRIGGER_ATTUALE;
+        public static int TRIGGER_1800 = Support2.NumberTable.dcn(106);
+        public static int TRIGGER_1600 = Support2.NumberTable.dcn(106);
+        public static int TRIGGER_1400 = Support2.NumberTable.dcn(106);
+        public static int TRIGGER_ATTUALE = Support2.NumberTable.dcn(562);
+        // Built after the TRIGGER_* defaults above: its constructor reads them.
+        public static FormTaraturaScheda fBoardSetting = new FormTaraturaScheda();
 
-        public static bool visualizza_tempo_risposta;
+        public static bool visualizza_tempo_risposta = Support2.NumberTable.dcn(1) != 0;
 
 
         //parte cilindro
         public static int bytes_attesi = 0;
         public static bool azzera_gauge = true;
-        public static bool misura_cilindro_pronta;
-        public static bool misura_cilindro_assente;
+        public static bool misura_cilindro_pronta = Support2.NumberTable.dcn(1) != 0;
+        public static bool misura_cilindro_assente = Support2.NumberTable.dcn(2) != 0;
         public static bool scarica_cilindro = false;
 
         public static int fase_cilindro = 0;
@@ -308,7 +321,7 @@ namespace RAILMASTER
         /// properties are changed.
         /// </summary>
         public static DateTimeFormatInfo nd = new DateTimeFormatInfo();
-        public static string SEPARATORE_DECIMALE;
+        public static string SEPARATORE_DECIMALE = Support2.ResourceLookup.GetString(88535);
 
 
         public static bool CODITEC_SENSOR=false;
@@ -337,9 +350,9 @@ namespace RAILMASTER
         public static bool NUOVA_VERSIONE = false;
         public static bool NUOVA_VERSIONE_PARAMETRI = false;
         public static Int16 INTERNET_VER = 0;
-        public static string INTERNET_VERSION;
+        public static string INTERNET_VERSION = "";
         public static DateTime INTERNET_PAR;
-        public static string NUOVA_VERSIONE_PARAMETRI_SUL_SITO;
+        public static string NUOVA_VERSIONE_PARAMETRI_SUL_SITO = "";
 
         static Int16 LatestCode = 0;
 
@@ -356,9 +369,9 @@ namespace RAILMASTER
 
 
 
-        public static Support2.RecordCodec delphicoding; // è la variabile che indica se la codifica xml è stata caricata, ed è di che tipo
-        public static Support2.CodeGenerator2 densocoding;
-        public static CultureInfo culture;
+        public static Support2.RecordCodec delphicoding = new Support2.RecordCodec(); // è la variabile che indica se la codifica xml è stata caricata, ed è di che tipo
+        public static Support2.CodeGenerator2 densocoding = new Support2.CodeGenerator2();
+        public static CultureInfo culture = new CultureInfo(Support2.ResourceLookup.GetString(88529));
         /// <summary>
         /// DATA DI SCADENZA DI UTILIZZO. FORMATO YYYYMMDD
         /// </summary>
@@ -372,11 +385,11 @@ namespace RAILMASTER
         /// <summary>
         /// ID LICENZA
         /// </summary>
-        public static string LICENZA_ID;
+        public static string LICENZA_ID = "";
         /// <summary>
         /// MATRICOLA LICENZA
         /// </summary>
-        public static string LICENZA_MATRICOLA;
+        public static string LICENZA_MATRICOLA = "";
         /// <summary>
         /// VERA SE NON TROVA IL FILE LICENZA
         /// </summary>
@@ -388,9 +401,9 @@ namespace RAILMASTER
         public static DateTime DATA_LICENZA_QR = new DateTime(2006, 1, 1);
 
 
-        public static string LICENZA_QRCODER;
+        public static string LICENZA_QRCODER = "";
 
-        public static string SN_LIC_IIC_CODER;
+        public static string SN_LIC_IIC_CODER = "";
         public static DateTime DATA_LICENZA_IIC = new DateTime(2006, 1, 1);
 
         public static byte cks_iic;
@@ -406,11 +419,11 @@ namespace RAILMASTER
         public static DateTime scadenzaOpzioni = new DateTime(2008, 1, 1);
         public static bool LIC_OPZIONI_SCADUTA = false;
 
-        public static int VERSIONE_LICENZA;
+        public static int VERSIONE_LICENZA = Support2.NumberTable.dcn(1);
 
         public static bool LICENZA_INVALIDA = false;
 
-        public static string LICENZA_CODER;
+        public static string LICENZA_CODER = "";
 
         public static DateTime ULTIMA_ESECUZIONE;
         public static Int16 ULTIMA_VERSIONE;
@@ -423,13 +436,13 @@ namespace RAILMASTER
         /// <summary>
         /// Num. massimo iniettori selezionabili da tabella anagrafica - recuperata da licenza
         /// </summary>
-        public static int LICENZA_MAX_INIETTORI_UTILIZZABILI;
+        public static int LICENZA_MAX_INIETTORI_UTILIZZABILI = Support2.NumberTable.dcn(23);
 
-        public static bool ABILITA_HPP_SHARP;
-        public static bool LICENZA_SCADUTA;
-        public static bool LICENZA_PAGAMENTO_SCADUTA;
-        public static bool ERRORE_DATA_SISTEMA;
-        public static bool ERRORE_ULTIMA_VERSIONE;
+        public static bool ABILITA_HPP_SHARP = Support2.NumberTable.dcn(1) != 0;
+        public static bool LICENZA_SCADUTA = Support2.NumberTable.dcn(1) != 0;
+        public static bool LICENZA_PAGAMENTO_SCADUTA = Support2.NumberTable.dcn(1) != 0;
+        public static bool ERRORE_DATA_SISTEMA = Support2.NumberTable.dcn(1) != 0;
+        public static bool ERRORE_ULTIMA_VERSIONE = Support2.NumberTable.dcn(1) != 0;
 
 
         //terminazione thread
@@ -470,7 +483,9 @@ namespace RAILMASTER
         public static bool TESTINCORSO_FREEPUMP = false;
         public static bool TESTINCORSO_BURETTA = false;
 
-        public static string urlscheda;
+        public static string urlscheda = Application.StartupPath + Support2.ResourceLookup.GetString(88543);
+        public static string ConfigFolder = @"Config\";
+        public static string ConfigFactoryFolder = @"Config\Factory\";
 
   
 
@@ -478,7 +493,7 @@ namespace RAILMASTER
         public static bool setta_vacuum_on = false;
         public static bool POMPA_SELEZIONATA = false;
 
-        public static int QUANTOMANCA;
+        public static int QUANTOMANCA = Support2.NumberTable.dcn(1);
         public static int INIETTORE_SELEZIONATO = 0;
 
         /// <summary>
@@ -502,7 +517,7 @@ namespace RAILMASTER
 
         //Variabili per memorizzare e visualizzare dati di test
 
-        public static STORAGE storagedata;
+        public static STORAGE storagedata = new STORAGE();
 
         /// <summary>
         /// These history buffers have 250 slots, the same number as MAX_NUM_DATI_TEST, but they use
@@ -517,15 +532,15 @@ namespace RAILMASTER
         public static double[] ultimopresalim_pompa = new double[250];
         public static double[] ultimotempuscitapompa = new double[250];
 
-        public static bool INTERNET;
-        public static bool ALLARMI_BLOCCANTI;
-        public static bool allarme_settato;
-        public static bool allarme_ok;
-        public static bool richiesta_blocco;
-        public static bool visualizza_comunicazioni;
-        public static bool programma_bloccato_per_allarme;
-        public static string INVERTER_UTILIZZATO;
-        public static DATATEST[,] datatest;
+        public static bool INTERNET = Support2.NumberTable.dcn(1) != 0;
+        public static bool ALLARMI_BLOCCANTI = Support2.NumberTable.dcn(2) != 0;
+        public static bool allarme_settato = Support2.NumberTable.dcn(1) != 0;
+        public static bool allarme_ok = Support2.NumberTable.dcn(2) != 0;
+        public static bool richiesta_blocco = Support2.NumberTable.dcn(1) != 0;
+        public static bool visualizza_comunicazioni = Support2.NumberTable.dcn(1) != 0;
+        public static bool programma_bloccato_per_allarme = Support2.NumberTable.dcn(1) != 0;
+        public static string INVERTER_UTILIZZATO = Support2.ResourceLookup.GetString(88524);
+        public static DATATEST[,] datatest = new DATATEST[Support2.NumberTable.dcn(10), Support2.NumberTable.dcn(397)];
 
 
         public int OLD_FREE_RPM = 0;
@@ -542,7 +557,7 @@ namespace RAILMASTER
         /// <summary>
         /// Iniettore attualmente utilizzato in gestione 6+1
         /// </summary>
-        public static string iniettore_corrente;
+        public static string iniettore_corrente = "";
         public static string[] OLD_CODICE = new string[16];   //precedente codice iniettore
 
         public static string[] NEW_CODICE = new string[16];   //nuovo codice iniettore
@@ -550,35 +565,35 @@ namespace RAILMASTER
         /// <summary>
         /// Stato Motore
         /// </summary>
-        public static string STATO_MOTORE;
-        public static string STATO_EV1;
-        public static string STATO_EV2;
-        public static string STATO_EV3;
-        public static string STATO_EV4;
-        public static string STATO_EV5;
-        public static string STATO_EV6;
-        public static string STATO_EVD;
-        public static string STATO_EVR;
-        public static string STATO_EVFLUX;
-        public static string STATO_EVGLASS;
-        public static string STATO_PUMP;
-        public static string STATO_FAN;
-        public static string STATO_RESISTANCE;
-        public static string STATO_VACUUM;
-        public static string STATO_LS2;
-        public static string STATO_RELE1;
-        public static string STATO_RELE2;
-        public static string STATO_RELE3;
-        public static string STATO_RELE4;
+        public static string STATO_MOTORE = Support2.ResourceLookup.GetString(88454);
+        public static string STATO_EV1 = Support2.ResourceLookup.GetString(88454);
+        public static string STATO_EV2 = Support2.ResourceLookup.GetString(88454);
+        public static string STATO_EV3 = Support2.ResourceLookup.GetString(88454);
+        public static string STATO_EV4 = Support2.ResourceLookup.GetString(88454);
+        public static string STATO_EV5 = Support2.ResourceLookup.GetString(88454);
+        public static string STATO_EV6 = Support2.ResourceLookup.GetString(88454);
+        public static string STATO_EVD = Support2.ResourceLookup.GetString(88454);
+        public static string STATO_EVR = Support2.ResourceLookup.GetString(88454);
+        public static string STATO_EVFLUX = Support2.ResourceLookup.GetString(88454);
+        public static string STATO_EVGLASS = Support2.ResourceLookup.GetString(88454);
+        public static string STATO_PUMP = Support2.ResourceLookup.GetString(88454);
+        public static string STATO_FAN = Support2.ResourceLookup.GetString(88454);
+        public static string STATO_RESISTANCE = Support2.ResourceLookup.GetString(88454);
+        public static string STATO_VACUUM = Support2.ResourceLookup.GetString(88454);
+        public static string STATO_LS2 = Support2.ResourceLookup.GetString(88454);
+        public static string STATO_RELE1 = Support2.ResourceLookup.GetString(88454);
+        public static string STATO_RELE2 = Support2.ResourceLookup.GetString(88454);
+        public static string STATO_RELE3 = Support2.ResourceLookup.GetString(88454);
+        public static string STATO_RELE4 = Support2.ResourceLookup.GetString(88454);
 
-        public static bool attiva_termoregolazione;
-        public static int SOGLIA_RAFFREDDAMENTO_HI;
-        public static int SOGLIA_RAFFREDDAMENTO_LO;
-        public static int COOLING_PRESSURE;
-        public static int COOLING_PULSETIME;
-        public static int[] riga_report;
+        public static bool attiva_termoregolazione = Support2.NumberTable.dcn(1) != 0;
+        public static int SOGLIA_RAFFREDDAMENTO_HI = Support2.NumberTable.dcn(100);
+        public static int SOGLIA_RAFFREDDAMENTO_LO = Support2.NumberTable.dcn(24);
+        public static int COOLING_PRESSURE = Support2.NumberTable.dcn(164);
+        public static int COOLING_PULSETIME = Support2.NumberTable.dcn(926);
+        public static int[] riga_report = new int[Support2.NumberTable.dcn(10)];
 
-        public static string AZIENDA;
+        public static string AZIENDA = "";
         public static string INDIRIZZO;
         public static string CITTA;
         public static string PROV;
@@ -591,64 +606,64 @@ namespace RAILMASTER
         public static string CLIENTEADDRESS;
         public static string CLIENTETEL;
 
-        public static bool AGGIORNA_GRAFICO_POMPA;
-        public static bool AGGIORNA_GRAFICO_INIETTORE;
-        public static bool GRAFICO_PRONTO;
+        public static bool AGGIORNA_GRAFICO_POMPA = Support2.NumberTable.dcn(1) != 0;
+        public static bool AGGIORNA_GRAFICO_INIETTORE = Support2.NumberTable.dcn(1) != 0;
+        public static bool GRAFICO_PRONTO = Support2.NumberTable.dcn(1) != 0;
 
-        public static float KRDS;
-        public static int ZRDS;
-        public static float KT_TANK;
-        public static int ZT_TANK;
-        public static float DEFAULT_GRADI;
-        public static int MIN_TEMP_TEST;
-        public static int DEFAULT_TEMPERATURA;
-        public static float KT_R;
-        public static int ZT_R;
-        public static float KT_OUT;
-        public static int ZT_OUT;
-        public static float KSPEED;
-        public static int KF_KOBOLD;
-        public static int KF_TITAN;
-        public static int TEMPERATURA_TEST;
-        public static bool resistenza_attiva;
-        public static bool ventola_attiva;
-        public static int INJECTIONRATE_ATTUALE;
+        public static float KRDS = Support2.NumberTable.dnc(112);
+        public static int ZRDS = Support2.NumberTable.dcn(380);
+        public static float KT_TANK = Support2.NumberTable.dnc(113);
+        public static int ZT_TANK = Support2.NumberTable.dcn(1071);
+        public static float DEFAULT_GRADI = Support2.NumberTable.dnc(114);
+        public static int MIN_TEMP_TEST = Support2.NumberTable.dcn(42);
+        public static int DEFAULT_TEMPERATURA = (int)(DEFAULT_GRADI / KT_TANK + ZT_TANK);
+        public static float KT_R = Support2.NumberTable.dnc(113);
+        public static int ZT_R = Support2.NumberTable.dcn(1071);
+        public static float KT_OUT = Support2.NumberTable.dnc(113);
+        public static int ZT_OUT = Support2.NumberTable.dcn(1071);
+        public static float KSPEED = Support2.NumberTable.dnc(115);
+        public static int KF_KOBOLD = Support2.NumberTable.dcn(1072);
+        public static int KF_TITAN = Support2.NumberTable.dcn(1073);
+        public static int TEMPERATURA_TEST = Support2.NumberTable.dcn(56);
+        public static bool resistenza_attiva = Support2.NumberTable.dcn(1) != 0;
+        public static bool ventola_attiva = Support2.NumberTable.dcn(1) != 0;
+        public static int INJECTIONRATE_ATTUALE = Support2.NumberTable.dcn(24);
 
         public int attesa_visualizzazione_oneshot;
         public bool vialibera;
-        public static bool invia_comando_oneshot;
-        public static string comando_oneshot_dainviare;
-        public static string[] buffer_oneshot;
+        public static bool invia_comando_oneshot = Support2.NumberTable.dcn(1) != 0;
+        public static string comando_oneshot_dainviare = "";
+        public static string[] buffer_oneshot = new string[Support2.NumberTable.dcn(69)];
         public static int numero_com_oneshot_ricevuta;
         public static int numero_com_ciclico_ricevuta;
         public static string tipo_com;
-        public static bool memorizza_risposta_oneshot;
-        public static bool TERMOREGOLAZIONE;
+        public static bool memorizza_risposta_oneshot = Support2.NumberTable.dcn(1) != 0;
+        public static bool TERMOREGOLAZIONE = Support2.NumberTable.dcn(1) != 0;
 
-        public static float FLUSSO_INJ_CILINDRO;
-        public static List<double> list_stroke;
-        public static float FLUSSO_PUMP;
-        public static float FLUSSO_BACKFLOW_PUMP;
-        public static float FLUSSO_BACKFLOW_INJ;
+        public static float FLUSSO_INJ_CILINDRO = Support2.NumberTable.dnc(8);
+        public static List<double> list_stroke = new List<double>();
+        public static float FLUSSO_PUMP = Support2.NumberTable.dnc(8);
+        public static float FLUSSO_BACKFLOW_PUMP = Support2.NumberTable.dnc(8);
+        public static float FLUSSO_BACKFLOW_INJ = Support2.NumberTable.dnc(8);
 
-        public static string COUNTS_RDS;
-        static string rdsCountsLabelText;
-        static string rdsCountsBackupText;
-        static string rdsCountsRawText;
-        public static string COUNTS_P1;
-        static string p1CountsBackupText;
-        public static string COUNTS_INJ;
-        public static string COUNTS_PUMP;
-        public static string counts_rt;
+        public static string COUNTS_RDS = Support2.ResourceLookup.GetString(88520);
+        static string rdsCountsLabelText = Support2.ResourceLookup.GetString(88520);
+        static string rdsCountsBackupText = Support2.ResourceLookup.GetString(88520);
+        static string rdsCountsRawText = Support2.ResourceLookup.GetString(88520);
+        public static string COUNTS_P1 = Support2.ResourceLookup.GetString(88520);
+        static string p1CountsBackupText = Support2.ResourceLookup.GetString(88520);
+        public static string COUNTS_INJ = Support2.ResourceLookup.GetString(88520);
+        public static string COUNTS_PUMP = Support2.ResourceLookup.GetString(88520);
+        public static string counts_rt = Support2.ResourceLookup.GetString(88520);
 
         public static double PRESSIONE_INTERNA_POMPA;
         public static double PRESSIONE_INPUT_POMPA;
-        public static float KP_TP;
-        public static int ZP_TP;
-        public static float KP_IP;
-        public static float IP_IP;
-        public static bool svuota_filtri;
-        public static string messaggio;
+        public static float KP_TP = Support2.NumberTable.dnc(116);
+        public static int ZP_TP = Support2.NumberTable.dcn(1);
+        public static float KP_IP = Support2.NumberTable.dnc(116);
+        public static float IP_IP = Support2.NumberTable.dnc(31);
+        public static bool svuota_filtri = Support2.NumberTable.dcn(1) != 0;
+        public static string messaggio = "";
 
         public string statolan;
         public string statocom;
@@ -656,126 +671,126 @@ namespace RAILMASTER
         public int original_X;
         public int original_Y;
 
-        public static bool STATO_F1;
-        public static bool STATO_F2;
-        public static bool STATO_F3;
-        public static bool STATO_F4;
-        public static bool STATO_F5;
-        public static bool STATO_F6;
-        public static bool STATO_F7;
-        public static bool STATO_F8;
-        public static bool STATO_F9;
+        public static bool STATO_F1 = Support2.NumberTable.dcn(1) != 0;
+        public static bool STATO_F2 = Support2.NumberTable.dcn(1) != 0;
+        public static bool STATO_F3 = Support2.NumberTable.dcn(1) != 0;
+        public static bool STATO_F4 = Support2.NumberTable.dcn(1) != 0;
+        public static bool STATO_F5 = Support2.NumberTable.dcn(1) != 0;
+        public static bool STATO_F6 = Support2.NumberTable.dcn(1) != 0;
+        public static bool STATO_F7 = Support2.NumberTable.dcn(1) != 0;
+        public static bool STATO_F8 = Support2.NumberTable.dcn(1) != 0;
+        public static bool STATO_F9 = Support2.NumberTable.dcn(1) != 0;
 
         public int volteuscito1secondo;
         public bool SECONDO_PASSATO;
         public bool DUESECONDI_PASSATI;
-        public static bool ripristinavideo;
-        public static string[] statoled;
-        public static string OP_CORRENTE;
-        public static string FASETEST_CORRENTE;
-        public static string METODO_CORRENTE;
+        public static bool ripristinavideo = Support2.NumberTable.dcn(1) != 0;
+        public static string[] statoled = new string[Support2.NumberTable.dcn(42)];
+        public static string OP_CORRENTE = Support2.ResourceLookup.GetString(88522);
+        public static string FASETEST_CORRENTE = Support2.ResourceLookup.GetString(88562);
+        public static string METODO_CORRENTE = Support2.ResourceLookup.GetString(88574);
         public int ultima_posizione_ciclo;
 
-        public static double TENSIONE_HV1;
-        public static double TENSIONE_HV2;
-        public static double TEMPERATURA_OLIO;
+        public static double TENSIONE_HV1 = Support2.NumberTable.dnd(2);
+        public static double TENSIONE_HV2 = Support2.NumberTable.dnd(2);
+        public static double TEMPERATURA_OLIO = Support2.NumberTable.dnd(2);
 
         protected PerformanceCounter cpuCounter;
         protected PerformanceCounter ramCounter;
 
         public string comando_singolo;
 
-        public static TESTDRV_CONTINUITY[] testdrv_continuity;
-        public static TESTDRV_FUNCTIONALITYUP[] testdrv_functionalityup;
-        public static TESTDRV_FUNCTIONALITYDOWN[] testdrv_functionalitydown;
+        public static TESTDRV_CONTINUITY[] testdrv_continuity = new TESTDRV_CONTINUITY[Support2.NumberTable.dcn(23)];
+        public static TESTDRV_FUNCTIONALITYUP[] testdrv_functionalityup = new TESTDRV_FUNCTIONALITYUP[Support2.NumberTable.dcn(23)];
+        public static TESTDRV_FUNCTIONALITYDOWN[] testdrv_functionalitydown = new TESTDRV_FUNCTIONALITYDOWN[Support2.NumberTable.dcn(23)];
 
-        public static FormCT formct;
-        public static FormRawData frawdata;
-        public static bool chiudi_fnews;
-        public static bool chiudi_formlicenza;
+        public static FormCT formct = new FormCT();
+        public static FormRawData frawdata = new FormRawData();
+        public static bool chiudi_fnews = Support2.NumberTable.dcn(1) != 0;
+        public static bool chiudi_formlicenza = Support2.NumberTable.dcn(1) != 0;
 
         private Communication lanCommunication;
         private Communication backupConnection;
 
-        public static string IP_Address;
-        public static string PortNumber;
-        public static string MAC_Address;
-        public static string SensorBoard_IP;
-        public static string SerialPortName;
+        public static string IP_Address = Support2.ResourceLookup.GetString(88547);
+        public static string PortNumber = Support2.ResourceLookup.GetString(89621);
+        public static string MAC_Address = Support2.ResourceLookup.GetString(89618);
+        public static string SensorBoard_IP = Support2.ResourceLookup.GetString(89612);
+        public static string SerialPortName = Support2.ResourceLookup.GetString(89654);
 
         public System.Windows.Forms.Timer timer1sec;
 
-        public static int STEPS_TEST_LOWSPEED;
-        public static int STEPS_TEST_EFFICIENCY;
-        public static int STEPS_TEST_PRESSURELOST;
-        public static int STEPS_TEST_REGULATOR;
-        public static int STEPS_TEST_DENSOEXT;
-        public static int STEPS_TEST_AIRCLEANING;
-        public static int STEPS_TEST_CALIBRATION;
-        public static int STEPS_TESTDRV_FUNCTIONALITYUP;
-        public static int STEPS_TESTDRV_FUNCTIONALITYDOWN;
-        public static int STEPS_TESTDRV_CONTINUITY;
+        public static int STEPS_TEST_LOWSPEED = Support2.NumberTable.dcn(1);
+        public static int STEPS_TEST_EFFICIENCY = Support2.NumberTable.dcn(1);
+        public static int STEPS_TEST_PRESSURELOST = Support2.NumberTable.dcn(1);
+        public static int STEPS_TEST_REGULATOR = Support2.NumberTable.dcn(1);
+        public static int STEPS_TEST_DENSOEXT = Support2.NumberTable.dcn(1);
+        public static int STEPS_TEST_AIRCLEANING = Support2.NumberTable.dcn(1);
+        public static int STEPS_TEST_CALIBRATION = Support2.NumberTable.dcn(1);
+        public static int STEPS_TESTDRV_FUNCTIONALITYUP = Support2.NumberTable.dcn(1);
+        public static int STEPS_TESTDRV_FUNCTIONALITYDOWN = Support2.NumberTable.dcn(1);
+        public static int STEPS_TESTDRV_CONTINUITY = Support2.NumberTable.dcn(1);
 
-        public static int CURRENT_TEST_REGULATOR;
-        public static int CURRENT_TEST_PRESSURELOST;
-        public static int CURRENT_TEST_LOWSPEED;
-        public static int CURRENT_TEST_EFFICIENCY;
-        public static int CURRENT_TEST_DENSOEXT;
-        public static int CURRENT_TEST_CALIBRATION;
+        public static int CURRENT_TEST_REGULATOR = Support2.NumberTable.dcn(1);
+        public static int CURRENT_TEST_PRESSURELOST = Support2.NumberTable.dcn(1);
+        public static int CURRENT_TEST_LOWSPEED = Support2.NumberTable.dcn(1);
+        public static int CURRENT_TEST_EFFICIENCY = Support2.NumberTable.dcn(1);
+        public static int CURRENT_TEST_DENSOEXT = Support2.NumberTable.dcn(1);
+        public static int CURRENT_TEST_CALIBRATION = Support2.NumberTable.dcn(1);
 
-        public static float TEMPERATURA_RICIRCOLO_QRCODER;
+        public static float TEMPERATURA_RICIRCOLO_QRCODER = Support2.NumberTable.dnc(8);
 
         public static ALLARMI allarme;
         public static DATIPOMPA datipompa;
-        public static DATIINIETTORE[] datiiniettore;
-        public static PILOTAGGIO_INJ[] pilotaggio_inj;
+        public static DATIINIETTORE[] datiiniettore = new DATIINIETTORE[Support2.NumberTable.dcn(10)];
+        public static PILOTAGGIO_INJ[] pilotaggio_inj = new PILOTAGGIO_INJ[Support2.NumberTable.dcn(10)];
         public static PILOTAGGIO_INJ pilotaggio_denso;
-        public static DATIDRV datidrv;
+        public static DATIDRV datidrv = new DATIDRV();
 
-        public static TEST_AIRCLEANING[] test_aircleaning;
-        public static TEST_LOWSPEED[] test_lowspeed;
-        public static TEST_PRESSURELOST[] test_pressurelost;
-        public static TEST_EFFICIENCY[] test_efficiency;
-        public static TEST_REGULATOR[] test_regulator;
-        public static TEST_DENSOEXT[] test_densoext;
-        public static TEST_CALIBRATION[] test_calibration;
+        public static TEST_AIRCLEANING[] test_aircleaning = new TEST_AIRCLEANING[Support2.NumberTable.dcn(23)];
+        public static TEST_LOWSPEED[] test_lowspeed = new TEST_LOWSPEED[Support2.NumberTable.dcn(23)];
+        public static TEST_PRESSURELOST[] test_pressurelost = new TEST_PRESSURELOST[Support2.NumberTable.dcn(23)];
+        public static TEST_EFFICIENCY[] test_efficiency = new TEST_EFFICIENCY[Support2.NumberTable.dcn(23)];
+        public static TEST_REGULATOR[] test_regulator = new TEST_REGULATOR[Support2.NumberTable.dcn(23)];
+        public static TEST_DENSOEXT[] test_densoext = new TEST_DENSOEXT[Support2.NumberTable.dcn(23)];
+        public static TEST_CALIBRATION[] test_calibration = new TEST_CALIBRATION[Support2.NumberTable.dcn(23)];
 
         /// <summary>
         /// A const is copied into every compiled use, so other assemblies that read it must be
         /// rebuilt after a change.
         /// </summary>
         public const int MAX_NUM_DATI_TEST = 250;
-        public static DATITEST[,] datitest;
-        public static DATITEST[,] customdatitest;
+        public static DATITEST[,] datitest = new DATITEST[Support2.NumberTable.dcn(10), Support2.NumberTable.dcn(397)];
+        public static DATITEST[,] customdatitest = new DATITEST[Support2.NumberTable.dcn(10), Support2.NumberTable.dcn(397)];
 
         public static COMANDI comando;
         public static TARATURA_SCHEDA taratura_scheda;
-        public static string[] STRINGA_DI_PILOTAGGIO;
+        public static string[] STRINGA_DI_PILOTAGGIO = new string[Support2.NumberTable.dcn(10)];
         public string ProtocolHeader;
-        public static int INJCNF;
+        public static int INJCNF = Support2.NumberTable.dcn(1);
 
         static bool detailLogEnabled;
         static bool injectorTestRunning;
 
-        public static str_PressureRamp currPressureRamp;
+        public static str_PressureRamp currPressureRamp = new str_PressureRamp();
         private byte ConfigState;
 
-        public static string operatorName;
+        public static string operatorName = "";
         public static DateTime DataTicket;
         public static DateTime DataScadenzaTicket;
 
         public static DataOption cur_lic_option;
         public static InjectorList injectorList;
-        public static bool TicketExpired;
+        public static bool TicketExpired = Support2.NumberTable.dcn(1) != 0;
         public static string ticket_exp_warn;
         public static byte RT_id;
         public const int TIMEOUT_MSG_TICKET = 18;
-        public static int timer_show_message;
+        public static int timer_show_message = Support2.NumberTable.dcn(20);
 
-        private FormBack BackForm;
+        private FormBack BackForm = new FormBack();
         private static BackgroundWorker InternetWorker;
-        public static byte info_cr;
-        public static SplashScreen SplashForm;
+        public static byte info_cr = (byte)Support2.NumberTable.dcn(1);
+        public static SplashScreen SplashForm = new SplashScreen();
 
         private string deviceId;
         private byte iicStep;

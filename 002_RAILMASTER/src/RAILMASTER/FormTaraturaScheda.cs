@@ -290,6 +290,8 @@ namespace RAILMASTER
                         data.piezo_channel = (byte)numericUpDownCh.Value;
                         data.offset_rt = (int)numericUpDown_offset_rt.Value; // new rev 4.0.4.6  // deprecated rev 5.0.0.7
                         data.adj_tension = (float)numericUpDown1.Value;       // new rev 4.0.4.6
+                        data.pulser = checkBox_pulser.Checked;
+                        data.comPort = comboBox_COMPorts.Text;
                     }
                     else
                     {
@@ -972,6 +974,7 @@ namespace RAILMASTER
             this.Name = ResourceLookup.GetString(26562);
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = ResourceLookup.GetString(26621);
+            this.Enter += new System.EventHandler(this.FormTaraturaScheda_Enter);
             this.panel3.ResumeLayout(false);
             this.groupBox_network.ResumeLayout(false);
             this.groupBox_network.PerformLayout();

@@ -410,7 +410,7 @@ namespace RAILMASTER
                 }
             }
         }
-        private void SendInjectionCommands(int J6_1, float newinliloffset_1, float newinliloffset_2)
+        private void SendInjectionCommands(int nshot, float newinliloffset_1, float newinliloffset_2)
         {
             //IMPOSTA POSIZIONE INIETTORE E TIPO
             if (INIETTORE_DA_TESTARE > Constants.INJ6_6)

@@ -203,7 +203,7 @@ namespace RAILMASTER
         private Button buttonPumpOptions;
 
         /// <summary>
-        /// Fields assigned before bgu() and InitGauge() already hold their values when those calls
+        /// Fields assigned before InitializeComponent() and InitGauge() already hold their values when those calls
         /// run. The lines after them use ConfirmButton and tabControl1, which must exist by that
         /// point.
         /// </summary>
@@ -215,7 +215,7 @@ namespace RAILMASTER
             this.rpo2_hp2_densoext_enabled = NumberTable.dcn(2) != 0;
             this.railBarMaxLimit = NumberTable.dcn(0x2a6);
             this.railBar2MaxLimit = NumberTable.dcn(0x2a6);
-            this.bgu();
+            this.InitializeComponent();
             this.InitGauge();
             this.injction_status = NumberTable.dcn(2) != 0;
             this.ConfirmButton.Enabled = NumberTable.dcn(2) != 0;

@@ -269,7 +269,7 @@ namespace RAILMASTER
                         chart1.Visible = true;
                         chart1.Series.Clear();
                         chart1.Series.Add("portata");
-                        chart1.Series["portata"].ChartType = Dundas.Charting.WinControl.SeriesChartType.Candlestick;
+                        chart1.Series["portata"].Type = Dundas.Charting.WinControl.SeriesChartType.Candlestick;
 
                         chart1.ChartAreas[0].AxisY.Minimum = 0;
                         // The axis top is 110% of the last measured flow; for example, 40.0 gives
@@ -497,7 +497,7 @@ namespace RAILMASTER
                                     // a nonzero Position, which is cast to byte.
                                     if (Form1.datiiniettore[INIETTORE_DA_TESTARE].Manufacturer.ToUpper() == "CONTINENTAL" && Form1.datitest[INIETTORE_DA_TESTARE, TEST_DA_ESEGUIRE].Position != 0 && Form1.datiiniettore[INIETTORE_DA_TESTARE].CodeType == "RICH01")
                                     {
-                                        codeMapper.me((byte)Form1.datitest[INIETTORE_DA_TESTARE, TEST_DA_ESEGUIRE].Position, Form1.datitest[INIETTORE_DA_TESTARE, TEST_DA_ESEGUIRE].NominalFlow, Form1.FLUSSO_INJ_CILINDRO, Form1.datitest[INIETTORE_DA_TESTARE, TEST_DA_ESEGUIRE].Resolution);
+                                        codeMapper.WriteCharacter((byte)Form1.datitest[INIETTORE_DA_TESTARE, TEST_DA_ESEGUIRE].Position, Form1.datitest[INIETTORE_DA_TESTARE, TEST_DA_ESEGUIRE].NominalFlow, Form1.FLUSSO_INJ_CILINDRO, Form1.datitest[INIETTORE_DA_TESTARE, TEST_DA_ESEGUIRE].Resolution);
                                     }
                                     Form1.PrintLog("Flusso cilindro pressione test = " + Form1.FLUSSO_INJ_CILINDRO.ToString("#,##0.0"));
                                     // Accumulated flows are cleared once the search succeeds,

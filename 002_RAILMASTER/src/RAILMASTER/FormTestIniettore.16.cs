@@ -203,7 +203,7 @@ namespace RAILMASTER
             if (Form1.datiiniettore[iniettore].CodeType == ResourceLookup.GetString(35675) || Form1.datiiniettore[iniettore].CodeType == null)
             {
                 InjectorBox0.Enabled = false;
-                bit.Enabled = false;
+                InjectorBox1.Enabled = false;
                 InjectorBox2.Enabled = false;
                 InjectorBox3.Enabled = false;
                 InjectorBox4.Enabled = false;
@@ -231,11 +231,11 @@ namespace RAILMASTER
 
                 case 1:
                     listBox_test2.SelectionMode = SelectionMode.One;
-                    bit.Enabled = true;
+                    InjectorBox1.Enabled = true;
                     if (disponibile)
                     {
                         CODIFICA_INJ[2] = true;
-                        bit.BackgroundImage = RAILMASTER.Properties.Resources.apply;
+                        InjectorBox1.BackgroundImage = RAILMASTER.Properties.Resources.apply;
                     }
                     else
                         CODIFICA_INJ[2] = false;
@@ -449,9 +449,9 @@ namespace RAILMASTER
                     break;
 
                 case 1:
-                    bit.Enabled = false;
+                    InjectorBox1.Enabled = false;
                     CODIFICA_INJ[2] = true;
-                    bit.BackgroundImage = RAILMASTER.Properties.Resources.apply;
+                    InjectorBox1.BackgroundImage = RAILMASTER.Properties.Resources.apply;
                     for (i = 0; i < listBox_test2.Items.Count; i++)
                     {
                         listBox_test2.SetItemCheckState(i, System.Windows.Forms.CheckState.Checked);

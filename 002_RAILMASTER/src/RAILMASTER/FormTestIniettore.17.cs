@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-using llineRead;
-using ComLib;
 
 
 using Support2;
@@ -111,8 +109,8 @@ namespace RAILMASTER
 				bool evil = CalibrationFileExists();
 				if (evil==true)
 				{
-					DialogResult result12 = InputCodeForm.ShowDialog();
-					textBox1.Text = InputCodeForm.code;
+					DialogResult result12 = fic.ShowDialog();
+					textBox1.Text = fic.code;
 					// The length check runs first, so CONTROLLACODICE only sees codes of length
 					// LENGTH_CODE_OBJ.
 					if(textBox1.Text.Length == Costanti.LENGTH_CODE_OBJ)
@@ -163,8 +161,8 @@ namespace RAILMASTER
 				bool evil = CalibrationFileExists();
 				if (evil==true)
 				{
-					DialogResult result12 = InputCodeForm.ShowDialog();
-					textBox2.Text = InputCodeForm.code;
+					DialogResult result12 = fic.ShowDialog();
+					textBox2.Text = fic.code;
 					if(textBox2.Text.Length == Costanti.LENGTH_CODE_OBJ)
 					{
 						if(!CONTROLLACODICE(textBox2.Text, 4))
@@ -209,8 +207,8 @@ namespace RAILMASTER
 				bool evil = CalibrationFileExists();
 				if (evil==true)
 				{
-					DialogResult result12 = InputCodeForm.ShowDialog();
-					textBox3.Text = InputCodeForm.code;
+					DialogResult result12 = fic.ShowDialog();
+					textBox3.Text = fic.code;
 					if(textBox3.Text.Length == Costanti.LENGTH_CODE_OBJ)
 					{
 						if(!CONTROLLACODICE(textBox3.Text, 6))
@@ -255,8 +253,8 @@ namespace RAILMASTER
 				bool evil = CalibrationFileExists();
 				if (evil==true)
 				{
-					DialogResult result12 = InputCodeForm.ShowDialog();
-					textBox4.Text = InputCodeForm.code;
+					DialogResult result12 = fic.ShowDialog();
+					textBox4.Text = fic.code;
 					if(textBox4.Text.Length == Costanti.LENGTH_CODE_OBJ)
 					{
 						if(!CONTROLLACODICE(textBox4.Text, 7))
@@ -301,8 +299,8 @@ namespace RAILMASTER
 				bool evil = CalibrationFileExists();
 				if (evil==true)
 				{
-					DialogResult result12 = InputCodeForm.ShowDialog();
-					textBox5.Text = InputCodeForm.code;
+					DialogResult result12 = fic.ShowDialog();
+					textBox5.Text = fic.code;
 					if(textBox5.Text.Length == Costanti.LENGTH_CODE_OBJ)
 					{
 						if(!CONTROLLACODICE(textBox5.Text, 8))
@@ -347,8 +345,8 @@ namespace RAILMASTER
 				bool evil = CalibrationFileExists();
 				if (evil == true)
 				{
-					DialogResult result12 = InputCodeForm.ShowDialog();
-					textBox6.Text = InputCodeForm.code;
+					DialogResult result12 = fic.ShowDialog();
+					textBox6.Text = fic.code;
 					if (textBox6.Text.Length == Costanti.LENGTH_CODE_OBJ)
 					{
 						if (!CONTROLLACODICE(textBox6.Text, 9))

@@ -11,9 +11,6 @@ namespace RAILMASTER
             pathCal  = "";
             pathPending  = "";
         }
-        public static string pathTrg;
-        public static string pathCal ;
-        public static string pathPending ;
         private sealed class AverageCapture
         {
             public AverageCapture()

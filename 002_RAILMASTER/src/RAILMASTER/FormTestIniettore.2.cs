@@ -2,12 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
-using RAILMASTER.classi.Main;
-using RAILMASTER.Classi.Main;
-using RAILMASTER.Classi.XML;
-using RAILMASTER.Classi.XML.Iniettori;
-using RAILMASTER.Classi.XML.Test;
-using RAILMASTER.classi.Xml.Des;
 using Support2;
 
 namespace RAILMASTER

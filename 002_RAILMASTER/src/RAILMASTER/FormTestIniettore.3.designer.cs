@@ -98,8 +98,8 @@ namespace RAILMASTER
             {
                 return;
             }
-            this.InputCodeForm.ShowDialog();
-            this.textBox1.Text = this.InputCodeForm.code;
+            this.fic.ShowDialog();
+            this.textBox1.Text = this.fic.code;
             if (this.textBox1.Text.Length <= 0)
             {
                 return;
@@ -123,8 +123,8 @@ namespace RAILMASTER
             {
                 return;
             }
-            this.InputCodeForm.ShowDialog();
-            this.textBox2.Text = this.InputCodeForm.code;
+            this.fic.ShowDialog();
+            this.textBox2.Text = this.fic.code;
             if (this.textBox2.Text.Length <= 0)
             {
                 return;
@@ -148,8 +148,8 @@ namespace RAILMASTER
             {
                 return;
             }
-            this.InputCodeForm.ShowDialog();
-            this.textBox3.Text = this.InputCodeForm.code;
+            this.fic.ShowDialog();
+            this.textBox3.Text = this.fic.code;
             if (this.textBox3.Text.Length <= 0)
             {
                 return;
@@ -173,8 +173,8 @@ namespace RAILMASTER
             {
                 return;
             }
-            this.InputCodeForm.ShowDialog();
-            this.textBox4.Text = this.InputCodeForm.code;
+            this.fic.ShowDialog();
+            this.textBox4.Text = this.fic.code;
             if (this.textBox4.Text.Length <= 0)
             {
                 return;
@@ -200,8 +200,8 @@ namespace RAILMASTER
             {
                 return;
             }
-            this.InputCodeForm.ShowDialog();
-            this.textBox5.Text = this.InputCodeForm.code;
+            this.fic.ShowDialog();
+            this.textBox5.Text = this.fic.code;
             if (this.textBox5.Text.Length <= 0)
             {
                 return;
@@ -227,8 +227,8 @@ namespace RAILMASTER
             {
                 return;
             }
-            this.InputCodeForm.ShowDialog();
-            this.textBox6.Text = this.InputCodeForm.code;
+            this.fic.ShowDialog();
+            this.textBox6.Text = this.fic.code;
             if (this.textBox6.Text.Length <= 0)
             {
                 return;

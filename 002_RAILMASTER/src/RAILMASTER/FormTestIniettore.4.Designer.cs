@@ -412,7 +412,7 @@ namespace RAILMASTER
 			this.ItemComboBox.Name = "comboBox_tipo_iniettore";
 			this.ItemComboBox.Size = new global::System.Drawing.Size(845, 37);
 			this.ItemComboBox.TabIndex = 17;
-			this.ItemComboBox.SelectedIndexChanged += new global::System.EventHandler(this.OnInjectorTypeChanged);
+			this.ItemComboBox.SelectedIndexChanged += new global::System.EventHandler(this.comboBox_dir_iniettori_SelectedIndexChanged);
 			this.panelLabels.BackColor = global::System.Drawing.Color.Black;
 			this.panelLabels.BackgroundImageLayout = global::System.Windows.Forms.ImageLayout.None;
 			this.panelLabels.Controls.Add(this.label_cable);

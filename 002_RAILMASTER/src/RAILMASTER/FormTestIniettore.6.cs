@@ -109,10 +109,10 @@ namespace RAILMASTER
 				// value for the slot is kept as the original response time.
 				if (codice.Length == NumberTable.dcn(18))
 				{
-					result = Form1.delphicoding.ng(codice, iniettore);
+					result = Form1.delphicoding.DecodeEntry(codice, iniettore);
 					if (result)
 					{
-						this.TEMPO_RISPOSTA_ORIGINALE[iniettore] = (int)Form1.delphicoding.nc[iniettore].pg;
+						this.TEMPO_RISPOSTA_ORIGINALE[iniettore] = (int)Form1.delphicoding.Entries[iniettore].ComponentA;
 					}
 					return result;
 				}
@@ -200,7 +200,7 @@ namespace RAILMASTER
 			}
 			if (manufacturer == "Denso")
 			{
-				result = Form1.densocoding.pq(Form1.datiiniettore[iniettore].CodeType, codice, Form1.datiiniettore[iniettore].Calibration_Id);
+				result = Form1.densocoding.ValidateCode(Form1.datiiniettore[iniettore].CodeType, codice, Form1.datiiniettore[iniettore].Calibration_Id);
 				return result;
 			}
 			if (manufacturer == "Direct")
@@ -240,7 +240,7 @@ namespace RAILMASTER
 			}
 			this.CODIFICA_INJ[2] = false;
 			this.CodedCheckInj2.Checked = false;
-			this.bit.BackgroundImage = null;
+			this.InjectorBox1.BackgroundImage = null;
 		}
 
 		private void ClearTest3Coding(object b, EventArgs e)
@@ -443,7 +443,7 @@ namespace RAILMASTER
 				this.textBox2.Text = "";
 				this.listBox_test2.Items.Clear();
 				this.CODIFICA_INJ[2] = false;
-				this.bit.BackgroundImage = null;
+				this.InjectorBox1.BackgroundImage = null;
 				this.UpdateInjectorSelectionState();
 				this.StatusLabelInj2.Text = "";
 				this.CodedCheckInj2.Checked = false;

@@ -1,6 +1,3 @@
-using CryptoLib;
-using TorteviaBC;
-using Tortevia_BC;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -308,7 +305,7 @@ namespace RAILMASTER
 			{
 				try
 				{
-					civfam = (civfam)Util.DeserializeObject<civfam>(Support2.LicenseCrypto.ajs(File.ReadAllText(path2)));
+					civfam = (civfam)Util.DeserializeObject<civfam>(Support2.LicenseCrypto.DecryptText(File.ReadAllText(path2)));
 				}
 				catch (Exception ex2)
 				{
@@ -341,7 +338,7 @@ namespace RAILMASTER
 				flag = (Support2.NumberTable.dcn(2) != 0);
 				try
 				{
-					trgdata = (trgdata)Util.DeserializeObject<trgdata>(Support2.LicenseCrypto.ajs(File.ReadAllText(text)));
+					trgdata = (trgdata)Util.DeserializeObject<trgdata>(Support2.LicenseCrypto.DecryptText(File.ReadAllText(text)));
 				}
 				catch (Exception ex)
 				{
@@ -380,9 +377,9 @@ namespace RAILMASTER
 			else
 			{
 				string ololdCode = Support2.CivNetworkClient.InjectCivData(Form1.SERIAL, Form1.datiiniettore[(int)injectorIndex].OLD_CODICE, civfam, data_points, millddSpeed);
-				// This reply means a target is available. It is fetched, encoded with ajr and
+				// This reply means a target is available. It is fetched, encoded with EncryptText and
 				// written under pathTrg per injector code, which is where the useTarget branch
-				// reads it back with ajs.
+				// reads it back with DecryptText.
 				if (ololdCode == Support2.ResourceLookup.GetString(62377))
 				{
 					trgdata trgdata2 = Support2.CivNetworkClient.GetLastTarget();
@@ -390,7 +387,7 @@ namespace RAILMASTER
 					{
 						string s = Util.SerializeObject(trgdata2);
 						string path = pathTrg + Form1.datiiniettore[(int)injectorIndex].InjectorCode + Support2.ResourceLookup.GetString(62183);
-						s = Support2.LicenseCrypto.ajr(s);
+						s = Support2.LicenseCrypto.EncryptText(s);
 						File.WriteAllText(path, s);
 						MessageBox.Show(Support2.ResourceLookup.GetString(62420), Support2.ResourceLookup.GetString(62400), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					}
@@ -437,7 +434,7 @@ namespace RAILMASTER
 			genCodeData.datapoints = list;
 			genCodeData.rt = responseTime;
 			string text = Util.SerializeObject(genCodeData);
-			text = Support2.LicenseCrypto.ajr(text);
+			text = Support2.LicenseCrypto.EncryptText(text);
 			// Slots left unset are null, and string.Concat treats a null element as empty. The
 			// file name is folder, prefix, injector code, timestamp and suffix.
 			string[] array = new string[Support2.NumberTable.dcn(8)];
@@ -475,7 +472,7 @@ namespace RAILMASTER
 			genTrgData.rt = responseTime;
 			genTrgData.datapoints = list;
 			string text = Util.SerializeObject(genTrgData);
-			text = Support2.LicenseCrypto.ajr(text);
+			text = Support2.LicenseCrypto.EncryptText(text);
 			string[] array = new string[Support2.NumberTable.dcn(8)];
 			array[Support2.NumberTable.dcn(1)] = pathPending;
 			array[Support2.NumberTable.dcn(2)] = Support2.ResourceLookup.GetString(61556);

@@ -10,8 +10,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Linq;
 using System.Linq.Expressions;
-using Rabotti_BC;
-using Rabotti_BC.Tools;
 using Support2;
 
 

@@ -6,7 +6,6 @@ namespace RAILMASTER
 
     public partial class FormTestIniettore : Form
     {
-        private PictureBox InjectorBox1;
 
         /// <summary>
         /// Toggles coding for injector b. A "REPLACED" injector returns before any state changes.

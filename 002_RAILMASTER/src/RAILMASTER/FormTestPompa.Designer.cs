@@ -7,6 +7,7 @@ namespace RAILMASTER
             components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormTestPompa));
             Dundas.Charting.WinControl.ChartArea chartArea = new Dundas.Charting.WinControl.ChartArea();
+            Dundas.Charting.WinControl.ChartArea chartArea2 = new Dundas.Charting.WinControl.ChartArea();
             Dundas.Charting.WinControl.Legend legend = new Dundas.Charting.WinControl.Legend();
             Dundas.Charting.WinControl.Series series = new Dundas.Charting.WinControl.Series();
             Dundas.Charting.WinControl.Title title = new Dundas.Charting.WinControl.Title();
@@ -831,8 +832,12 @@ namespace RAILMASTER
             chartArea.AxisY2.MajorTickMark.IntervalOffsetType = Dundas.Charting.WinControl.DateTimeIntervalType.Auto;
             chartArea.AxisY2.MajorTickMark.IntervalType = Dundas.Charting.WinControl.DateTimeIntervalType.Auto;
             chartArea.BorderColor = System.Drawing.Color.Empty;
-            chartArea.Name = "Default";
+            chartArea.Name = "Flow";
             chart1.ChartAreas.Add(chartArea);
+            // ChartAreas[1] / "SERIE1" with one strip line already in place: the runners add one and set StripLines[1].
+            chartArea2.AxisY.StripLines.Add(new Dundas.Charting.WinControl.StripLine());
+            chartArea2.Name = "SERIE1";
+            chart1.ChartAreas.Add(chartArea2);
             legend.Enabled = false;
             legend.Name = "Default";
             chart1.Legends.Add(legend);
@@ -894,6 +899,7 @@ namespace RAILMASTER
             ResultsList.TabIndex = 235;
             ResultsList.UseCompatibleStateImageBehavior = false;
             ResultsList.View = System.Windows.Forms.View.Details;
+            ResultsList.ItemChecked += OnTestItemChecked;
             // 
             // pictureBox26
             // 

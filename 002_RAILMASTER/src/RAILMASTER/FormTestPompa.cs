@@ -31,13 +31,11 @@ namespace RAILMASTER
         public bool comando_c11_inviato;
         public string denso_piloting_string1 = "";
         public string denso_piloting_string2 = "";
-        private FormRTB rtbLog = new FormRTB();
         public string tipo_di_risultato = "RSLT";
         private float ScratchFloat1;
         private float FirstFlowReading;
         private float ScratchFloat3;
         private float CalculatedAirValue;
-        public PROGRAMMA_DI_TEST[] programma_di_test;
         private IContainer components;
         public Panel panel_main;
         private TabControl tabControlMain;
@@ -303,13 +301,14 @@ namespace RAILMASTER
             // efficiency, regulator.
             this.TESTS_DENSO_PROGRAMMATI = false;
             // The loop runs from 1 to the step count inclusive, so a count of 3 gives rows #1 to
-            // #3 and a count of 0 gives none. Each row gets two "----" placeholder result columns
-            // and starts ticked.
+            // #3 and a count of 0 gives none. Each row gets four "----" placeholder sub-items
+            // (the runners write up to SubItems[4]) and starts ticked.
             for (int i = 1; i < (Form1.STEPS_TEST_AIRCLEANING + 1); i++)
             {
                 ListViewItem item = this.ResultsList.Items.Add("Aircleaning #" + i.ToString());
                 this.ResultsList.Items[this.ResultsList.Items.Count - 1].SubItems.Add("----");
                 this.ResultsList.Items[this.ResultsList.Items.Count - 1].SubItems.Add("----");
+                this.ResultsList.Items[this.ResultsList.Items.Count - 1].SubItems.AddRange(new string[] { "----", "----" });
                 this.ResultsList.Items[this.ResultsList.Items.Count - 1].Checked = true;
             }
             // Calibration rows are added only when CalibrationTests matches the resource string
@@ -322,6 +321,7 @@ namespace RAILMASTER
                     this.ResultsList.Items.Add(Support2.ResourceLookup.GetString(89948) + k.ToString());
                     this.ResultsList.Items[this.ResultsList.Items.Count - 1].SubItems.Add("----");
                     this.ResultsList.Items[this.ResultsList.Items.Count - 1].SubItems.Add("----");
+                    this.ResultsList.Items[this.ResultsList.Items.Count - 1].SubItems.AddRange(new string[] { "----", "----" });
                     this.ResultsList.Items[this.ResultsList.Items.Count - 1].Checked = true;
                 }
             }
@@ -330,6 +330,7 @@ namespace RAILMASTER
                 this.ResultsList.Items.Add("Low Speed Limit #" + n.ToString());
                 this.ResultsList.Items[this.ResultsList.Items.Count - 1].SubItems.Add("----");
                 this.ResultsList.Items[this.ResultsList.Items.Count - 1].SubItems.Add("----");
+                this.ResultsList.Items[this.ResultsList.Items.Count - 1].SubItems.AddRange(new string[] { "----", "----" });
                 this.ResultsList.Items[this.ResultsList.Items.Count - 1].Checked = true;
             }
             for (int num5 = 1; num5 < (Form1.STEPS_TEST_EFFICIENCY + 1); num5++)
@@ -337,6 +338,7 @@ namespace RAILMASTER
                 this.ResultsList.Items.Add("Efficiency Curve #" + num5.ToString());
                 this.ResultsList.Items[this.ResultsList.Items.Count - 1].SubItems.Add("----");
                 this.ResultsList.Items[this.ResultsList.Items.Count - 1].SubItems.Add("----");
+                this.ResultsList.Items[this.ResultsList.Items.Count - 1].SubItems.AddRange(new string[] { "----", "----" });
                 this.ResultsList.Items[this.ResultsList.Items.Count - 1].Checked = true;
             }
             for (int num6 = 1; num6 < (Form1.STEPS_TEST_REGULATOR + 1); num6++)
@@ -344,6 +346,7 @@ namespace RAILMASTER
                 this.ResultsList.Items.Add("Regulator Check #" + num6.ToString());
                 this.ResultsList.Items[this.ResultsList.Items.Count - 1].SubItems.Add("----");
                 this.ResultsList.Items[this.ResultsList.Items.Count - 1].SubItems.Add("----");
+                this.ResultsList.Items[this.ResultsList.Items.Count - 1].SubItems.AddRange(new string[] { "----", "----" });
                 this.ResultsList.Items[this.ResultsList.Items.Count - 1].Checked = true;
             }
         }

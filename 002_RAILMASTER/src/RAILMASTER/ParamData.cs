@@ -14,7 +14,7 @@ namespace RAILMASTER
         public string DataParam { get; set; }
         public InjectorType InjType { get; set; }
 
-        public Equipment RequiredKit { get; set; }
+        public RequiredKitType RequiredKit { get; set; }
         public string SubscriptionNeeded { get; set; }
         public string Profile { get; set; }
         public string NewProfile { get; set; }
@@ -77,7 +77,7 @@ namespace RAILMASTER
     {
         public string TP { get; set; }
         public string NameTest { get; set; }
-        public IxdalinTestsNames CodeField { get; set; }
+        public TestEncodingFieldType CodeField { get; set; }
         public MeasurementType Measurement { get; set; }
         public int TimeAdj { get; set; }
         public int TimeMeas { get; set; }
@@ -100,7 +100,7 @@ namespace RAILMASTER
         /// </summary>
         public TestData()
         {
-            CodeField = IxdalinTestsNames.NONE;
+            CodeField = TestEncodingFieldType.NONE;
             Pulser_HV = -1;
             Pulse = -1;
             InjectionRate = -1;

@@ -10,7 +10,12 @@ namespace RAILMASTER
     /// </summary>
     public static class PulserBoard
     {
-        public enum InjType { COIL = 0x01, PIEZO = 0x02 };
+        /// <summary>
+        /// SOLENOIDE and PIEZOELECTRIC are the free test's names for COIL and PIEZO. SingleShot
+        /// and MultiShot (the injector test's modes) are types of their own, for which
+        /// SetPulseTime sends nothing.
+        /// </summary>
+        public enum InjType { COIL = 0x01, PIEZO = 0x02, SOLENOIDE = COIL, PIEZOELECTRIC = PIEZO, SingleShot, MultiShot };
         
         /// <summary>
         /// Kept as a raw byte. SetPulseTime only sends when this equals one of the InjType values,
@@ -161,7 +166,7 @@ namespace RAILMASTER
         }
 
         /*****************************************/
-        public static byte SetHighVoltage(byte value, bool apply_setpoint, bool apply_divisor)
+        public static byte SetHighVoltage(byte value, bool apply_setpoint = true, bool apply_divisor = true)
         {
             byte volt = 0;
             try

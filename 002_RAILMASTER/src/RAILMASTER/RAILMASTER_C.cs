@@ -57,7 +57,22 @@ namespace RAILMASTER
         NOT_ASSIGNED = 0,
         CONNECTION_OK,
         TX_ERROR,
-        RX_ERROR
+        RX_ERROR,
+        /// <summary>
+        /// The names BusConnection, PulserInterfacing/PulserBoard and Form1 use for the same
+        /// states: a reply frame came (Data, DataReceived, Synced), the send failed (Break,
+        /// NotComm), no reply in time (Measure, Timeout, NotSynced), status reset (Default).
+        /// </summary>
+        Default = NOT_ASSIGNED,
+        Data = CONNECTION_OK,
+        DataReceived = CONNECTION_OK,
+        Synced = CONNECTION_OK,
+        Break = TX_ERROR,
+        NotComm = TX_ERROR,
+        Measure = RX_ERROR,
+        Timeout = RX_ERROR,
+        NotSynced = RX_ERROR,
+        Connected
     }
     public struct c_result
     {
@@ -108,10 +123,29 @@ namespace RAILMASTER
         TYPE_6,
         TYPE_7,
     }
-    public enum Equipment
+    public enum RequiredKitType
     {
         NONE = 0,
-        G3P_KIT
+        G3P_KIT,
+        QR
+    }
+    /// <summary>
+    /// How a test step's result goes into the code (ParamData.TestData.CodeField). NONE (-1)
+    /// marks a step that sets none.
+    /// </summary>
+    public enum TestEncodingFieldType
+    {
+        NONE = -1,
+        NO_ENCODING,
+        BAR_CODE,
+        CHAR_MAP,
+        DELTA_TM,
+        ENCODING_ISA,
+        ENCODING_QR,
+        ENCODING_ZONE,
+        ENCODING_COARSE,
+        ENCODING_MAX,
+        ENCODING_FINE
     }
     public struct GenCodeData
     {

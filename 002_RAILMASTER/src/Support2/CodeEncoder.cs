@@ -11,7 +11,7 @@ namespace Support2
 	internal class CodeEncoder
 	{
 		public string Label;
-		private static byte[] codeBytes;
+		private static byte[] codeBytes = new byte[6];
 		public static int CodeLength;
 		private static char[] codeChars = new char[49];
 		private byte offset;

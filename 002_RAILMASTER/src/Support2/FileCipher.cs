@@ -25,6 +25,27 @@ namespace Support2
         /// Static, so one instance is shared by every FileCipher.
         /// </summary>
         private static BlockCipher cipher;
+        /// <summary>
+        /// Catalog release (Form1.VER_C) the files are read for. The keys themselves are not in
+        /// the first commit and stay unassigned.
+        /// </summary>
+        private int release;
+
+        public FileCipher() { }
+
+        public FileCipher(int release)
+        {
+            this.release = release;
+        }
+
+        /// <summary>
+        /// Sets up the shared block cipher for a release and its info code (Form1.LoadParameterFile
+        /// calls it once the parameter file is read).
+        /// </summary>
+        public FileCipher(int release, int info) : this(release)
+        {
+            cipher = new BlockCipher();
+        }
 
         public void ExpandFile(FileStream s, MemoryStream r)
         {

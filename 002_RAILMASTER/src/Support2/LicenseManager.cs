@@ -463,3 +463,16 @@ namespace Support2
         }
     }
 }
+
+namespace Support2
+{
+    /// <summary>
+    /// One row of the hardware query: system name, adapter or disk name, and disk serial.
+    /// </summary>
+    public class ClientInfo
+    {
+        public string PrimaryText;
+        public string SecondaryText;
+        public string TertiaryText;
+    }
+}

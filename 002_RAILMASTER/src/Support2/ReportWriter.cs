@@ -337,3 +337,19 @@ namespace Support2
         }
     }
 }
+
+namespace Support2
+{
+    /// <summary>
+    /// The codes ReportWriter prints by name. Their names are not in the first commit, so they
+    /// print as numbers.
+    /// </summary>
+    internal static class Conversions
+    {
+        public enum InjectorType : byte { }
+        public enum PumpEquipment : byte { }
+        public enum PressureControl : byte { }
+        public enum RegulatorType : byte { }
+        public enum PumpDirection : byte { }
+    }
+}

@@ -80,6 +80,28 @@ namespace Support2
         }
 
         /// <summary>
+        /// Writes every level of every logger of the program into one file named after name in
+        /// directory (the appender goes on the root logger), rolled by size with the class's own
+        /// limits. detailed adds the level and logger name to each line.
+        /// </summary>
+        public static void ConfigureLogger(string name, string directory, bool detailed)
+        {
+            RollingFileAppender appender = new RollingFileAppender();
+            appender.File = Path.Combine(directory, name + ".log");
+            appender.RollingStyle = RollingFileAppender.RollingMode.Size;
+            appender.MaximumFileSize = MaxFileSizeText;
+            appender.MaxSizeRollBackups = MaxBackupFiles;
+            appender.AppendToFile = true;
+            appender.Encoding = Encoding.UTF8;
+            appender.Layout = new PatternLayout(detailed ? "%date %-5level %logger - %message%newline" : "%date %message%newline");
+            appender.ActivateOptions();
+            Hierarchy hierarchy = (Hierarchy)LogManager.GetRepository();
+            hierarchy.Root.AddAppender(appender);
+            hierarchy.Root.Level = Level.All;
+            hierarchy.Configured = true;
+        }
+
+        /// <summary>
         /// With additivity false, events from this logger stop reaching its ancestors' appenders.
         /// GetLogger creates the logger if it does not exist yet.
         /// </summary>
@@ -93,7 +115,7 @@ namespace Support2
             string directory = AppDomain.CurrentDomain.BaseDirectory + ResourceLookup.GetString(20416);
             // Does nothing when the folder already exists.
             System.IO.Directory.CreateDirectory(directory);
-            ConfigureAppenders(name, directory, true);
+            ConfigureLogger(name, directory, true);
         }
 
         public struct LogSettings

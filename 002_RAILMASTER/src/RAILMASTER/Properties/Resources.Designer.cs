@@ -1040,5 +1040,11 @@ namespace RAILMASTER.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+
+        public static string FormTestIniettore_TestIniettoreFaseTest_Line {
+            get {
+                return ResourceManager.GetString("FormTestIniettore_TestIniettoreFaseTest_Line", resourceCulture);
+            }
+        }
     }
 }

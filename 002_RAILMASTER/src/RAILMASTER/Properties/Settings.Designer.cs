@@ -44,5 +44,78 @@ namespace RAILMASTER.Properties {
                 return ((string)(this[Support2.ResourceLookup.GetString(78456)]));
             }
         }
+        
+        // Board command texts of the free test (FormTestFree.5); the values come from the program's config file.
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public string set_State_ControllerConnected {
+            get {
+                return ((string)(this["set_State_ControllerConnected"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public string set_State_STEP1 {
+            get {
+                return ((string)(this["set_State_STEP1"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public string set_State_STEP2 {
+            get {
+                return ((string)(this["set_State_STEP2"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public string set_State_STEP3 {
+            get {
+                return ((string)(this["set_State_STEP3"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public string set_State_MONITORII {
+            get {
+                return ((string)(this["set_State_MONITORII"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public string set_fan1 {
+            get {
+                return ((string)(this["set_fan1"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public string set_fan2 {
+            get {
+                return ((string)(this["set_fan2"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public string set_fan3 {
+            get {
+                return ((string)(this["set_fan3"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public string set_fan4 {
+            get {
+                return ((string)(this["set_fan4"]));
+            }
+        }
     }
 }

@@ -1,0 +1,30 @@
+namespace Connections
+{
+    /// <summary>
+    /// A sender of board commands: Communication hands each reply to it through AnswerNotify
+    /// (Form1 implements it).
+    /// </summary>
+    public interface CommunicationMember
+    {
+        void AnswerReady(ConnectionStatus st, byte Num, string s);
+    }
+
+    /// <summary>
+    /// State of the board link. Communications.cs and Form1 name the same states in two ways.
+    /// AnswerNotify decodes a reply only when the status equals NumberTable.dcn(2), which with
+    /// the number pool of this build is 2, so Success is 2.
+    /// </summary>
+    public enum ConnectionStatus
+    {
+        Invalid = 0,
+        IDLE = Invalid,
+        Success = 2,
+        CONNECTION_OK = Success,
+        SendError,
+        TRANSMISSION_ERROR = SendError,
+        ConnectionTimeout,
+        RECEIVE_ERROR = ConnectionTimeout,
+        CheckSumFailed,
+        CHECKSUM_ERROR = CheckSumFailed
+    }
+}
