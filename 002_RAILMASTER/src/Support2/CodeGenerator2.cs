@@ -147,6 +147,8 @@ namespace Support2
                     
             // trasforma il checksum in stringa
             string cs_string = Convert.ToString(cs_byte, 16);
+            if (cs_string.Length == 1)
+                cs_string = "0" + cs_string;
             if (cs_string.Length == 2)
                 cs_string = "00" + cs_string;
             r.code+=(cs_string);
