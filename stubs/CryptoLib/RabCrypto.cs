@@ -70,7 +70,7 @@ namespace CryptoLib
             }
         }
 
-        static BigInteger FromBigEndian(byte[] b) => new BigInteger(b.Reverse().Concat(new byte[] { 0 }).ToArray());
+        static BigInteger FromBigEndian(byte[] b) => new BigInteger(Enumerable.Reverse(b).Concat(new byte[] { 0 }).ToArray());
 
         byte[] ToBigEndian(BigInteger v, int length)
         {

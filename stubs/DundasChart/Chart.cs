@@ -154,7 +154,7 @@ namespace Dundas.Charting.WinControl
             Series = new SeriesCollection(this);
             Legends = new ElementCollection<Legend>(this);
             Titles = new ElementCollection<Title>(this);
-            SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
+            SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
         }
         public ElementCollection<ChartArea> ChartAreas { get; }
         public SeriesCollection Series { get; }
