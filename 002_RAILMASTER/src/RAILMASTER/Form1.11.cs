@@ -652,7 +652,7 @@ namespace RAILMASTER
         }
         public static void chiudi_taraturascheda()
         {
-        fBoardSetting.panel3.Parent = ft;
+        fBoardSetting.panel3.Parent = fBoardSetting;
         ripristinavideo = true;
         }
         private void OnBoardSettingClick(object sender, EventArgs e)

@@ -165,7 +165,7 @@ namespace RAILMASTER
 		{
 
 			FormInput f15 = new FormInput();
-			f15.label_scritta.Text = "Inserire l'Operatore";
+			f15.label_scritta.Text = "NOME OPERATORE";
 			f15.ShowDialog();
 
 			operatorName = f15.operatorName;

@@ -192,7 +192,7 @@ namespace RAILMASTER
                 // stays.
                 if (radio_tec101.Checked == true)
                 {
-                    Form1.MACHINE = "TEC101";
+                    Form1.MACHINE = "TEC-101";
                 }
 
                 // The boxes are read in this order and the last checked one wins. With none
