@@ -1,4 +1,3 @@
-using LorroRex;
 using Support;
 
 namespace App.States
@@ -8,100 +7,15 @@ namespace App.States
     /// 7-11, ValueLow 12-18, ValueOne 19-23, KeyLevel 24-25 and the checksum 26-29, as in IxdalinCodec;
     /// the last two hold ValueTwo 0-4 and Reserve 5-7.
     /// </summary>
-    class HexCode : IxdalinCode
+    class HexCode : PackedCode
     {
         private const string HexDigits = "0123456789ABCDEF";
-        private const int CodeLength = 10;
-        private int _Version;
 
-        public HexCode(int Version)
+        public HexCode(int Version) : base(Version, HexDigits, 4, 8, 10)
         {
-            KeyLevel = new Binary(2, Binary.DataFormat.Unsigned);
-            EnergyMode = new Binary(7, Binary.DataFormat.Power2);
-            LowerLimit = new Binary(5, Binary.DataFormat.Power2);
-            ValueLow = new Binary(7, Binary.DataFormat.Power2);
-            ValueOne = new Binary(5, Binary.DataFormat.Power2);
-            ValueTwo = new Binary(5, Binary.DataFormat.Power2);
-            Reserve = new Binary(3, Binary.DataFormat.Unsigned);
-            _Version = Version;
-            KeyLevel.SetValue(_Version);
-            ResetFields();
-        }
-
-        /// <summary>
-        /// Returns quantisation of code in meters
-        /// </summary>
-        public override double Quantisation
-        {
-            get
-            {
-                switch ((int)KeyLevel)
-                {
-                    case 0: return 0.000025;
-                    case 1: return 0.0001;
-                    case 2: return 0.0001;
-                    default: return 0.0002;
-                }
-            }
-        }
-
-        public override EnteredCodeInfo SetCode(string Code)
-        {
-            BitBuffer Code_Array = new BitBuffer();
-            BitBuffer Second_Array = new BitBuffer();
-            if (Code.Length != CodeLength) return EnteredCodeInfo.InvalidLength;
-            Code = Code.ToUpper();
-            for (int i = 0; i < CodeLength; i++)
-            {
-                int Character = HexDigits.IndexOf(Code[i]);
-                if (Character == -1) return EnteredCodeInfo.CharacterNotFound;
-                if (i < 8) Code_Array.Write(4 * i, 4, (byte)Character);
-                else Second_Array.Write(4 * (i - 8), 4, (byte)Character);
-            }
-            EnergyMode.SetValue(Code_Array.Read((byte)0, (byte)7));
-            LowerLimit.SetValue(Code_Array.Read((byte)7, (byte)5));
-            ValueLow.SetValue(Code_Array.Read((byte)12, (byte)7));
-            ValueOne.SetValue(Code_Array.Read((byte)19, (byte)5));
-            KeyLevel.SetValue(Code_Array.Read((byte)24, (byte)2));
-            ValueTwo.SetValue(Second_Array.Read((byte)0, (byte)5));
-            Reserve.SetValue(Second_Array.Read((byte)5, (byte)3));
-            // On a checksum mismatch the fields go back to their defaults, KeyLevel to Version.
-            if (Code_Array.Read(26, 4) != getChecksum())
-            {
-                KeyLevel.SetValue(_Version);
-                ResetFields();
-                return EnteredCodeInfo.ChecksumError;
-            }
-            return EnteredCodeInfo.Correct;
-        }
-
-        public override string GetCode()
-        {
-            BitBuffer Code_Array = new BitBuffer();
-            BitBuffer Second_Array = new BitBuffer();
-            string Code = "";
-            Code_Array.Write(0, EnergyMode.ToBoolArray());
-            Code_Array.Write(7, LowerLimit.ToBoolArray());
-            Code_Array.Write(12, ValueLow.ToBoolArray());
-            Code_Array.Write(19, ValueOne.ToBoolArray());
-            Code_Array.Write(24, KeyLevel.ToBoolArray());
-            Code_Array.Write(26, 4, (byte)getChecksum());
-            Second_Array.Write(0, ValueTwo.ToBoolArray());
-            Second_Array.Write(5, Reserve.ToBoolArray());
-            for (int i = 0; i < CodeLength; i++)
-            {
-                Code += HexDigits[i < 8 ? Code_Array.Read(4 * i, 4) : Second_Array.Read(4 * (i - 8), 4)];
-            }
-            return Code;
-        }
-
-        /// <summary>
-        /// Checksum of the fields set in the object, as in IxdalinCodec
-        /// </summary>
-        private int getChecksum()
-        {
-            int Add = (int)EnergyMode + (int)LowerLimit + (int)ValueLow + (int)ValueOne + (int)KeyLevel + (int)ValueTwo + (int)Reserve;
-            return ((Add & 0x0F) + ((Add & 0xF0) >> 4) + 1) & 0x0F;
+            ValueTwo = AddField(5, Binary.DataFormat.Power2, true, 0);
+            Reserve = AddField(3, Binary.DataFormat.Unsigned, true, 5);
+            ResetToVersion();
         }
     }
 }
