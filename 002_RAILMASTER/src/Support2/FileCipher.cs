@@ -26,14 +26,25 @@ namespace Support2
         /// </summary>
         private static BlockCipher cipher;
         /// <summary>
-        /// Catalog release (Form1.VER_C) the files are read for. The keys themselves are not in
-        /// the first commit and stay unassigned.
+        /// Catalog release (Form1.VER_C) the files are read for.
         /// </summary>
         private int release;
 
-        public FileCipher() { }
+        /// <summary>
+        /// The real keys are not in the first commit. keyOne, keyTwo, keyThree, keyFive and ivOne get plain
+        /// stand-in values (zero bytes, of the lengths Rijndael takes) so the program's own data files can be
+        /// written and read; keyFour and ivTwo open only the licence file and stay unassigned.
+        /// </summary>
+        public FileCipher()
+        {
+            keyOne = new byte[32];
+            keyTwo = new byte[32];
+            keyThree = new byte[32];
+            keyFive = new byte[32];
+            ivOne = new byte[16];
+        }
 
-        public FileCipher(int release)
+        public FileCipher(int release) : this()
         {
             this.release = release;
         }
