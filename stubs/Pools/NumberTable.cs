@@ -1,19 +1,37 @@
 // Stand-in for the program's hidden number pool (Support2.NumberTable). The real table is not in the
-// first commit and is not rebuilt: as ../README.md says, every call returns its id itself as the number.
+// first commit and is not rebuilt: every call returns its id itself as the number, except for the ids in
+// Pins below. An id is pinned only where the id as its number stops a job; the value is the one the first
+// commit shows plainly beside it, else the one every use of the id allows (see ../../README.md).
+// One line a pin, its comment naming a caller that fixes it.
+using System.Collections.Generic;
+
 namespace Support2
 {
     public static class NumberTable
     {
-        public static int dcn(int id) { return id; }
-        public static float dnc(int id) { return id; }
-        public static double dnd(int id) { return id; }
-        public static int Get(int id) { return id; }
-        public static int GetInt(int id) { return id; }
-        public static int GetInt32(int id) { return id; }
-        public static int GetNumber(int id) { return id; }
-        public static float GetFloat(int id) { return id; }
-        public static float GetSingle(int id) { return id; }
-        public static double GetDouble(int id) { return id; }
-        public static float GetReal(int id) { return id; }
+        private static readonly Dictionary<int, double> Pins = new Dictionary<int, double>
+        {
+            { 1, 0 },    // offsets and first indexes: Stream.Read(buffer, dcn(1), ...), CircularGauges[dcn(1)]
+            { 2, 1 },    // steps and set flags: LIMITA_0_100 = GetInt(2) != 0, (FileAccess)Get(2) = Read
+            { 6, 3 },    // (FileMode)Get(6) Open, (FileShare)Get(6), (ImageLayout)GetInt(6), GraphicsUnit
+        };
+
+        private static double Value(int id)
+        {
+            double v;
+            return Pins.TryGetValue(id, out v) ? v : id;
+        }
+
+        public static int dcn(int id) { return (int)Value(id); }
+        public static float dnc(int id) { return (float)Value(id); }
+        public static double dnd(int id) { return Value(id); }
+        public static int Get(int id) { return (int)Value(id); }
+        public static int GetInt(int id) { return (int)Value(id); }
+        public static int GetInt32(int id) { return (int)Value(id); }
+        public static int GetNumber(int id) { return (int)Value(id); }
+        public static float GetFloat(int id) { return (float)Value(id); }
+        public static float GetSingle(int id) { return (float)Value(id); }
+        public static double GetDouble(int id) { return Value(id); }
+        public static float GetReal(int id) { return (float)Value(id); }
     }
 }
