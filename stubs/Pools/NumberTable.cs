@@ -11,9 +11,23 @@ namespace Support2
     {
         private static readonly Dictionary<int, double> Pins = new Dictionary<int, double>
         {
+            { 0, 8 },    // length of da_cercare, whose slots go to dcn(10) (FormTestIniettore); 8-bit chunks (RecordCodec)
             { 1, 0 },    // offsets and first indexes: Stream.Read(buffer, dcn(1), ...), CircularGauges[dcn(1)]
             { 2, 1 },    // steps and set flags: LIMITA_0_100 = GetInt(2) != 0, (FileAccess)Get(2) = Read
+            { 3, 32 },   // new char[dcn(3)] for DEVMODE's 32-character device name (CResolution), ContentAlignment
+            { 4, 2 },    // Convert.ToInt32(bits, dcn(4)) base 2, two hex digits per byte (RecordCodec), ImageLayout
+            { 5, 16 },   // (ContentAlignment)dcn(5) in Form_Tec101's labels: MiddleLeft
             { 6, 3 },    // (FileMode)Get(6) Open, (FileShare)Get(6), (ImageLayout)GetInt(6), GraphicsUnit
+            { 7, 4 },    // da_cercare slot after dcn(6) (FormTestIniettore), bitParts slot D (RecordCodec)
+            { 8, 5 },    // da_cercare slot after dcn(7) (FormTestIniettore), bitParts slot E (RecordCodec)
+            { 9, 6 },    // da_cercare slot after dcn(8) (FormTestIniettore), bitParts slot F (RecordCodec)
+            { 10, 7 },   // last da_cercare slot, inside its dcn(0) = 8 (FormTestIniettore), bitParts slot G
+            { 11, 9 },   // FormNews.maxindice: last news line, written after dcn(0) = 8; bitParts slot I (RecordCodec)
+            { 18, 16 },  // Convert base 16 and 16-byte blocks (RecordCodec, BlockCipher), ContentAlignment, MessageBoxIcon
+            { 66, 48 },
+            { 197, 65536 },  // decimal flags word, scale 1: numericUpDown1.Increment (FormTaraturaScheda)
+            { 398, 65536 },  // decimal flags word, scale 1: numericUpDown1.Maximum (FormTaraturaScheda)
+            { 400, -2147483648 },  // decimal flags word, sign: numericUpDown_offset_rt.Minimum (FormTaraturaScheda)  // chunk7 offset 48 of seven 8-bit chunks (RecordCodec), (MessageBoxIcon)dcn(66)
         };
 
         private static double Value(int id)

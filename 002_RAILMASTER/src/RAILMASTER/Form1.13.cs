@@ -700,12 +700,12 @@ namespace RAILMASTER
         }
 
         /// <summary>
-        /// Only even indices from 2 to BUFFER_TR_MAX are reset to -1. For example, with
-        /// BUFFER_TR_MAX 10 that is 2, 4, 6, 8 and 10; index 0 and odd slots are untouched.
+        /// Resets slots 1 to BUFFER_TR_MAX to -1, the slots the response-time average reads
+        /// (Form1.6); index 0 is untouched.
         /// </summary>
         public static void svuota_buffer_tempo_di_risposta()
         {
-            for (int x = 2; x < BUFFER_TR_MAX + 2; x += 2)
+            for (int x = 1; x < BUFFER_TR_MAX + 1; x++)
                 buffer_tempo_risposta[x] = -1;
         }
 

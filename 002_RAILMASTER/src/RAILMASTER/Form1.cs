@@ -371,7 +371,7 @@ namespace RAILMASTER
 
         public static Support2.RecordCodec delphicoding = new Support2.RecordCodec(); // è la variabile che indica se la codifica xml è stata caricata, ed è di che tipo
         public static Support2.CodeGenerator2 densocoding = new Support2.CodeGenerator2();
-        public static CultureInfo culture = new CultureInfo(Support2.ResourceLookup.GetString(88529));
+        public static CultureInfo culture;
         /// <summary>
         /// DATA DI SCADENZA DI UTILIZZO. FORMATO YYYYMMDD
         /// </summary>
