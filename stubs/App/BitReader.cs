@@ -24,7 +24,12 @@ namespace App.States
             { "mr(16)", 19 }, // ValueOne position: ShortCode Read(mr(16), mr(6)), IxdalinCodec Read(19, 5)
             { "mr(17)", 24 }, // KeyLevel position: ShortCode Read(mr(17), mr(3)), IxdalinCodec Read(24, 2)
             { "mr(18)", 26 }, // checksum position: ShortCode Read(mr(18), mr(5)), IxdalinCodec Read(26, 4)
+            { "mr(19)", 240 }, // checksum's high nibble mask: ShortCode (m_Sum & mr(19)) >> mr(5), IxdalinCodec (Add & 0xF0) >> 4
             { "mr(21)", 32 }, // BitBuffer's length: new bool[mr(21)] beside BufferSize = 32 (R32-16M uses bits 30-31)
+            { "sp(0)", 0.000025 }, // K = 0 step: ShortCode Step case 0, IxdalinCodec returns 0.000025
+            { "sp(1)", 0.0001 },   // K = 1 step: ShortCode Step case 1, IxdalinCodec returns 0.0001
+            { "sp(2)", 0.0001 },   // K = 2 step: ShortCode Step case 2, IxdalinCodec returns 0.0001
+            { "sp(3)", 0.0002 },   // K = 3 step: ShortCode Step default, IxdalinCodec returns 0.0002
             { "sp(4)", 2 },   // base of Math.Pow in Binary and BitBuffer.Read: a bit's weight
             { "sp(5)", 1 },   // Binary.Max = 2^n - sp(5): the 2-bit unsigned KeyLevel takes K = 0 to 3
         };
