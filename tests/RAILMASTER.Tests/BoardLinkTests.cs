@@ -62,6 +62,7 @@ namespace RAILMASTER.Tests
     /// The board link (Connections.Ethernet_Communication) as the main window uses it, against the stand-in board
     /// and against responders of the test's own inside the board's namespace.
     /// </summary>
+    [Collection("board")]
     public class BoardLinkTests : IClassFixture<BoardFixture>
     {
         private sealed class Member : CommunicationMember

@@ -45,9 +45,11 @@ namespace RAILMASTER.Properties {
             }
         }
         
-        // Board command texts of the free test (FormTestFree.5); the values come from the program's config file.
+        // Command texts of the free test (FormTestFree.5), not in the first commit: the fan request is the injector
+        // window's own ("FAN", FormTestIniettore.16); the burette commands are their names.
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("State_ControllerConnected")]
         public string set_State_ControllerConnected {
             get {
                 return ((string)(this["set_State_ControllerConnected"]));
@@ -56,6 +58,7 @@ namespace RAILMASTER.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("State_STEP1")]
         public string set_State_STEP1 {
             get {
                 return ((string)(this["set_State_STEP1"]));
@@ -64,6 +67,7 @@ namespace RAILMASTER.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("State_STEP2")]
         public string set_State_STEP2 {
             get {
                 return ((string)(this["set_State_STEP2"]));
@@ -72,6 +76,7 @@ namespace RAILMASTER.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("State_STEP3")]
         public string set_State_STEP3 {
             get {
                 return ((string)(this["set_State_STEP3"]));
@@ -80,6 +85,7 @@ namespace RAILMASTER.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("State_MONITORII")]
         public string set_State_MONITORII {
             get {
                 return ((string)(this["set_State_MONITORII"]));
@@ -88,6 +94,7 @@ namespace RAILMASTER.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("FAN")]
         public string set_fan1 {
             get {
                 return ((string)(this["set_fan1"]));
@@ -96,6 +103,7 @@ namespace RAILMASTER.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("FAN")]
         public string set_fan2 {
             get {
                 return ((string)(this["set_fan2"]));
@@ -104,6 +112,7 @@ namespace RAILMASTER.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("FAN")]
         public string set_fan3 {
             get {
                 return ((string)(this["set_fan3"]));
@@ -112,6 +121,7 @@ namespace RAILMASTER.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("FAN")]
         public string set_fan4 {
             get {
                 return ((string)(this["set_fan4"]));
