@@ -7,7 +7,7 @@ both ends use them. Run it where config.conf points the program (see README: stu
 Logs every command it gets, one line each, on stdout."""
 import select, socket, sys, time
 
-MARKER, TEXT_AT, NUM_AT, SEP = 79, 7, 6, "\x03"
+MARKER, TEXT_AT, NUM_AT, SEP = 79, 4, 3, " "
 VERSION, SERIAL, CYCLIC = "39127", "39163", ("43972", "43980", "44020")
 PRESSURE, TEMP_SET, THERMO_ON, THERMO_OFF, CLEAR = "40507", "40527", "40523", "40561", "39087"
 EV_ON = {"39243", "39291", "39275", "39323", "39307", "39355"}
@@ -18,7 +18,7 @@ POLLING, SET_SENSORE, ATTIVA_USCITE = 26, 5, 18
 def frame(text, num):
     body = text.encode("ascii")
     f = bytearray(len(body) + TEXT_AT + 1)
-    f[0], f[1], f[4], f[NUM_AT] = MARKER, len(f), num, num
+    f[0], f[1], f[NUM_AT] = MARKER, len(f), num
     f[TEXT_AT:TEXT_AT + len(body)] = body
     x = 0
     for b in f:
@@ -62,16 +62,16 @@ class Board:
         elif name == CLEAR:
             self.counting, self.cylinder, self.flow = True, 0, 0
         if name == VERSION:
-            return " VVV   " + SEP.join(["1", "0", ""])
+            return "VVV " + SEP.join(["1", "0", ""])
         if name == SERIAL:
-            return " MMM   " + SEP.join(["BENCH0001", ""])
+            return "MMM " + SEP.join(["BENCH0001", ""])
         if name == CYCLIC[0]:
-            return " SSS   " + SEP.join(["0" * 18, str(int(self.pressure)), str(int(self.temp)), str(self.flow), str(self.cylinder), ""])
+            return "SSS " + SEP.join(["0" * 18, str(int(self.pressure)), str(int(self.temp)), str(self.flow), str(self.cylinder), ""])
         if name == CYCLIC[1]:
-            return " TTT   " + SEP.join([str(int(self.temp)), str(int(self.temp)), str(self.flow), "0", "0", ""])
+            return "TTT " + SEP.join([str(int(self.temp)), str(int(self.temp)), str(self.flow), "0", "0", ""])
         if name == CYCLIC[2]:
-            return " SST   " + SEP.join(["0" * 18, ""])
-        return " CHK   "
+            return "SST " + SEP.join(["0" * 18, ""])
+        return "CHK "
 
     def sensor(self, data):
         cmd = data[1] if len(data) > 1 else 0
@@ -103,7 +103,7 @@ def main():
             else:
                 text = data[TEXT_AT:-1].decode("ascii", "replace")
                 print("command:", text, flush=True)
-                s.sendto(frame(state.answer(text), data[4]), (ip, port))
+                s.sendto(frame(state.answer(text), data[NUM_AT]), (ip, port))
 
 
 if __name__ == "__main__":

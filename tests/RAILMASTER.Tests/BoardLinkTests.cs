@@ -101,11 +101,11 @@ namespace RAILMASTER.Tests
             link.Connect();
             try
             {
-                var version = member.WaitFor(a => Text(a, " VVV"));
+                var version = member.WaitFor(a => Text(a, "VVV"));
                 Assert.Equal(ConnectionStatus.CONNECTION_OK, version.Item1);
                 Assert.Equal(0, version.Item2);   // the board echoes the first one-shot's sequence number
                 for (int i = 0; i < 3; i++)
-                    Assert.Equal(ConnectionStatus.CONNECTION_OK, member.WaitFor(a => Text(a, " SSS")).Item1);
+                    Assert.Equal(ConnectionStatus.CONNECTION_OK, member.WaitFor(a => Text(a, "SSS")).Item1);
             }
             finally
             {
@@ -117,7 +117,7 @@ namespace RAILMASTER.Tests
         public void ReplyWithBadXorIsCheckSumFailed()
         {
             const int port = 47312;
-            // answers every frame with the frame itself, one bit flipped (byte 3 is unused by the framing)
+            // answers every frame with the frame itself, one bit of its sequence byte flipped
             Process responder = BoardFixture.Start("ip", "netns exec rmboard python3 -u -");
             responder.StandardInput.Write("import socket\ns = socket.socket(socket.AF_INET, socket.SOCK_DGRAM)\n" +
                 "s.bind(('0.0.0.0', " + port + "))\nprint('ready')\nwhile True:\n" +

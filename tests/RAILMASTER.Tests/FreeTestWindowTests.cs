@@ -38,7 +38,7 @@ namespace RAILMASTER.Tests
                 typeof(Form1).GetMethod("InitCommands", Inner).Invoke(main, null);
                 commands = true;
             }
-            Array.Clear(Form1.buffer_oneshot, 0, Form1.buffer_oneshot.Length);
+            for (int i = 0; i < Form1.buffer_oneshot.Length; i++) Form1.buffer_oneshot[i] = "";
             Form1.MACHINE = "UNIVERSAL";
             Form1.INVERTER_UTILIZZATO = "ABB";
             Form1.KRDS = 1; Form1.ZRDS = 0; Form1.KSPEED = 1;
@@ -172,7 +172,7 @@ namespace RAILMASTER.Tests
             Assert.Equal(600, Knob(w.gaugerpm));
             Assert.Equal(new[] { Form1.comando.SET_CONTROLLO_PRESSIONE_OFF, Form1.comando.SET_TENSIONE_INVERTER + ",600" }, Queued());
 
-            Array.Clear(Form1.buffer_oneshot, 0, Form1.buffer_oneshot.Length);
+            for (int i = 0; i < Form1.buffer_oneshot.Length; i++) Form1.buffer_oneshot[i] = "";
             Form1.datipompa.RegulatorType = Common.RPO_A;
             Form1.datipompa.MinimumRegulatorCurrent = 200;
             Form1.datipompa.MaximumRegulatorCurrent = 1200;

@@ -11,14 +11,14 @@ namespace Connections
 
     /// <summary>
     /// State of the board link. Communications.cs and Form1 name the same states in two ways.
-    /// AnswerNotify decodes a reply only when the status equals NumberTable.dcn(2), which with
-    /// the number pool of this build is 2, so Success is 2.
+    /// AnswerNotify decodes a reply only when the status equals NumberTable.dcn(2), which is 1,
+    /// so Success is 1.
     /// </summary>
     public enum ConnectionStatus
     {
         Invalid = 0,
         IDLE = Invalid,
-        Success = 2,
+        Success = 1,
         CONNECTION_OK = Success,
         SendError,
         TRANSMISSION_ERROR = SendError,

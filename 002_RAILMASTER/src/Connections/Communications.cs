@@ -132,15 +132,16 @@ namespace Connections
             // NumberTable.dcn(128).
             num_cicl %= NumberTable.dcn(128);
             // Frame layout: byte 0 is a fixed marker, byte 1 the total frame length, byte 2 the
-            // checksum, byte 4 the sequence counter, the text from offset NumberTable.dcn(7), and
-            // a zero last byte. The length is cast to a single byte.
+            // checksum, byte NumberTable.dcn(6) the sequence counter (where AnswerNotify reads it back
+            // from the reply), the text from offset NumberTable.dcn(7), and a zero last byte. The
+            // length is cast to a single byte.
             CommandBuffer[0] = (byte)NumberTable.dcn(79);
             CommandBuffer[1] = (byte)ComLength;
             // The checksum slot must be zero while the XOR runs. Storing the result V back here
             // makes the XOR of the whole frame 0. For example, if the other bytes XOR to 0x5A,
             // byte 2 becomes 0x5A and 0x5A ^ 0x5A = 0.
             CommandBuffer[2] = 0;
-            CommandBuffer[4] = (byte)num_cicl++;
+            CommandBuffer[NumberTable.dcn(6)] = (byte)num_cicl++;
             System.Array.Copy(bits, 0, CommandBuffer, NumberTable.dcn(7), bits.Length);
             CommandBuffer[ComLength - 1] = 0;
 
@@ -192,7 +193,7 @@ namespace Connections
             CommandBuffer[0] = (byte)NumberTable.dcn(79);
             CommandBuffer[1] = (byte)ComLength;
             CommandBuffer[2] = 0;
-            CommandBuffer[4] = (byte)num_ev++;
+            CommandBuffer[NumberTable.dcn(6)] = (byte)num_ev++;
             System.Array.Copy(bits, 0, CommandBuffer, NumberTable.dcn(7), bits.Length);
             CommandBuffer[ComLength - 1] = 0;
 

@@ -230,9 +230,8 @@ namespace RAILMASTER
         }
 
         /// <summary>
-        /// Puts a command in the first free slot of buffer_oneshot (empty, or never cleared: the start
-        /// clears only the even slots). If every slot in the scanned range is taken, the command is not
-        /// queued and no error is raised.
+        /// Puts a command in the first free slot of buffer_oneshot. If every slot in the scanned
+        /// range is taken, the command is not queued and no error is raised.
         /// </summary>
         public static void aggiungicomando_oneshot(string comando)
         {
@@ -244,7 +243,7 @@ namespace RAILMASTER
             Form1.METODO_CORRENTE = ResourceLookup.GetString(44188);
             for (int i = NumberTable.dcn(1); i < NumberTable.dcn(39); i += NumberTable.dcn(2))
             {
-                if (string.IsNullOrEmpty(Form1.buffer_oneshot[i]))
+                if (Form1.buffer_oneshot[i].Length == 0)
                 {
                     Form1.buffer_oneshot[i] = comando;
                     break;

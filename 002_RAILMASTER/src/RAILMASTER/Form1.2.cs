@@ -222,9 +222,8 @@ namespace RAILMASTER
             InitCommands();
             StartCyclicalCommands();
 
-            // The step of 2 clears only the even slots 0, 2, ... 38; odd slots keep their
-            // contents.
-            for (int i = 0; i < 39; i = i + 2)
+            // Every slot 0 to 38 that aggiungicomando_oneshot scans starts empty.
+            for (int i = 0; i < 39; i = i + 1)
             {
                 buffer_oneshot[i] = "";
             }
