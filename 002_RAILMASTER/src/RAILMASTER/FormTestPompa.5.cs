@@ -269,9 +269,9 @@ namespace RAILMASTER
                     // Grey row and "S" in stato_test mark the step as done, whatever the verdict.
                     ResultsList.Items[TESTPOMPA_DAESEGUIRE].BackColor = Color.Gainsboro;
                     stato_test[TESTPOMPA_DAESEGUIRE] = "S";
-                    // 1 has no case in this switch, so further calls leave the step untouched
-                    // until FASE_TEST is set back to 0.
-                    FASE_TEST = 1;
+                    // Back to phase 0, as the aircleaning and regulator runners end, so the next
+                    // PRONTO row starts from its setup.
+                    FASE_TEST = 0;
                     break;
             }
 
@@ -424,7 +424,7 @@ namespace RAILMASTER
                         if (RISULTATOTEST >= Form1.test_efficiency[SUBTEST].MinFlow) ResultsList.Items[TESTPOMPA_DAESEGUIRE].SubItems[4].Text = "OK";
                         else ResultsList.Items[TESTPOMPA_DAESEGUIRE].SubItems[4].Text = "FAIL";
 
-                        InsertTestRecord(ResultsList.Items[TESTPOMPA_DAESEGUIRE].SubItems[1].Text,
+                        InsertTestRecord(ResultsList.Items[TESTPOMPA_DAESEGUIRE].SubItems[0].Text,
                             ">= " + Form1.test_efficiency[SUBTEST].MinFlow.ToString("0.") 
                             , ResultsList.Items[TESTPOMPA_DAESEGUIRE].SubItems[2].Text, ResultsList.Items[TESTPOMPA_DAESEGUIRE].SubItems[4].Text);
 
@@ -437,7 +437,7 @@ namespace RAILMASTER
                                 ResultsList.Items[TESTPOMPA_DAESEGUIRE].SubItems[4].Text = "OK";
                             else ResultsList.Items[TESTPOMPA_DAESEGUIRE].SubItems[4].Text = "FAIL";
 
-                            InsertTestRecord(ResultsList.Items[TESTPOMPA_DAESEGUIRE].SubItems[1].Text,
+                            InsertTestRecord(ResultsList.Items[TESTPOMPA_DAESEGUIRE].SubItems[0].Text,
                                  Form1.test_efficiency[SUBTEST].MinFlow.ToString("0.") + " - " + Form1.test_efficiency[SUBTEST].MaxFlow.ToString("0.")
                                 , ResultsList.Items[TESTPOMPA_DAESEGUIRE].SubItems[2].Text, ResultsList.Items[TESTPOMPA_DAESEGUIRE].SubItems[4].Text);
 
@@ -447,7 +447,7 @@ namespace RAILMASTER
                                 ResultsList.Items[TESTPOMPA_DAESEGUIRE].SubItems[4].Text = "OK";
                             else ResultsList.Items[TESTPOMPA_DAESEGUIRE].SubItems[4].Text = "FAIL";
 
-                            InsertTestRecord(ResultsList.Items[TESTPOMPA_DAESEGUIRE].SubItems[1].Text,
+                            InsertTestRecord(ResultsList.Items[TESTPOMPA_DAESEGUIRE].SubItems[0].Text,
                                 ">= " + Form1.test_efficiency[SUBTEST].MinFlow.ToString("0.")
                                 , ResultsList.Items[TESTPOMPA_DAESEGUIRE].SubItems[2].Text, ResultsList.Items[TESTPOMPA_DAESEGUIRE].SubItems[4].Text);
 
@@ -457,7 +457,7 @@ namespace RAILMASTER
                                 ResultsList.Items[TESTPOMPA_DAESEGUIRE].SubItems[4].Text = "OK";
                             else ResultsList.Items[TESTPOMPA_DAESEGUIRE].SubItems[4].Text = "FAIL";
 
-                            InsertTestRecord(ResultsList.Items[TESTPOMPA_DAESEGUIRE].SubItems[1].Text,
+                            InsertTestRecord(ResultsList.Items[TESTPOMPA_DAESEGUIRE].SubItems[0].Text,
                                 "<= " + Form1.test_efficiency[SUBTEST].MaxFlow.ToString("0.")
                                 , ResultsList.Items[TESTPOMPA_DAESEGUIRE].SubItems[2].Text, ResultsList.Items[TESTPOMPA_DAESEGUIRE].SubItems[4].Text);
 
@@ -466,7 +466,7 @@ namespace RAILMASTER
                     }
                     ResultsList.Items[TESTPOMPA_DAESEGUIRE].BackColor = Color.Gainsboro;
                     stato_test[TESTPOMPA_DAESEGUIRE] = "S";
-                    FASE_TEST = 1;
+                    FASE_TEST = 0;
                     break;
             }
 
