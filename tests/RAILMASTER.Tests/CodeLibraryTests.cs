@@ -34,6 +34,20 @@ namespace RAILMASTER.Tests
             Assert.False(new CodeGenerator2().ValidateCode(type, code, "1F"));
         }
 
+        // GenerateDensoCode's code is what CONTROLLACODICE checks later: it validates, and a changed field digit
+        // or checksum digit is refused.
+        [Fact]
+        public void DensoCodeFromBuildCodeValidatesAndAChangedDigitIsRefused()
+        {
+            int[] array = new int[16];
+            array[8] = 0x1A3; array[6] = 0x22; array[4] = 0x7F; array[2] = 0x05;
+            CodeGenerator2 denso = new CodeGenerator2();
+            string code = denso.BuildCode("b0", 8, "1F", array);
+            Assert.True(denso.ValidateCode("b0", code, "1F"));
+            Assert.False(denso.ValidateCode("b0", code.Substring(0, 9) + "9" + code.Substring(10), "1F"));
+            Assert.False(denso.ValidateCode("b0", code.Substring(0, 41) + "0", "1F"));
+        }
+
         // FormTestIniettore: ApplyKey(NominalClass, CharsMap), one WriteCharacter per coding step (field,
         // nominal, measured, resolution); Form1 sends GetCharBuffer; CONTROLLACODICE checks an 8-character code.
         [Fact]

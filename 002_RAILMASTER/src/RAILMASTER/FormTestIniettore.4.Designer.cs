@@ -326,7 +326,7 @@ namespace RAILMASTER
 			this.panelSelector.Name = "panel4";
 			this.panelSelector.Size = new global::System.Drawing.Size(157, 308);
 			this.panelSelector.TabIndex = 7;
-			this.button_last.BackColor = global::System.Drawing.Color.FromArgb(303, 303, 171);
+			this.button_last.BackColor = global::System.Drawing.Color.FromArgb(255, 255, 171);
 			this.button_last.BackgroundImageLayout = global::System.Windows.Forms.ImageLayout.Center;
 			this.button_last.Font = new global::System.Drawing.Font("Microsoft Sans Serif", 25f, global::System.Drawing.FontStyle.Bold, global::System.Drawing.GraphicsUnit.Point, 1);
 			this.button_last.ForeColor = global::System.Drawing.Color.Black;

@@ -12,7 +12,7 @@ namespace Support2
         /// <summary>
         /// Checks a device reply against the checksum rule for cmd. Unknown commands and replies of
         /// the wrong length return false. Each 4-hex-digit field is parsed into an even slot of r.
-        /// Convert.ToByte throws on a field above FF or on non-hex characters.
+        /// Outside b0, Convert.ToByte throws on a field above FF; non-hex characters throw.
         /// </summary>
         public bool ValidateCode(string cmd, string rx, string id)
         {
@@ -26,13 +26,16 @@ namespace Support2
                 case "b0":
                     if (rx.Length != 42)
                         return false;
-                    for (a = 0; a < 17; a += 2)
-                        r[a] = Convert.ToByte(rx.Substring((int)(a * 4), 4),16);
+                    // As BuildCode lays it out: the two-digit id in slot 0, four-digit fields in slots 2..8
+                    // (their low byte), the XOR of those slots as the last four digits.
+                    r[0] = Convert.ToByte(rx.Substring(0, 2), 16);
+                    for (a = 2; a < 9; a += 2)
+                        r[a] = (byte)Convert.ToUInt16(rx.Substring((int)(a * 2 - 2), 4), 16);
           
-                    for (a = 0; a < 16; a += 2)
+                    for (a = 0; a < 9; a += 2)
                         cs_rx ^= r[a];
                     
-                    if (cs_rx !=r[16])
+                    if (cs_rx != Convert.ToUInt16(rx.Substring(38, 4), 16))
                         return false;
                     return true;
 
