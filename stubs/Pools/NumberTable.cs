@@ -11,17 +11,12 @@ namespace Support2
     {
         private static readonly Dictionary<int, double> Pins = new Dictionary<int, double>
         {
-            { 0, 8 },    // da_cercare = new string[dcn(0)] holds [dcn(2)..dcn(10)], the twin FormTestIniettore.Designer.cs:341 reads [1..7]
+            { 0, 11 },   // da_cercare = new string[dcn(0)] is written at [dcn(10)]; datiiniettore[dcn(10)] is read at 0..9 (ResetInjectorData)
             { 1, 0 },    // offsets and first indexes: Stream.Read(buffer, dcn(1), ...), CircularGauges[dcn(1)]
             { 2, 1 },    // steps and set flags: LIMITA_0_100 = GetInt(2) != 0, (FileAccess)Get(2) = Read
             { 3, 32 },   // (ContentAlignment)dcn(3) MiddleCenter: FormYesNo, Form_Tec101, FormTaratura labels
-            { 4, 2 },    // slot 2: da_cercare[dcn(4)] (twin [2]); CONTROLLACODICE(textBox2.Text, 4) in .17 beside (.., 2) in .3.designer
             { 5, 64 },   // (ContentAlignment)GetInt(5) MiddleRight: Form_Tec101 label_temp1-4; RecordCodec's % dcn(5) needs non-zero
             { 6, 3 },    // (FileMode)Get(6) Open, (FileShare)Get(6), (ImageLayout)GetInt(6), GraphicsUnit
-            { 7, 4 },    // slot 4: da_cercare[dcn(7)] (twin [4], FormTestIniettore.Designer.cs:341)
-            { 8, 5 },    // slot 5: da_cercare[dcn(8)] (twin [5])
-            { 9, 6 },    // slot 6: da_cercare[dcn(9)] (twin [6])
-            { 10, 7 },   // per-slot arrays new int[dcn(10)] indexed by slots 0-6; da_cercare[dcn(10)] (twin [7])
             { 18, 16 },  // (ContentAlignment)GetInt(18) in Form_Tec101 and number base Convert.ToString(x, dcn(18)) in RecordCodec
             { 197, 131072 },      // decimal flags word (scale 2): FormTaraturaScheda numericUpDown1.Increment
             { 398, 65536 },       // decimal flags word (scale 1): FormTaraturaScheda numericUpDown1, kobolt tolerance

@@ -147,21 +147,21 @@ namespace RAILMASTER
             {
                 if (Form1.inct[i].Manufacturer != null)
                 {
-                    richTextBox1.AppendText("<MARCA>" + Form1.inct[i].Manufacturer);
+                    richTextBox1.AppendText("<MARCA>/" + Form1.inct[i].Manufacturer);
                     richTextBox1.AppendText("\r\n");
-                    richTextBox1.AppendText("<MODELLO>" + Form1.inct[i].Model);
+                    richTextBox1.AppendText("<MODELLO>/" + Form1.inct[i].Model);
                     richTextBox1.AppendText("\r\n");
                 }
             }
-            richTextBox1.AppendText("<MARCA>" + this.marca);
+            richTextBox1.AppendText("<MARCA>/" + this.marca);
             richTextBox1.AppendText("\r\n");
-            richTextBox1.AppendText("<MODELLO>" + this.modello);
+            richTextBox1.AppendText("<MODELLO>/" + this.modello);
             richTextBox1.AppendText("\r\n");
             // FileMode.CreateNew throws if the file exists, so the file is deleted first. Delete
             // does not fail when the file is absent.
-            File.Delete(folderPath + @"\outputStream.config");
+            File.Delete(folderPath + @"\Dosatori_POLAR_settings.config");
             MemoryStream inputStream = new MemoryStream();
-            FileStream outputStream = new FileStream(folderPath + @"\outputStream.config", FileMode.CreateNew, FileAccess.Write, FileShare.ReadWrite);
+            FileStream outputStream = new FileStream(folderPath + @"\Dosatori_POLAR_settings.config", FileMode.CreateNew, FileAccess.Write, FileShare.ReadWrite);
             richTextBox1.SaveFile(inputStream, RichTextBoxStreamType.PlainText);
             codifica.EncryptWithKeyThree(inputStream, outputStream);
             inputStream.Close();

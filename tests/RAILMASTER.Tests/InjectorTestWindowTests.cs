@@ -1,0 +1,126 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using RAILMASTER;
+using Support2;
+using Xunit;
+
+namespace RAILMASTER.Tests
+{
+    /// <summary>
+    /// The injector test and coding window (FormTestIniettore) and its limits window (FormInjLimit), built on their
+    /// own as Form1's type initializer builds them, driven through their own handlers.
+    /// </summary>
+    public class InjectorTestWindowTests
+    {
+        private static void Handler(object form, string name)
+        {
+            form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        // The program's own plan files: XML, encrypted with FileCipher's stand-in key (keyFive, which the readers use,
+        // holds the same bytes as keyOne; FileCipher writes with keyOne to four only).
+        private static void WritePlan(string path, object plan, bool encrypt)
+        {
+            MemoryStream xml = new MemoryStream();
+            new XmlSerializer(plan.GetType()).Serialize(xml, plan);
+            using (FileStream file = new FileStream(path, FileMode.Create))
+            {
+                if (encrypt) new FileCipher().EncryptWithKeyOne(xml, file);
+                else file.Write(xml.ToArray(), 0, (int)xml.Length);
+            }
+        }
+
+        private static void WritePulse(string path)
+        {
+            MemoryStream text = new MemoryStream(Encoding.ASCII.GetBytes("p00,PLAIN\r\np01,1\r\n"));
+            using (FileStream file = new FileStream(path, FileMode.Create)) new FileCipher().EncryptWithKeyOne(text, file);
+        }
+
+        private static ParamData PlainPlan(string name)
+        {
+            ParamData plan = new ParamData { Injname = name, Manufacturer = "Denso", Model = "M1", DataParam = "R1", Profile = "PLAIN.pls", Points = 1, ListTestData = new System.Collections.Generic.List<TestData>() };
+            plan.ListTestData.Add(new TestData { TP = "P1", NameTest = "IDLE", RPM = 1000, Pressure = 300, Pulse = 500, InjectionRate = 1000, Target = 10f, Tolerance = 2f });
+            return plan;
+        }
+
+        // Picks family and plan file in the window (ItemListBox -> LoadSelectedParameters) and returns the window.
+        private static FormTestIniettore Load(string family, string file)
+        {
+            FormTestIniettore window = new FormTestIniettore();
+            Field<ComboBox>(window, "ItemComboBox").DropDownStyle = ComboBoxStyle.DropDown;
+            Field<ComboBox>(window, "ItemComboBox").Text = family;
+            ListBox list = Field<ListBox>(window, "ItemListBox");
+            list.Items.Add(file);
+            list.SelectedIndex = 0;
+            return window;
+        }
+
+        [Theory]
+        [InlineData("XT", "DEN01.txt")]
+        [InlineData("XT", "DEN02.ct1")]
+        [InlineData("XT", "DEN03.ct1p")]
+        public void PlanOfEachReaderKindLoadsIntoSlotZero(string family, string file)
+        {
+            string dir = Path.Combine(Application.StartupPath, "ModSwi", family);
+            Directory.CreateDirectory(dir);
+            string name = Path.GetFileNameWithoutExtension(file);
+            ParamData plan = PlainPlan(name);
+            if (file.EndsWith(".ct1"))
+            {
+                ParamInj inj = new ParamInj { InjectorTestDataList = new System.Collections.Generic.List<ParamDataInj.InjectorData.TestData>() };
+                inj.injectorData.InjectorCode = name; inj.injectorData.Manufacturer = "Denso"; inj.injectorData.PulseFileName = "PLAIN.pls";
+                inj.InjectorTestDataList.Add(new ParamDataInj.InjectorData.TestData { Name = "P1 - IDLE", NominalFlow = 10f, FlowRange = 2f, SettedPressure = 300 });
+                WritePlan(Path.Combine(dir, file), inj, true);
+            }
+            else WritePlan(Path.Combine(dir, file), plan, file.EndsWith(".ct1p"));
+            WritePulse(Path.Combine(Application.StartupPath, "ModSwi", "PLAIN.pls"));
+
+            FormTestIniettore window = Load(family, file);
+
+            Assert.Equal(name, Form1.datiiniettore[0].InjectorCode);
+            Assert.Contains("IDLE", Form1.datitest[0, 0].Name);
+            Assert.Equal(10f, Form1.datitest[0, 0].NominalFlow);
+            Assert.Equal(2f, Form1.datitest[0, 0].FlowRange);
+            Assert.Equal("PLAIN", Form1.pilotaggio_inj[0].Name);
+            Assert.True(window.button_p1.Enabled);
+        }
+
+        // A plan that is not encrypted with the key: the reader's catch clears the result and leaves no injector.
+        [Fact]
+        public void EncryptedPlanReadersRefuseAPlainFile()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "plain.ct1");
+            WritePlan(path, PlainPlan("DEN09"), false);
+            Assert.False(new ParamDataInj().ReadFileXMLNew(path, 0));
+            Assert.Null(ParamDataInj.current_InjectorData.InjectorCode);
+            Assert.False(new ParamDataInj().ReadFileXMLPiezo(path, 0));
+            Assert.Equal("Not Found", ParamDataInj.current_InjectorData.InjectorType);
+        }
+
+        // FormInjLimit: a unit added to the list is written (FileCipher keyThree) and read back into Form1.inct.
+        [Fact]
+        public void LimitsWindowWritesTheListAndReadsItBack()
+        {
+            string file = Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + @"\Dosatori_POLAR_settings.config";
+            for (int i = 0; i < Form1.inct.Length; i++) Form1.inct[i] = new Form1.INCT();
+            FormInjLimit limits = new FormInjLimit { marca = "Denso", modello = "G3S" };
+            try
+            {
+                Handler(limits, "button_aggiungi_Click");   // writes the file, then reads it into the empty list
+                Assert.Equal("Denso", Form1.inct[0].Manufacturer);
+                Assert.Equal("G3S", Form1.inct[0].Model);
+                Assert.True(limits.procedi);
+            }
+            finally { File.Delete(file); }
+        }
+    }
+}
