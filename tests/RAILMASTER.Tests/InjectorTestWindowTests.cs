@@ -94,6 +94,38 @@ namespace RAILMASTER.Tests
             Assert.True(window.button_p1.Enabled);
         }
 
+        // button_p1 -> OnInjectorSlotAClick -> ConfigureInjector(1): slot 1 gets the plan's injector.
+        // Its last step, clearing the slot's report rows, stops at the hidden connection string (56739).
+        [Fact]
+        public void PickedInjectorIsAssignedToSlotOne()
+        {
+            string dir = Path.Combine(Application.StartupPath, "ModSwi", "XT");
+            Directory.CreateDirectory(dir);
+            WritePlan(Path.Combine(dir, "UC01.txt"), PlainPlan("UC01"), false);
+            WritePulse(Path.Combine(Application.StartupPath, "ModSwi", "PLAIN.pls"));
+            FormTestIniettore window = Load("XT", "UC01.txt");
+
+            Assert.Throws<TargetInvocationException>(() => Handler(window, "OnInjectorSlotAClick"));
+
+            Assert.True(window.INIETTORE_INSTALLATO[1]);
+            Assert.Equal("UC01", Form1.datiiniettore[1].InjectorCode);
+        }
+
+        // CONTROLLACODICE for a Denso slot: the b0 code GenerateDensoCode's BuildCode makes passes, a changed digit
+        // and a code of another length do not.
+        [Fact]
+        public void DensoTrimCodeIsCheckedForTheSlot()
+        {
+            FormTestIniettore window = new FormTestIniettore();
+            Form1.datiiniettore[1].Manufacturer = "Denso";
+            Form1.datiiniettore[1].CodeType = "b0";
+            Form1.datiiniettore[1].Calibration_Id = "1F";
+            string code = new CodeGenerator2().BuildCode("b0", 4, "1F", new int[] { 0, 0, 0x34, 0, 0x12 });
+            Assert.True(window.CONTROLLACODICE(code.ToLower(), 1));
+            Assert.False(window.CONTROLLACODICE(code.Replace("0034", "0035"), 1));
+            Assert.False(window.CONTROLLACODICE(code.Substring(2), 1));
+        }
+
         // A plan that is not encrypted with the key: the reader's catch clears the result and leaves no injector.
         [Fact]
         public void EncryptedPlanReadersRefuseAPlainFile()

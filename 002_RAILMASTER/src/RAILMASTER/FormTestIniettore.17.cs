@@ -152,7 +152,7 @@ namespace RAILMASTER
 			}
 		}
 		/// <summary>
-		/// Same as the first handler, for box 2 and entry index 4.
+		/// Same as the first handler, for box 2 and entry 2.
 		/// </summary>
 		private void OnCodeEntry2Clicked(object sender, System.EventArgs e)
 		{
@@ -165,26 +165,26 @@ namespace RAILMASTER
 					textBox2.Text = fic.code;
 					if(textBox2.Text.Length == Costanti.LENGTH_CODE_OBJ)
 					{
-						if(!CONTROLLACODICE(textBox2.Text, 4))
+						if(!CONTROLLACODICE(textBox2.Text, 2))
 						{
 							textBox2.Text = "";
-							Form1.datiiniettore[4].OLD_CODICE = textBox2.Text;
+							Form1.datiiniettore[2].OLD_CODICE = textBox2.Text;
 							MessageBox.Show(Costanti.MESSAGEBOX_CODICE_INIETTORE_INCORRETTO);
 							CodedCheckInj2.Checked = false;
 						}
 						else
 						{
 							textBox2.Text = textBox2.Text.ToUpper();
-							Form1.datiiniettore[4].OLD_CODICE = textBox2.Text;
+							Form1.datiiniettore[2].OLD_CODICE = textBox2.Text;
 							CodedCheckInj2.Checked = true;
-							CODIFICA_INJ[4] = false;
-							ClearInjectorIcon(4);
+							CODIFICA_INJ[2] = false;
+							ClearInjectorIcon(2);
 						}
 					}
 					else
 					{
 						textBox2.Text = "";
-						Form1.datiiniettore[4].OLD_CODICE = textBox2.Text;
+						Form1.datiiniettore[2].OLD_CODICE = textBox2.Text;
 						MessageBox.Show(Costanti.MESSAGEBOX_CODICE_INIETTORE_INCORRETTO);
 						CodedCheckInj2.Checked = false;
 						return;
@@ -198,7 +198,7 @@ namespace RAILMASTER
 			}
 		}
 		/// <summary>
-		/// Same as the first handler, for box 3 and entry index 6.
+		/// Same as the first handler, for box 3 and entry 3.
 		/// </summary>
 		private void OnCodeEntry3Clicked(object sender, System.EventArgs e)
 		{
@@ -211,26 +211,26 @@ namespace RAILMASTER
 					textBox3.Text = fic.code;
 					if(textBox3.Text.Length == Costanti.LENGTH_CODE_OBJ)
 					{
-						if(!CONTROLLACODICE(textBox3.Text, 6))
+						if(!CONTROLLACODICE(textBox3.Text, 3))
 						{
 							textBox3.Text = "";
-							Form1.datiiniettore[6].OLD_CODICE = textBox3.Text;
+							Form1.datiiniettore[3].OLD_CODICE = textBox3.Text;
 							MessageBox.Show(Costanti.MESSAGEBOX_CODICE_INIETTORE_INCORRETTO);
 							CodedCheckInj3.Checked = false;
 						}
 						else
 						{
 							textBox3.Text = textBox3.Text.ToUpper();
-							Form1.datiiniettore[6].OLD_CODICE = textBox3.Text;
+							Form1.datiiniettore[3].OLD_CODICE = textBox3.Text;
 							CodedCheckInj3.Checked = true;
-							CODIFICA_INJ[6] = false;
-							ClearInjectorIcon(6);
+							CODIFICA_INJ[3] = false;
+							ClearInjectorIcon(3);
 						}
 					}
 					else
 					{
 						textBox3.Text = "";
-						Form1.datiiniettore[6].OLD_CODICE = textBox3.Text;
+						Form1.datiiniettore[3].OLD_CODICE = textBox3.Text;
 						MessageBox.Show(Costanti.MESSAGEBOX_CODICE_INIETTORE_INCORRETTO);
 						CodedCheckInj3.Checked = false;
 						return;
@@ -244,7 +244,7 @@ namespace RAILMASTER
 			}
 		}
 		/// <summary>
-		/// Same as the first handler, for box 4 and entry index 7.
+		/// Same as the first handler, for box 4 and entry 4.
 		/// </summary>
 		private void OnCodeEntry4Clicked(object sender, System.EventArgs e)
 		{
@@ -257,26 +257,26 @@ namespace RAILMASTER
 					textBox4.Text = fic.code;
 					if(textBox4.Text.Length == Costanti.LENGTH_CODE_OBJ)
 					{
-						if(!CONTROLLACODICE(textBox4.Text, 7))
+						if(!CONTROLLACODICE(textBox4.Text, 4))
 						{
 							textBox4.Text = "";
-							Form1.datiiniettore[7].OLD_CODICE = textBox4.Text;
+							Form1.datiiniettore[4].OLD_CODICE = textBox4.Text;
 							MessageBox.Show(Costanti.MESSAGEBOX_CODICE_INIETTORE_INCORRETTO);
 							CodedCheckInj4.Checked = false;
 						}
 						else
 						{
 							textBox4.Text = textBox4.Text.ToUpper();
-							Form1.datiiniettore[7].OLD_CODICE = textBox4.Text;
+							Form1.datiiniettore[4].OLD_CODICE = textBox4.Text;
 							CodedCheckInj4.Checked = true;
-							CODIFICA_INJ[7] = false;
-							ClearInjectorIcon(7);
+							CODIFICA_INJ[4] = false;
+							ClearInjectorIcon(4);
 						}
 					}
 					else
 					{
 						textBox4.Text = "";
-						Form1.datiiniettore[7].OLD_CODICE = textBox4.Text;
+						Form1.datiiniettore[4].OLD_CODICE = textBox4.Text;
 						MessageBox.Show(Costanti.MESSAGEBOX_CODICE_INIETTORE_INCORRETTO);
 						CodedCheckInj4.Checked = false;
 						return;
@@ -290,7 +290,7 @@ namespace RAILMASTER
 			}
 		}
 		/// <summary>
-		/// Same as the first handler, for box 5 and entry index 8.
+		/// Same as the first handler, for box 5 and entry 5.
 		/// </summary>
 		private void OnCodeEntry5Clicked(object sender, System.EventArgs e)
 		{
@@ -303,26 +303,26 @@ namespace RAILMASTER
 					textBox5.Text = fic.code;
 					if(textBox5.Text.Length == Costanti.LENGTH_CODE_OBJ)
 					{
-						if(!CONTROLLACODICE(textBox5.Text, 8))
+						if(!CONTROLLACODICE(textBox5.Text, 5))
 						{
 							textBox5.Text = "";
-							Form1.datiiniettore[8].OLD_CODICE = textBox5.Text;
+							Form1.datiiniettore[5].OLD_CODICE = textBox5.Text;
 							MessageBox.Show(Costanti.MESSAGEBOX_CODICE_INIETTORE_INCORRETTO);
 							CodedCheckInj5.Checked = false;
 						}
 						else
 						{
 							textBox5.Text = textBox5.Text.ToUpper();
-                            Form1.datiiniettore[8].OLD_CODICE = textBox5.Text;
+                            Form1.datiiniettore[5].OLD_CODICE = textBox5.Text;
 							CodedCheckInj5.Checked = true;
-							CODIFICA_INJ[8] = false;
-							ClearInjectorIcon(8);
+							CODIFICA_INJ[5] = false;
+							ClearInjectorIcon(5);
 						}
 					}
 					else
 					{
 						textBox5.Text = "";
-						Form1.datiiniettore[8].OLD_CODICE = textBox5.Text;
+						Form1.datiiniettore[5].OLD_CODICE = textBox5.Text;
 						MessageBox.Show(Costanti.MESSAGEBOX_CODICE_INIETTORE_INCORRETTO);
 						CodedCheckInj5.Checked = false;
 						return;
@@ -336,7 +336,7 @@ namespace RAILMASTER
 			}
 		}
 		/// <summary>
-		/// Same as the first handler, for box 6 and entry index 9.
+		/// Same as the first handler, for box 6 and entry 6.
 		/// </summary>
 		private void OnCodeEntry6Clicked(object sender, System.EventArgs e)
 		{
@@ -349,26 +349,26 @@ namespace RAILMASTER
 					textBox6.Text = fic.code;
 					if (textBox6.Text.Length == Costanti.LENGTH_CODE_OBJ)
 					{
-						if (!CONTROLLACODICE(textBox6.Text, 9))
+						if (!CONTROLLACODICE(textBox6.Text, 6))
 						{
 							textBox6.Text = "";
-							Form1.datiiniettore[9].OLD_CODICE = textBox6.Text;
+							Form1.datiiniettore[6].OLD_CODICE = textBox6.Text;
 							MessageBox.Show(Costanti.MESSAGEBOX_CODICE_INIETTORE_INCORRETTO);
 							CodedCheckInj6.Checked = false;
 						}
 						else
 						{
 							textBox6.Text = textBox6.Text.ToUpper();
-							Form1.datiiniettore[9].OLD_CODICE = textBox6.Text;
+							Form1.datiiniettore[6].OLD_CODICE = textBox6.Text;
 							CodedCheckInj6.Checked = true;
-							CODIFICA_INJ[9] = false;
-							ClearInjectorIcon(9);
+							CODIFICA_INJ[6] = false;
+							ClearInjectorIcon(6);
 						}
 					}
 					else
 					{
 						textBox6.Text = "";
-						Form1.datiiniettore[9].OLD_CODICE = textBox6.Text;
+						Form1.datiiniettore[6].OLD_CODICE = textBox6.Text;
 						MessageBox.Show(Costanti.MESSAGEBOX_CODICE_INIETTORE_INCORRETTO);
 						CodedCheckInj6.Checked = false;
 						return;
