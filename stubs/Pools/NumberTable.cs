@@ -11,7 +11,7 @@ namespace Support2
     {
         private static readonly Dictionary<int, double> Pins = new Dictionary<int, double>
         {
-            { 0, 8 },    // length of da_cercare, whose slots go to dcn(10) (FormTestIniettore); 8-bit chunks (RecordCodec)
+            { 0, 11 },   // da_cercare = new string[dcn(0)]: written at [dcn(10)], read at [0..9] (ConfigureInjector)
             { 1, 0 },    // offsets and first indexes: Stream.Read(buffer, dcn(1), ...), CircularGauges[dcn(1)]
             { 2, 1 },    // steps and set flags: LIMITA_0_100 = GetInt(2) != 0, (FileAccess)Get(2) = Read
             { 3, 32 },   // new char[dcn(3)] for DEVMODE's 32-character device name (CResolution), ContentAlignment
@@ -21,7 +21,7 @@ namespace Support2
             { 7, 4 },    // da_cercare slot after dcn(6) (FormTestIniettore), bitParts slot D (RecordCodec)
             { 8, 5 },    // da_cercare slot after dcn(7) (FormTestIniettore), bitParts slot E (RecordCodec)
             { 9, 6 },    // da_cercare slot after dcn(8) (FormTestIniettore), bitParts slot F (RecordCodec)
-            { 10, 7 },   // last da_cercare slot, inside its dcn(0) = 8 (FormTestIniettore), bitParts slot G
+            { 10, 10 },  // datiiniettore = new DATIINIETTORE[dcn(10)], read at 0..9 (ResetInjectorData, FormTestIniettore.3)
             { 11, 9 },   // FormNews.maxindice: last news line, written after dcn(0) = 8; bitParts slot I (RecordCodec)
             { 18, 16 },  // Convert base 16 and 16-byte blocks (RecordCodec, BlockCipher), ContentAlignment, MessageBoxIcon
             { 66, 48 },
