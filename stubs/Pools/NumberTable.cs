@@ -21,7 +21,7 @@ namespace Support2
             { 7, 4 },    // da_cercare slot after dcn(6) (FormTestIniettore), bitParts slot D (RecordCodec)
             { 8, 5 },    // da_cercare slot after dcn(7) (FormTestIniettore), bitParts slot E (RecordCodec)
             { 9, 6 },    // da_cercare slot after dcn(8) (FormTestIniettore), bitParts slot F (RecordCodec)
-            { 10, 7 },   // last da_cercare slot, inside its dcn(0) = 8 (FormTestIniettore), bitParts slot G
+            { 10, 7 },   // last da_cercare slot, the 7th the twin reads (FormTestIniettore.Designer), bitParts slot G
             { 11, 9 },   // FormNews.maxindice: last news line, written after dcn(0) = 8; bitParts slot I (RecordCodec)
             { 18, 16 },  // Convert base 16 and 16-byte blocks (RecordCodec, BlockCipher), ContentAlignment, MessageBoxIcon
             { 66, 48 },

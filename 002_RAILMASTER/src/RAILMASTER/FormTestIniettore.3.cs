@@ -295,8 +295,7 @@ namespace RAILMASTER
         /// </summary>
         private void ResetInjectorData()
         {
-            // datiiniettore must hold at least 10 entries.
-            for (byte index = 0x0; index < 0xa; index = (byte)(index + 0x1))
+            for (byte index = 0x0; index < Form1.datiiniettore.Length; index = (byte)(index + 0x1))
             {
                 Form1.datiiniettore[index].Calibration_Id = "";
                 Form1.datiiniettore[index].CharsMap = "";

@@ -288,7 +288,7 @@ namespace RAILMASTER
                         {
                             flag2 = false;
                         }
-                        for (int i = 0; i < 10; i++)
+                        for (int i = 0; i < this.da_cercare.Length; i++)
                         {
                             for (int j = 1; j < 0x18c; j++)
                             {
