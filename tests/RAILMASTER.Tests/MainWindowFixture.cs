@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using RAILMASTER;
+using Xunit;
+
+namespace RAILMASTER.Tests
+{
+    /// <summary>
+    /// The main window as Module1.Main builds it (new Form1()), behind the licence: its "no valid license" box is
+    /// answered OK as a user would, and the licence check stays in force (no licence file: "License not found", and
+    /// the 1-s timer ends the process on its sixth tick, so a test pumps messages only briefly). The stand-in board
+    /// runs where config.conf points (port 5000 in the board's namespace). Everything runs on one UI thread of the
+    /// fixture's own; Ui(...) runs a test's steps there.
+    /// </summary>
+    public sealed class MainWindowFixture : IDisposable
+    {
+        private readonly Process board;
+        private readonly Thread thread;
+        private readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+        public Form1 Window;
+        public readonly StringWriter BoardLog = new StringWriter();
+
+        public MainWindowFixture()
+        {
+            Assert.True(BoardFixture.Start("bash", "stubs/Board/netns.sh up").WaitForExit(10000));
+            board = BoardFixture.Start("bash", "stubs/Board/netns.sh run 5000");
+            board.OutputDataReceived += (s, e) => { lock (BoardLog) BoardLog.WriteLine(e.Data); };
+            board.BeginOutputReadLine();
+            // The program reads config.conf beside its own exe (Application.StartupPath), which under the test runner is
+            // the runner's folder: the program's own file is put there.
+            string here = AppDomain.CurrentDomain.BaseDirectory;
+            File.Copy(Path.Combine(here, "config.conf"), Path.Combine(Application.StartupPath, "config.conf"), true);
+            Thread.Sleep(500);
+            thread = new Thread(Loop) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Ui(() =>
+            {
+                // WMI's processor class is named by a hidden string, so the WMI stand-in cannot answer it: the test
+                // gives the processor id a machine's WMI would (Form1.ReadHardwareInfo takes its first 8 characters).
+                Form1.CPU_INFO = "0F8BFBFF000806EA";
+                // The start's message boxes (the licence's, and the errors the program itself catches) are
+                // answered OK as they come.
+                var answer = new System.Windows.Forms.Timer { Interval = 100 };
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
+                        box.Close();
+                };
+                answer.Start();
+                Window = new Form1();
+                answer.Dispose();
+            });
+        }
+
+        private void Loop()
+        {
+            // The program's number texts are written for a comma-decimal culture (Form1.UpdateDashboard).
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("it-IT");
+            foreach (Action a in work.GetConsumingEnumerable())
+                a();
+        }
+
+        /// <summary>Runs the steps on the window's thread and waits for them.</summary>
+        public void Ui(Action steps)
+        {
+            Exception failure = null;
+            var done = new ManualResetEventSlim();
+            work.Add(() =>
+            {
+                try { steps(); }
+                catch (Exception e) { failure = e; }
+                finally { done.Set(); }
+            });
+            Assert.True(done.Wait(30000), "UI steps did not finish");
+            if (failure != null)
+                throw new Exception("on the UI thread", failure);
+        }
+
+        /// <summary>Pumps the window's messages for a while (board replies are handed to it with Invoke).</summary>
+        public static void Pump(int milliseconds)
+        {
+            var watch = Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < milliseconds)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>Closes the next open dialog that matches, from inside its own modal loop.</summary>
+        public static void Close(Func<Form, bool> match)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
+                if (dialog == null) return;
+                timer.Dispose();
+                dialog.Close();
+            };
+            timer.Start();
+        }
+
+        /// <summary>The commands the stand-in board has logged so far.</summary>
+        public string[] BoardCommands()
+        {
+            lock (BoardLog)
+                return BoardLog.ToString().Split('\n').Where(l => l.StartsWith("command: ")).Select(l => l.Substring(9).Trim()).ToArray();
+        }
+
+        public void Dispose()
+        {
+            work.CompleteAdding();
+            board.Kill();
+            board.WaitForExit(5000);
+        }
+    }
+
+    [CollectionDefinition("main window")]
+    public class MainWindowCollection : ICollectionFixture<MainWindowFixture> { }
+}
