@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using RAILMASTER;
 using Xunit;
 
@@ -25,5 +27,24 @@ namespace RAILMASTER.Tests
             });
             Assert.Contains(Form1.comando.READ_VERSIONE, main.BoardCommands());
         }
+
+        [Fact]
+        public void KeysPLAndFHostTheTestWindowsInTheMainPanel()
+        {
+            main.Ui(() =>
+            {
+                MethodInfo key = typeof(Form1).GetMethod("HandleKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+                Control panel = (Control)typeof(Form1).GetField("panel_main", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(main.Window);
+                foreach (var window in new[] { Tuple(Keys.P, Form1.PumpTestForm.panel_main), Tuple(Keys.L, Form1.InjectorTestForm.panel_main), Tuple(Keys.F, Form1.FreeTestForm.panel_main) })
+                {
+                    key.Invoke(main.Window, new object[] { null, new KeyEventArgs(window.Item1) });
+                    Assert.Same(panel, window.Item2.Parent);
+                    key.Invoke(main.Window, new object[] { null, new KeyEventArgs(window.Item1) });   // the same key hands it back
+                    Assert.NotSame(panel, window.Item2.Parent);
+                }
+            });
+        }
+
+        private static System.Tuple<Keys, Control> Tuple(Keys key, Control panel) { return System.Tuple.Create(key, panel); }
     }
 }
