@@ -1,0 +1,422 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using RAILMASTER;
+using Support2;
+using Xunit;
+
+namespace RAILMASTER.Tests
+{
+    /// <summary>
+    /// The main window's service jobs (login, operator, settings pages, counters, news, adjust, licence page, TEC-101
+    /// panel, tooling dialogs, F7/F8, ticket overlay, simulator, language, identity record), each through Form1's own
+    /// handlers on its UI thread. Windows open without pumping; modal dialogs are answered from inside their loop.
+    /// </summary>
+    [Collection("main window")]
+    public class MainWindowJobsTests
+    {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+        private readonly MainWindowFixture main;
+
+        public MainWindowJobsTests(MainWindowFixture main)
+        {
+            this.main = main;
+            // Application.Run shows the window: its handle exists when the sensor board's thread Invokes on it.
+            main.Ui(() => main.Window.Handle.ToString());
+        }
+
+        private static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, Any).Invoke(target, args);
+        }
+
+        private static T Get<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, Any).GetValue(target);
+        }
+
+        /// <summary>Acts on the next open form of the named type from inside its modal loop (message boxes included).</summary>
+        private static Timer Answer(string type, Action<Form> act)
+        {
+            var timer = new Timer { Interval = 30 };
+            timer.Tick += (s, e) =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name == type);
+                if (f == null) return;
+                timer.Dispose();
+                act(f);
+            };
+            timer.Start();
+            return timer;
+        }
+
+        private static Timer Login(string password)
+        {
+            return Answer("FormLogin", f => { Get<TextBox>(f, "textBox_login").Text = password; Call(f, "button1_Click", null, EventArgs.Empty); });
+        }
+
+        /// <summary>The pump window's connection string is hidden (89682): a database of the test's stands in for it.</summary>
+        private static string UseTestDatabase()
+        {
+            string before = Form1.PumpTestForm.conn.ConnectionString;
+            Form1.PumpTestForm.conn.ConnectionString = "Data Source=" + Path.Combine(Path.GetTempPath(), "reports" + Guid.NewGuid().ToString("N")) + ".accdb";
+            return before;
+        }
+
+        [Fact]
+        public void LoginDialogsSetTheUserLevel()
+        {
+            main.Ui(() =>
+            {
+                string before = Form1.LOGIN;
+                Login("admin");
+                Call(main.Window, "ShowLoginDialogPrimary", null, EventArgs.Empty);
+                Assert.Equal("ADMIN", Form1.LOGIN);
+                Login("super");
+                Call(main.Window, "ShowLoginDialogSecondary", null, EventArgs.Empty);
+                Assert.Equal("SUPERUSER", Form1.LOGIN);
+                Login("admin");
+                Timer box = Answer("MessageBoxForm", f => f.Close());
+                Call(main.Window, "ShowLoginDialogSecondary", null, EventArgs.Empty);
+                box.Dispose();
+                Assert.Equal("USER", Form1.LOGIN);
+                Form1.LOGIN = "ADMIN";
+                Call(main.Window, "UserLoginClick", null, EventArgs.Empty);
+                Assert.Equal("USER", Form1.LOGIN);
+                Assert.True(Form1.cambiauser);
+                // A user login takes the cooling menus away.
+                Call(main.Window, "ApplyUserPermissions");
+                Assert.False(Get<ToolStripMenuItem>(main.Window, "CoolingMenu").Enabled);
+                Form1.LOGIN = before;
+            });
+        }
+
+        [Fact]
+        public void OperatorNameIsTakenFromTheDialog()
+        {
+            main.Ui(() =>
+            {
+                Answer("FormInput", f => { ((FormInput)f).textBox1.Text = "Rossi"; Call(f, "buttonKO_Click", null, EventArgs.Empty); });
+                Call(main.Window, "AskOperatorName", null, EventArgs.Empty);
+                Assert.Equal("Rossi", Form1.operatorName);
+            });
+        }
+
+        [Fact]
+        public void MachineSettingsAreAppliedAndWrittenToTheSettingsFile()
+        {
+            main.Ui(() =>
+            {
+                string file = Application.StartupPath + "/settings";
+                File.Delete(file);
+                Call(main.Window, "FillCalibrationForm", null, EventArgs.Empty);
+                Assert.Same(main.Window.panel_main, Form1.ft.panel3.Parent);
+                Assert.Equal(Form1.IP_Address, Form1.ft.textBox_ip.Text);
+                // Zeroing the pressure offset at the current input counts.
+                Form1.KP_IP = 0.5f;
+                Form1.COUNTS_P1 = "200";
+                Call(Form1.ft, "button2_Click", null, EventArgs.Empty);
+                Assert.Equal(-100f, Form1.IP_IP);
+                Form1.ft.textBox_krds.Text = "2,5";
+                Form1.ft.radio_tec101.Checked = true;
+                Timer box = Answer("MessageBoxForm", f => f.Close());
+                float[] filter = Form1.buffercilindro;
+                Call(Form1.ft, "button1_Click", null, EventArgs.Empty);
+                box.Dispose();
+                // The save resizes the cylinder filter to INJ_FILTERMAX + 1, shorter than UpdateCylinderFlux reads.
+                Form1.buffercilindro = filter;
+                Form1.svuota_filtri = false;
+                string[] lines = File.ReadAllLines(file);
+                Form1.MACHINE = "UNIVERSAL";
+                Form1.KRDS = 1; Form1.KP_IP = 1; Form1.IP_IP = 0;
+                Assert.Same(Form1.ft, Form1.ft.panel3.Parent);
+                Assert.Contains("MACHINE: TEC-101", lines);
+                Assert.Contains("KRDS: " + 2.5f, lines);
+                Assert.Contains("ZP_IP: " + -100f, lines);
+                Assert.Contains("IP_ADDRESS: " + Form1.IP_Address, lines);
+            });
+        }
+
+        [Fact]
+        public void BoardSettingsAreSavedAndLoadedBack()
+        {
+            main.Ui(() =>
+            {
+                string file = AppDomain.CurrentDomain.BaseDirectory + "\\" + "impostazioni_boards.config";
+                BoardSetting before = FormTaraturaScheda.current_boardSetting;
+                string login = Form1.LOGIN;
+                Call(main.Window, "OnBoardSettingClick", null, EventArgs.Empty);
+                FormTaraturaScheda page = Form1.fBoardSetting;
+                Assert.Same(main.Window.panel_main, page.panel3.Parent);
+                Get<TextBox>(page, "textBoxIP").Text = "10.1.2.3";
+                Get<TextBox>(page, "textBoxPort").Text = "300";
+                int n = 100;
+                foreach (string row in new[] { "1400", "1600", "1800", "Offset" })
+                    foreach (string board in new[] { "2_8", "3_9", "4_10", "5_11" })
+                        Get<TextBox>(page, "textBox_" + row + "_" + board).Text = (n++).ToString();
+                Form1.LOGIN = "Ing. Ferraro";
+                Timer box = Answer("MessageBoxForm", f => f.Close());
+                Call(page, "button_write_Click", null, EventArgs.Empty);
+                box.Dispose();
+                Form1.LOGIN = login;
+                FormTaraturaScheda reopened = new FormTaraturaScheda();
+                File.Delete(file);
+                FormTaraturaScheda.current_boardSetting = before;
+                Assert.Equal("10.1.2.3", Get<TextBox>(reopened, "textBoxIP").Text);
+                Assert.Equal("300", Get<TextBox>(reopened, "textBoxPort").Text);
+                Assert.Equal("105", Get<TextBox>(reopened, "textBox_1600_3_9").Text);
+                Assert.Equal("115", Get<TextBox>(reopened, "textBox_Offset_5_11").Text);
+                reopened.Dispose();
+                Call(page, "buttonExit_Click", null, EventArgs.Empty);
+                Assert.Same(page, page.panel3.Parent);
+            });
+        }
+
+        [Fact]
+        public void RawCountsWindowShowsTheBoardCounts()
+        {
+            main.Ui(() =>
+            {
+                string login = Form1.LOGIN;
+                Form1.LOGIN = "HIDE TEST";
+                Call(main.Window, "OnRawDataClick", null, EventArgs.Empty);
+                Form1.LOGIN = login;
+                Assert.True(Form1.frawdata.Visible);
+                Form1.COUNTS_RDS = "1234";
+                Call(main.Window, "UpdateDashboard");
+                Assert.Equal("1234", Form1.frawdata.label_counts_rds.Text);
+                Form1.frawdata.Hide();
+            });
+        }
+
+        [Fact]
+        public void UsageCountersShowWhatTheStatisticsFileHolds()
+        {
+            main.Ui(() =>
+            {
+                // The reader's own format: TAG;value, the delimiter (char)Get(59).
+                string file = Application.StartupPath + ResourceLookup.GetString(40232);
+                File.WriteAllLines(file, new[] { "TESTS;7", "TimeTest;01:02:03", "TESTPUMPS;3" });
+                var before = Form1.Counters;
+                Call(main.Window, "LoadStatistics");
+                File.Delete(file);
+                Call(main.Window, "SwitchCtPanelParent", null, EventArgs.Empty);
+                Form1.Counters = before;
+                Assert.Same(main.Window.panel_main, Form1.formct.panel1.Parent);
+                Assert.Equal("7", Form1.formct.label_NT.Text);
+                Assert.Equal("01:02:03", Form1.formct.label_TT.Text);
+                Assert.Equal("3", Form1.formct.label_total_pumptest.Text);
+                Call(main.Window, "SwitchCtPanelParent", null, EventArgs.Empty);
+                Assert.Same(Form1.formct, Form1.formct.panel1.Parent);
+            });
+        }
+
+        [Fact]
+        public void NewsPanelListsTheNewsOfTheLanguage()
+        {
+            main.Ui(() =>
+            {
+                string lingua = Form1.LINGUA;
+                Call(main.Window, "ShowNewsPanel", null, EventArgs.Empty);
+                Assert.Same(main.Window.panel_main, Form1.fnews.panel1.Parent);
+                ListBox list = Get<ListBox>(Form1.fnews, "listBox_news");
+                Form1.fnews.refresh();
+                Assert.Equal(Form1.fnews.linea_eng[9], list.Items[0]);
+                Assert.Equal(10, list.Items.Count);
+                Form1.LINGUA = ResourceLookup.GetString(14429);
+                Form1.fnews.refresh();
+                Form1.LINGUA = lingua;
+                Assert.Equal(Form1.fnews.linea_ita[9], list.Items[0]);
+                Call(main.Window, "SwitchNewsPanelParent", null, EventArgs.Empty);
+                Assert.Same(Form1.fnews, Form1.fnews.panel1.Parent);
+            });
+        }
+
+        [Fact]
+        public void AdjustValuesAreSavedToTheAdjustFileAndLoadedBack()
+        {
+            main.Ui(() =>
+            {
+                Call(main.Window, "ShowAdjustPanel", null, EventArgs.Empty);
+                Assert.Same(main.Window.panel_main, Form1.formadjust.panel1.Parent);
+                Get<NumericUpDown>(Form1.formadjust, "Adjust_ch3").Value = 4.5m;
+                Timer box = Answer("MessageBoxForm", f => f.Close());
+                Call(Form1.formadjust, "Adjust_setup_Click", null, EventArgs.Empty);
+                box.Dispose();
+                FormAdjust reopened = new FormAdjust();
+                File.Delete(AppDomain.CurrentDomain.BaseDirectory + "\\Adjust");
+                Assert.Equal(4.5m, Get<NumericUpDown>(reopened, "Adjust_ch3").Value);
+                reopened.Dispose();
+                Call(main.Window, "ShowAdjustPanel", null, EventArgs.Empty);
+                Assert.Same(Form1.formadjust, Form1.formadjust.panel1.Parent);
+            });
+        }
+
+        [Fact]
+        public void LicenceInformationPageShowsTheLicenceState()
+        {
+            main.Ui(() =>
+            {
+                Call(main.Window, "ShowLicenseInfo", null, EventArgs.Empty);
+                Assert.Same(main.Window.panel_main, Form1.formlicense.panel1.Parent);
+                Assert.Equal(Form1.VERSIONE_SOFTWARE, Form1.formlicense.label_version.Text);
+                Assert.Equal("NEGATO", Form1.formlicense.label_hpp.Text);
+                Call(main.Window, "ShowLicenseInfo", null, EventArgs.Empty);
+                Assert.Same(Form1.formlicense, Form1.formlicense.panel1.Parent);
+            });
+        }
+
+        [Fact]
+        public void Tec101PanelTakesTheLeftSideAndTheSimulatorKeysDriveTheValues()
+        {
+            main.Ui(() =>
+            {
+                string conn = UseTestDatabase();
+                Form1.MACHINE = "TEC-101";
+                Call(main.Window, "OnToolsButtonClick");
+                Form1.MACHINE = "UNIVERSAL";
+                Form1.PumpTestForm.conn.ConnectionString = conn;
+                Assert.Same(Get<Panel>(main.Window, "panelLeftContainer"), Form1.form_tec101.panel_strumenti.Parent);
+                Form1.form_tec101.panel_strumenti.Parent = Form1.form_tec101;
+
+                // Without the simulator the keys change nothing.
+                int pressure = Form1.PRESSIONE_ATTUALE = 100;
+                Call(main.Window, "HandleKeyDown", null, new KeyEventArgs(Keys.D1));
+                Assert.Equal(100, Form1.PRESSIONE_ATTUALE);
+                Get<ToolStripMenuItem>(main.Window, "CoolingTestMenu").Checked = true;
+                Assert.True(Form1.SIMULATORE);
+                Assert.False(Form1.ALLARMI_BLOCCANTI);
+                Call(main.Window, "HandleKeyDown", null, new KeyEventArgs(Keys.D1));
+                Assert.Equal(154, Form1.PRESSIONE_ATTUALE);
+                Form1.FLUSSO_INJ_CILINDRO = 0;
+                Call(main.Window, "HandleKeyDown", null, new KeyEventArgs(Keys.F2));
+                Assert.Equal(250f, Form1.FLUSSO_INJ_CILINDRO);
+                // In simulation the TEC-101 flow gauge takes the running test's nominal flow.
+                FormTestIniettore inj = Form1.InjectorTestForm;
+                int injector = inj.INIETTORE_DA_TESTARE, test = inj.TEST_DA_ESEGUIRE;
+                inj.INIETTORE_DA_TESTARE = 2;
+                inj.TEST_DA_ESEGUIRE = 1;
+                Form1.datitest[2, 1].NominalFlow = 42;
+                Call(Form1.form_tec101, "gaugeFLUX_INJ_Click", null, EventArgs.Empty);
+                inj.INIETTORE_DA_TESTARE = injector;
+                inj.TEST_DA_ESEGUIRE = test;
+                Assert.Equal(42f, Form1.FLUSSO_INJ_CILINDRO);
+                Get<ToolStripMenuItem>(main.Window, "CoolingTestMenu").Checked = false;
+                Assert.False(Form1.SIMULATORE);
+                Form1.FLUSSO_INJ_CILINDRO = 0;
+                Form1.PRESSIONE_ATTUALE = 0;
+            });
+        }
+
+        [Fact]
+        public void ToolingDialogsSetWhatTheTestsWaitFor()
+        {
+            main.Ui(() =>
+            {
+                // Denso encoder alignment queues "91|" for the board while the encoder is not ready.
+                Form1.allarme.ENCODER_READY = false;
+                Call(Form1.fad, "button_allineamento_Click", null, EventArgs.Empty);
+                Assert.Contains("91|", Form1.buffer_oneshot);
+                Call(main.Window, "OnTimerTick", null, EventArgs.Empty);
+                MainWindowFixture.Pump(300);
+                // Pump fitting confirmed.
+                Form1.fip.OK_to_install = false;
+                Call(Form1.fip, "button1_Click", null, EventArgs.Empty);
+                Assert.True(Form1.fip.OK_to_install);
+                // Vacuum force: the TANK button (button2, wired to button1_Click) asks vacuum on, TOP asks it off.
+                var vacuum = new FormImpostaVacuum();
+                Call(vacuum, "button1_Click", null, EventArgs.Empty);
+                bool on = Form1.forza_stato_vacuum_on;
+                vacuum = new FormImpostaVacuum();
+                Call(vacuum, "button2_Click", null, EventArgs.Empty);
+                bool off = Form1.forza_stato_vacuum_off;
+                Form1.forza_stato_vacuum_on = Form1.forza_stato_vacuum_off = false;
+                Assert.True(on && off);
+            });
+            Assert.Contains("91|", main.BoardCommands());
+        }
+
+        [Fact]
+        public void ReportsAndDiagnosticsKeysOpenTheirPages()
+        {
+            main.Ui(() =>
+            {
+                string conn = UseTestDatabase();
+                Call(Form1.PumpTestForm, "InsertTestRecord", "PRESSIONE", "1", "2", "3");
+                Call(main.Window, "HandleKeyDown", null, new KeyEventArgs(Keys.R));
+                Form1.PumpTestForm.conn.ConnectionString = conn;
+                Assert.Same(main.Window.panel_main, Form1.ReportsForm.panel_main.Parent);
+                DataTable rows = (DataTable)Get<DataGridView>(Form1.ReportsForm, "dataGridView_pompa").DataSource;
+                Assert.Contains(rows.Rows.Cast<DataRow>(), r => (string)r["TEST"] == "PRESSIONE" && (string)r["RILEVATO_DA_RAILMASTER"] == "2");
+                Call(main.Window, "HandleKeyDown", null, new KeyEventArgs(Keys.R));
+                Assert.Same(Form1.ReportsForm, Form1.ReportsForm.panel_main.Parent);
+
+                Call(main.Window, "HandleKeyDown", null, new KeyEventArgs(Keys.D));
+                Assert.Same(main.Window.panel_main, Form1.DiagForm.panel1.Parent);
+                Form1.allarme.U69 = true;
+                Call(main.Window, "RefreshDiagnosticLabels");
+                Form1.allarme.U69 = false;
+                Assert.Equal("NOT OK", Form1.DiagForm.label_u69.Text);
+                Assert.Equal("OK", Form1.DiagForm.label_u65.Text);
+                Call(main.Window, "HandleKeyDown", null, new KeyEventArgs(Keys.D));
+                Assert.Same(Form1.DiagForm, Form1.DiagForm.panel1.Parent);
+            });
+        }
+
+        [Fact]
+        public void TicketOverlayCountsDownInTheOperatorsLanguage()
+        {
+            main.Ui(() =>
+            {
+                string lingua = Form1.LINGUA;
+                Form1.LINGUA = "EN";
+                Form1.timer_show_message = 12;
+                FormBack back = Get<FormBack>(main.Window, "BackForm");
+                back.Show();
+                Form1.LINGUA = lingua;
+                Assert.Equal("YOU HAVE  12", Get<Label>(back, "label1").Text);
+                back.Close();
+            });
+        }
+
+        [Fact]
+        public void LanguageSwitchRewritesTheTexts()
+        {
+            main.Ui(() =>
+            {
+                string lingua = Form1.LINGUA;
+                Form1.LINGUA = ResourceLookup.GetString(45142);
+                Call(main.Window, "ApplyLanguageTexts");
+                string other = main.Window.Menu_Login.Text;
+                Form1.LINGUA = ResourceLookup.GetString(45098);
+                Call(main.Window, "ApplyLanguageTexts");
+                Assert.Equal(ResourceLookup.GetString(45130), main.Window.Menu_Login.Text);
+                Assert.NotEqual(other, main.Window.Menu_Login.Text);
+                // An unknown language leaves the texts as they are.
+                Form1.LINGUA = "XX";
+                Call(main.Window, "ApplyLanguageTexts");
+                Form1.LINGUA = lingua;
+                Assert.Equal(ResourceLookup.GetString(45130), main.Window.Menu_Login.Text);
+            });
+        }
+
+        [Fact]
+        public void IdentityRecordIsKeptInIdmDb()
+        {
+            main.Ui(() =>
+            {
+                File.Delete(IdentityStore.DatabasePath);
+                main.Window.UpdateDBInfo();
+                var db = Db4objects.Db4o.Db4oFactory.OpenFile(IdentityStore.DatabasePath);
+                Identity[] kept = db.QueryByExample(typeof(Identity)).Cast<Identity>().ToArray();
+                db.Close();
+                Assert.Single(kept);
+                Assert.Equal(Form1.SERIAL, kept[0].serial);
+                Assert.Equal(Form1.LICENZA_DATA, kept[0].expLicDate);
+            });
+        }
+    }
+}
