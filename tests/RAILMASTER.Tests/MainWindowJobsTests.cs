@@ -176,6 +176,35 @@ namespace RAILMASTER.Tests
         }
 
         [Fact]
+        public void BoardSettingsAreNotSavedForAnotherLoginOrAPortPast512()
+        {
+            main.Ui(() =>
+            {
+                string file = AppDomain.CurrentDomain.BaseDirectory + "\\" + "impostazioni_boards.config";
+                string login = Form1.LOGIN;
+                BoardSetting before = FormTaraturaScheda.current_boardSetting;
+                FormTaraturaScheda page = new FormTaraturaScheda();
+                Get<TextBox>(page, "textBoxIP").Text = "10.1.2.3";
+                foreach (string row in new[] { "1400", "1600", "1800", "Offset" })
+                    foreach (string board in new[] { "2_8", "3_9", "4_10", "5_11" })
+                        Get<TextBox>(page, "textBox_" + row + "_" + board).Text = "1";
+                Timer box = Answer("MessageBoxForm", f => f.Close());
+                Call(page, "button_write_Click", null, EventArgs.Empty);
+                box.Dispose();
+                Assert.False(File.Exists(file));
+                Form1.LOGIN = "Ing. Ferraro";
+                Get<TextBox>(page, "textBoxPort").Text = "513";
+                box = Answer("MessageBoxForm", f => f.Close());
+                Call(page, "button_write_Click", null, EventArgs.Empty);
+                box.Dispose();
+                Form1.LOGIN = login;
+                page.Dispose();
+                FormTaraturaScheda.current_boardSetting = before;
+                Assert.False(File.Exists(file));
+            });
+        }
+
+        [Fact]
         public void RawCountsWindowShowsTheBoardCounts()
         {
             main.Ui(() =>
