@@ -226,9 +226,10 @@ namespace RAILMASTER.Tests
         {
             main.Ui(() =>
             {
-                // The reader's own format: TAG;value, the delimiter (char)Get(59).
+                // The reader's own format: TAG, the delimiter (char)Get(59), the value. The writer's file name and tags are hidden.
                 string file = Application.StartupPath + ResourceLookup.GetString(40232);
-                File.WriteAllLines(file, new[] { "TESTS;7", "TimeTest;01:02:03", "TESTPUMPS;3" });
+                char d = (char)NumberTable.Get(59);
+                File.WriteAllLines(file, new[] { "TESTS" + d + "7", "TimeTest" + d + "01:02:03", "TESTPUMPS" + d + "3" });
                 var before = Form1.Counters;
                 Call(main.Window, "LoadStatistics");
                 File.Delete(file);
