@@ -56,6 +56,8 @@ namespace RAILMASTER.Tests
                 answer.Start();
                 Window = new Form1();
                 answer.Dispose();
+                // Application.Run shows it: its handle, and its Load handler (ApplyMachineSpecificLayout).
+                Window.Show();
             });
         }
 

@@ -21,12 +21,7 @@ namespace RAILMASTER.Tests
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
         private readonly MainWindowFixture main;
 
-        public MainWindowJobsTests(MainWindowFixture main)
-        {
-            this.main = main;
-            // Application.Run shows the window: its handle exists when the sensor board's thread Invokes on it.
-            main.Ui(() => main.Window.Handle.ToString());
-        }
+        public MainWindowJobsTests(MainWindowFixture main) { this.main = main; }
 
         private static object Call(object target, string method, params object[] args)
         {
