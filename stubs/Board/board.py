@@ -4,7 +4,8 @@
 (Connections/Communications.cs, Form1.6/8/9/14.cs). The program's hidden pools are stand-ins (the number pool
 returns the id, the string pool the id's digits), so offsets, marker and command texts here are those same numbers:
 both ends use them. Run it where config.conf points the program (see README: stubs/Board/netns.sh).
-Logs every command it gets, one line each, on stdout."""
+Logs every command it gets, one line each, on stdout. A line "alarms XXXXXXXXXXXXXXXXXX" on stdin sets the alarm
+characters of its SSS status (a bench switch tripped), e.g. EMERGENZA at position 14."""
 import select, socket, sys, time
 
 MARKER, TEXT_AT, NUM_AT, SEP = 79, 4, 3, " "
@@ -12,6 +13,11 @@ VERSION, SERIAL, CYCLIC = "39127", "39163", ("43972", "43980", "44020")
 PRESSURE, TEMP_SET, THERMO_ON, THERMO_OFF, CLEAR = "40507", "40527", "40523", "40561", "39087"
 EV_ON = {"39243", "39291", "39275", "39323", "39307", "39355"}
 EV_OFF = {"39283", "39267", "39315", "39299", "39347", "39340"}
+# what stands between a set command and its value: plain text in the code, or a pool id's digits (Form1.8 ToggleThermoregulation)
+VALUE_SEPARATORS = (",", ";", "=", " ", "3B", "43736")
+# SSS alarm characters (ParseBoardMessage reads positions 4..15): '0' (dcn(66)) is no alarm, MAGNETO at 7 is fine on 'C'
+# (dcn(67)); SST reads 0..14, no alarm on '0'
+NO_ALARMS, SST_CLEAR = "0000000C0000000000", "0" * 15
 POLLING, SET_SENSORE, ATTIVA_USCITE = 26, 5, 18
 
 
@@ -34,49 +40,62 @@ def check(data):
     return len(data) > TEXT_AT and data[0] == MARKER and data[1] == len(data) and x == 0
 
 
+def fields(code, *values):
+    return code + " " + SEP.join([str(v) for v in values] + [""])
+
+
 class Board:
     def __init__(self):
         self.pressure, self.pressure_set = 0.0, 0.0
         self.temp, self.temp_set, self.thermo = 20.0, 20.0, False
-        self.valve, self.counting, self.cylinder, self.flow = False, False, 0, 0
-        self.outputs = 0
+        self.valve, self.counting, self.cylinder, self.flow = False, False, 0.0, 0.0
+        self.outputs, self.alarms = 0, NO_ALARMS
 
     def step(self, dt):
-        self.pressure += (self.pressure_set - self.pressure) * min(1.0, dt)
+        self.pressure += (self.pressure_set - self.pressure) * min(1.0, dt / 0.3)
         if self.thermo:
-            self.temp += (self.temp_set - self.temp) * min(1.0, dt / 5)
+            self.temp += (self.temp_set - self.temp) * min(1.0, dt / 2)
         if self.valve and self.counting:
-            self.cylinder += 1
-            self.flow += 2
+            self.cylinder += 50 * dt
+            self.flow += 100 * dt
 
     def answer(self, text):
-        name, _, value = text.replace(";", ",").replace("=", ",").replace(" ", ",").partition(",")
+        name, value = text[:5], text[5:]
+        for sep in VALUE_SEPARATORS:
+            if value.startswith(sep):
+                value = value[len(sep):]
+                break
+        try:
+            number = float(value.replace(",", "."))
+        except ValueError:
+            number = 0.0
         if name == PRESSURE:
-            self.pressure_set = float(value or 0)
+            self.pressure_set = number
         elif name == TEMP_SET:
-            self.temp_set = float(value or 0)
+            self.temp_set = number
         elif name in (THERMO_ON, THERMO_OFF):
             self.thermo = name == THERMO_ON
         elif name in EV_ON or name in EV_OFF:
             self.valve = name in EV_ON
         elif name == CLEAR:
-            self.counting, self.cylinder, self.flow = True, 0, 0
-        if name == VERSION:
-            return "VVV " + SEP.join(["1", "0", ""])
-        if name == SERIAL:
-            return "MMM " + SEP.join(["BENCH0001", ""])
-        if name == CYCLIC[0]:
-            return "SSS " + SEP.join(["0" * 18, str(int(self.pressure)), str(int(self.temp)), str(self.flow), str(self.cylinder), ""])
-        if name == CYCLIC[1]:
-            return "TTT " + SEP.join([str(int(self.temp)), str(int(self.temp)), str(self.flow), "0", "0", ""])
-        if name == CYCLIC[2]:
-            return "SST " + SEP.join(["0" * 18, ""])
+            self.counting, self.cylinder, self.flow = True, 0.0, 0.0
+        t, flow = int(self.temp), int(self.flow)
+        if text == VERSION:
+            return fields("VVV", 1, 0)
+        if text == SERIAL:
+            return fields("MMM", "BENCH0001")
+        if text == CYCLIC[0]:  # alarms, rail counts, tank temperature, injector flow, -, cylinder, response time
+            return fields("SSS", self.alarms, int(self.pressure), t, flow, 0, int(self.cylinder), 0)
+        if text == CYCLIC[1]:  # return and pump outlet temperatures, pump flow, inlet and inner pump pressure
+            return fields("TTT", t, t, flow, 0, 0)
+        if text == CYCLIC[2]:  # alarms, HV1, HV2, encoder, burette strokes, ruler position
+            return fields("SST", SST_CLEAR, 0, 0, 0, 0, 0)
         return "CHK "
 
     def sensor(self, data):
-        cmd = data[1] if len(data) > 1 else 0
-        if cmd == ATTIVA_USCITE and len(data) > 2:
-            self.outputs = data[2]
+        cmd = data[0] if data else 0
+        if cmd == ATTIVA_USCITE and len(data) > 1:
+            self.outputs = data[1]
         t = int(self.temp * 100)
         return bytes([cmd, 0, self.outputs & 0xFF, 0] + [t // 100, t % 100] * 4)
 
@@ -86,14 +105,21 @@ def main():
     board, sensor = socket.socket(socket.AF_INET, socket.SOCK_DGRAM), socket.socket(socket.AF_INET, socket.SOCK_DGRAM)
     board.bind(("0.0.0.0", port))
     sensor.bind(("0.0.0.0", 21020))
-    state, last = Board(), time.time()
+    state, last, inputs = Board(), time.time(), [sys.stdin]
     print("board: listening on %d and 21020" % port, flush=True)
     while True:
-        ready, _, _ = select.select([board, sensor], [], [], 0.2)
+        ready, _, _ = select.select([board, sensor] + inputs, [], [], 0.2)
         now = time.time()
         state.step(now - last)
         last = now
         for s in ready:
+            if s is sys.stdin:
+                line = sys.stdin.readline()
+                if not line:
+                    inputs = []
+                elif line.startswith("alarms "):
+                    state.alarms = line.split()[1]
+                continue
             data, (ip, sport) = s.recvfrom(1024)
             if s is sensor:
                 print("sensor:", data.hex(), flush=True)

@@ -108,6 +108,13 @@ namespace RAILMASTER.Tests
             timer.Start();
         }
 
+        /// <summary>Writes a line to the stand-in board's console (e.g. "alarms ..." trips a bench switch).</summary>
+        public void BoardInput(string line)
+        {
+            board.StandardInput.WriteLine(line);
+            board.StandardInput.Flush();
+        }
+
         /// <summary>The commands the stand-in board has logged so far.</summary>
         public string[] BoardCommands()
         {

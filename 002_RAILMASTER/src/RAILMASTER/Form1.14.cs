@@ -126,10 +126,12 @@ namespace RAILMASTER
                 }
                 Form1.FanIlluminationCallback method = new Form1.FanIlluminationCallback(DiagForm.illumina_ventole);
                 // Invoke runs the callback on the UI thread and waits for it, so this receive loop
-                // is held until each form has updated its fans.
-                this.Invoke(method);
+                // is held until each form has updated its fans. The first reply comes while the
+                // constructor still runs: the handle check skips the update instead of letting
+                // Invoke throw and end this loop before the form window exists.
+                if (this.IsHandleCreated) this.Invoke(method);
                 Form1.FanIlluminationCallback method2 = new Form1.FanIlluminationCallback(FreeTestForm.illumina_ventole);
-                this.Invoke(method2);
+                if (this.IsHandleCreated) this.Invoke(method2);
             }
         }
 

@@ -270,7 +270,8 @@ namespace RAILMASTER
                     {
                         storagedata.tempolio = NumberTable.dnd(2);
                     }
-                    // This window is re-sorted after every insert, so slot order does not track
+                    // This window (the buffer's first slots, up to the last one written) is re-sorted
+                    // after every insert, so slot order does not track
                     // age. A reading at or below the last filtered value enters at the low end and
                     // drops the element at the high end. A higher reading does the opposite. The
                     // output is a fixed rank of the sorted window, so one outlier at either end
@@ -292,7 +293,7 @@ namespace RAILMASTER
                         }
                         ultimotempolio[NumberTable.dcn(12)] = storagedata.tempolio;
                     }
-                    Array.Sort(ultimotempolio);
+                    Array.Sort(ultimotempolio, NumberTable.dcn(1), NumberTable.dcn(12) + NumberTable.dcn(2));
                     storagedata.tempolio = ultimotempolio[NumberTable.dcn(8)];
                     storagedata.old_tempolio = storagedata.tempolio;
                     T1_ATTUALE = storagedata.tempolio;
@@ -327,7 +328,7 @@ namespace RAILMASTER
                         }
                         ultimoflux[NumberTable.dcn(23)] = storagedata.fluxinj;
                     }
-                    Array.Sort(ultimoflux);
+                    Array.Sort(ultimoflux, NumberTable.dcn(1), NumberTable.dcn(23) + NumberTable.dcn(2));
                     FLUSSO_BACKFLOW_INJ = (float)ultimoflux[NumberTable.dcn(12)];
                     storagedata.old_fluxinj = (float)ultimoflux[NumberTable.dcn(12)];
                     // During pump tests, the injector flow channel is read as pump flow through a
@@ -471,7 +472,7 @@ namespace RAILMASTER
                         }
                         ultimotempuscitapompa[NumberTable.dcn(12)] = T3_ATTUALE;
                     }
-                    Array.Sort(ultimotempuscitapompa);
+                    Array.Sort(ultimotempuscitapompa, NumberTable.dcn(1), NumberTable.dcn(12) + NumberTable.dcn(2));
                     storagedata.tempuscitapompa = (float)ultimotempuscitapompa[NumberTable.dcn(8)];
                     storagedata.old_tempuscitapompa = storagedata.tempuscitapompa;
 
@@ -498,7 +499,7 @@ namespace RAILMASTER
                         for (int indice = NumberTable.dcn(1); indice < NumberTable.dcn(23); indice += NumberTable.dcn(2)) ultimofluxpompa[indice] = ultimofluxpompa[indice + NumberTable.dcn(2)];
                         ultimofluxpompa[NumberTable.dcn(23)] = storagedata.fluxpompa;
                     }
-                    Array.Sort(ultimofluxpompa);
+                    Array.Sort(ultimofluxpompa, NumberTable.dcn(1), NumberTable.dcn(23) + NumberTable.dcn(2));
                     storagedata.fluxpompa = (float)ultimofluxpompa[NumberTable.dcn(12)];
                     storagedata.old_fluxpompa = storagedata.fluxpompa;
                     FLUSSO_BACKFLOW_PUMP = storagedata.fluxpompa;
@@ -518,7 +519,7 @@ namespace RAILMASTER
                         for (int sdf = NumberTable.dcn(1); sdf < NumberTable.dcn(12); sdf += NumberTable.dcn(2)) ultimopresalim_pompa[sdf] = ultimopresalim_pompa[sdf + NumberTable.dcn(2)];
                         ultimopresalim_pompa[NumberTable.dcn(12)] = temp_press_ingr;
                     }
-                    Array.Sort(ultimopresalim_pompa);
+                    Array.Sort(ultimopresalim_pompa, NumberTable.dcn(1), NumberTable.dcn(12) + NumberTable.dcn(2));
                     PRESSIONE_INPUT_POMPA = ultimopresalim_pompa[NumberTable.dcn(8)];
                     storagedata.old_pressione_ingresso = PRESSIONE_INPUT_POMPA;
 

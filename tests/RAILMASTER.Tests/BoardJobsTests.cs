@@ -1,0 +1,205 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using RAILMASTER;
+using Xunit;
+
+namespace RAILMASTER.Tests
+{
+    /// <summary>
+    /// The main window's board jobs, through Form1's own handlers against the stand-in board. Board answers are parsed
+    /// on the link's own threads, so a test mostly waits without pumping (the licence timer only runs while pumping).
+    /// </summary>
+    [Collection("main window")]
+    public class BoardJobsTests
+    {
+        private const string NoAlarms = "0000000C0000000000", Emergency = "0000000C0000001000";
+        private readonly MainWindowFixture main;
+
+        public BoardJobsTests(MainWindowFixture main) { this.main = main; }
+
+        private object Call(string handler, params object[] args)
+        {
+            return typeof(Form1).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .Invoke(main.Window, args);
+        }
+
+        private T Field<T>(string name)
+        {
+            return (T)typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(main.Window);
+        }
+
+        /// <summary>One AutoRefreshTimer tick, then a wait for the board to answer, as the timer's period leaves it.</summary>
+        private void Tick()
+        {
+            Call("OnTimerTick", null, EventArgs.Empty);
+            Thread.Sleep(60);
+        }
+
+        private void Key(Keys key) { Call("HandleKeyDown", main.Window, new KeyEventArgs(key)); }
+
+        /// <summary>Waits (without pumping) until the condition holds, 2 s at most.</summary>
+        private static bool Until(Func<bool> condition)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition() && watch.ElapsedMilliseconds < 2000)
+                Thread.Sleep(20);
+            return condition();
+        }
+
+        /// <summary>Waits until the board has logged the command (after the first skip ones).</summary>
+        private bool BoardGot(string command, int skip)
+        {
+            return Until(() => main.BoardCommands().Skip(skip).Contains(command));
+        }
+
+        /// <summary>Ticks until the one-shot queue is sent, then up to a tick that refreshes the dashboard.</summary>
+        private void TickToDashboard()
+        {
+            for (int i = 0; i < 60 && Form1.buffer_oneshot.Any(c => c != null && c.Length > 2); i++) Tick();
+            do Tick(); while (Form1.ticktick % 5 != 0);
+        }
+
+        [Fact]
+        public void StatusPollingShowsVersionSerialPressureAndTemperature()
+        {
+            main.Ui(() =>
+            {
+                Form1.currPressureRamp.start_pressure = 800;
+                Form1.currPressureRamp.state = 1;
+                Form1.RunRampPressure();
+                Form1.StopRampPressure();
+                for (int i = 0; i < 40 && Form1.PRESSIONE_ATTUALE < 800; i++) Tick();
+                TickToDashboard();
+                Assert.Equal("10", Form1.VERSIONE_FIRMWARE);
+                Assert.Equal("BENCH0001", Form1.MATRICOLA_SCHEDA);
+                Call("ShowLicenseInfo", null, EventArgs.Empty);
+                Assert.Equal("10", Form1.formlicense.label_board_fw.Text);
+                Assert.Equal("BENCH0001", Form1.formlicense.label_board_serial.Text);
+                Call("ShowLicenseInfo", null, EventArgs.Empty);
+                Assert.False(Form1.allarme.LAN_MBB2008);
+                Assert.True(Form1.PRESSIONE_ATTUALE >= 800);
+                Assert.True(Form1.form_tec101.gaugeRAIL.CircularGauges[0].Pointers[0].Value > 0);
+                Assert.Equal(800, Form1.form_tec101.gaugeRAIL.CircularGauges[0].Pointers[1].Value);
+                Assert.True(Form1.form_tec101.gaugetemp_tank.NumericIndicators[0].Value >= 20);
+            });
+            Assert.Contains("405073B800", main.BoardCommands());
+        }
+
+        [Fact]
+        public void KeySSwitchesThermoregulationOnAndOff()
+        {
+            main.Ui(() =>
+            {
+                int sent = main.BoardCommands().Length;
+                bool was = Form1.STATO_F1;
+                Key(Keys.S);
+                Assert.Equal(!was, Form1.TERMOREGOLAZIONE);
+                Assert.True(BoardGot(was ? Form1.comando.TERMOREGOLAZIONE_OFF : Form1.comando.TERMOREGOLAZIONE_ON, sent));
+                sent = main.BoardCommands().Length;
+                Key(Keys.S);
+                Assert.Equal(was, Form1.TERMOREGOLAZIONE);
+                Assert.True(BoardGot(was ? Form1.comando.TERMOREGOLAZIONE_ON : Form1.comando.TERMOREGOLAZIONE_OFF, sent));
+                Assert.True(BoardGot(was ? Form1.comando.SET_POMPA_ON : Form1.comando.SET_POMPA_OFF, sent));
+            });
+        }
+
+        [Fact]
+        public void KeyTForcesTheVacuum()
+        {
+            // The force flag then reaches ApplyVacuumState, whose ON/OFF texts are hidden strings other than the ones
+            // OnTimerTick hands it (43447/43729): the vacuum commands themselves are not sent with the pool stand-in.
+            main.Ui(() =>
+            {
+                bool was = Form1.STATO_F2;
+                Key(Keys.T);
+                Assert.Equal(!was, Form1.STATO_F2);
+                Assert.Equal(!was, Form1.forza_stato_vacuum_on);
+                Assert.Equal(was, Form1.forza_stato_vacuum_off);
+                Key(Keys.T);
+                Assert.Equal(was, Form1.STATO_F2);
+            });
+        }
+
+        [Fact]
+        public void EmergencyFromTheBoardStopsTheMachineUntilItClears()
+        {
+            main.Ui(() =>
+            {
+                int sent = main.BoardCommands().Length;
+                main.BoardInput("alarms " + Emergency);
+                try
+                {
+                    Assert.True(Until(() => Form1.allarme.EMERGENZA));
+                    Call("RefreshAlarms");
+                    Assert.True(Form1.programma_bloccato_per_allarme);
+                    Assert.False(Field<PictureBox>("IndicatorFive").Enabled);
+                    Assert.True(BoardGot(Form1.comando.TERMOREGOLAZIONE_OFF, sent));
+                    Assert.Contains(Form1.comando.SET_EV1_OFF, Form1.buffer_oneshot);
+                    TickToDashboard();
+                    Assert.True(BoardGot(Form1.comando.SET_EV1_OFF, sent));
+                }
+                finally
+                {
+                    main.BoardInput("alarms " + NoAlarms);
+                }
+                Assert.True(Until(() => !Form1.allarme.EMERGENZA));
+                Call("RefreshAlarms");
+                Assert.False(Form1.programma_bloccato_per_allarme);
+                Assert.True(Field<PictureBox>("IndicatorFive").Enabled);
+            });
+        }
+
+        [Fact]
+        public void CommunicationsWindowListsCommandsAndAnswers()
+        {
+            main.Ui(() =>
+            {
+                var menu = Field<ToolStripMenuItem>("reportSubMenuItem");
+                menu.PerformClick();
+                Assert.Same(Field<Panel>("panel_main"), Form1.fboard.panel1.Parent);
+                var log = (CheckBox)typeof(FormComs).GetField("checkBox_logga", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form1.fboard);
+                log.Checked = true;
+                try
+                {
+                    Form1.aggiungicomando_oneshot(Form1.comando.READ_MATRICOLA);
+                    Tick();
+                    Assert.EndsWith(Form1.comando.READ_MATRICOLA, (string)Form1.fboard.listBox3.Items[Form1.fboard.listBox3.Items.Count - 1]);
+                    // the answers reach listBox1 through Invoke once the window is on screen; the text it lists is kept here
+                    Assert.True(Until(() => Form1.fboard.messaggio != null && Form1.fboard.messaggio.Contains("MMM BENCH0001")));
+                }
+                finally
+                {
+                    log.Checked = false;
+                    menu.PerformClick();
+                }
+                Assert.Same(Form1.fboard, Form1.fboard.panel1.Parent);
+            });
+        }
+
+        [Fact]
+        public void FansAndTemperaturesGoThroughTheSensorBoard()
+        {
+            main.Ui(() =>
+            {
+                Form1.FAN1 = Form1.FAN3 = true;
+                Form1.FAN2 = Form1.FAN4 = false;
+                Call("SendFanOutputs");
+                // the outputs come back in the sensor board's reply (serverThread), which then sets the fan flags
+                Form1.FAN1 = Form1.FAN3 = false;
+                Assert.True(Until(() => Form1.FAN1 && Form1.FAN3));
+                Assert.False(Form1.FAN2 || Form1.FAN4);
+                Assert.True(Form1.scheda_sensori.temp1 >= 20);
+                Form1.FAN1 = Form1.FAN3 = false;
+                Call("SendFanOutputs");
+                Form1.scheda_sensori.temp1 = 0;
+                Call("SendSensorCommand");
+                Assert.True(Until(() => Form1.scheda_sensori.temp1 > 0 && !Form1.FAN1));
+            });
+            Assert.Contains("sensor: 1205", main.BoardLog.ToString());
+        }
+    }
+}
