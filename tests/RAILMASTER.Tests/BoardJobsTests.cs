@@ -41,12 +41,15 @@ namespace RAILMASTER.Tests
 
         private void Key(Keys key) { Call("HandleKeyDown", main.Window, new KeyEventArgs(key)); }
 
-        /// <summary>Waits (without pumping) until the condition holds, 2 s at most.</summary>
-        private static bool Until(Func<bool> condition)
+        /// <summary>Waits (without pumping, unless pump) until the condition holds, 2 s at most.</summary>
+        private static bool Until(Func<bool> condition, bool pump = false)
         {
             var watch = Stopwatch.StartNew();
             while (!condition() && watch.ElapsedMilliseconds < 2000)
+            {
+                if (pump) Application.DoEvents();
                 Thread.Sleep(20);
+            }
             return condition();
         }
 
@@ -188,16 +191,17 @@ namespace RAILMASTER.Tests
                 Form1.FAN1 = Form1.FAN3 = true;
                 Form1.FAN2 = Form1.FAN4 = false;
                 Call("SendFanOutputs");
-                // the outputs come back in the sensor board's reply (serverThread), which then sets the fan flags
+                // the outputs come back in the sensor board's reply (serverThread), which then sets the fan flags; once
+                // the window has a handle, that loop waits for the window to light its fans (pumped here)
                 Form1.FAN1 = Form1.FAN3 = false;
-                Assert.True(Until(() => Form1.FAN1 && Form1.FAN3));
+                Assert.True(Until(() => Form1.FAN1 && Form1.FAN3, true));
                 Assert.False(Form1.FAN2 || Form1.FAN4);
                 Assert.True(Form1.scheda_sensori.temp1 >= 20);
                 Form1.FAN1 = Form1.FAN3 = false;
                 Call("SendFanOutputs");
                 Form1.scheda_sensori.temp1 = 0;
                 Call("SendSensorCommand");
-                Assert.True(Until(() => Form1.scheda_sensori.temp1 > 0 && !Form1.FAN1));
+                Assert.True(Until(() => Form1.scheda_sensori.temp1 > 0 && !Form1.FAN1, true));
             });
             Assert.Contains("sensor: 1205", main.BoardLog.ToString());
         }
