@@ -88,6 +88,11 @@ namespace RAILMASTER.Tests
                 Assert.True(Form1.form_tec101.gaugeRAIL.CircularGauges[0].Pointers[0].Value > 0);
                 Assert.Equal(800, Form1.form_tec101.gaugeRAIL.CircularGauges[0].Pointers[1].Value);
                 Assert.True(Form1.form_tec101.gaugetemp_tank.NumericIndicators[0].Value >= 20);
+                Form1.currPressureRamp.start_pressure = 0;
+                Form1.currPressureRamp.state = 1;
+                Form1.RunRampPressure();
+                Form1.StopRampPressure();
+                for (int i = 0; i < 40 && Form1.PRESSIONE_ATTUALE > 0; i++) Tick();
             });
             Assert.Contains("405073B800", main.BoardCommands());
         }
