@@ -104,6 +104,7 @@ namespace RAILMASTER.Tests
             WritePlan(Path.Combine(dir, "UC01.txt"), PlainPlan("UC01"), false);
             WritePulse(Path.Combine(Application.StartupPath, "ModSwi", "PLAIN.pls"));
             FormTestIniettore window = Load("XT", "UC01.txt");
+            Form1.TESTINCORSO = Form1.INVALID_PAR = false;   // no test running, as other tests may have left it
 
             Assert.Throws<TargetInvocationException>(() => Handler(window, "OnInjectorSlotAClick"));
 
