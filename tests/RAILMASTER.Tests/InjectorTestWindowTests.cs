@@ -127,6 +127,57 @@ namespace RAILMASTER.Tests
             Assert.False(window.CONTROLLACODICE(code.Substring(2), 1));
         }
 
+        // One step for the injector in slot 1, started with START (OnStartTestClick) and advanced as Form1's timer
+        // advances it (GESTIONE_TESTS_INIETTORE), the rail and the flow read as ParseBoardMessage reads them. The band is
+        // nominal 10 +/- FlowRange 20 % (8.0 to 12.0, bounds in); a coded PHOENIX slot is judged on the coding band
+        // (CodingFlowRange 2) and its code is built (GenerateDensoCode) when the sequence ends. Report rows and the
+        // start's clearing stop at the hidden connection string (56739).
+        [Theory]
+        [InlineData(8.0f, false, "OK")]
+        [InlineData(7.9f, false, "ERR")]
+        [InlineData(12.0f, true, "GOOD")]
+        [InlineData(12.1f, true, "to fix")]
+        public void RunOfSlotOneIsJudgedOnTheBandAndCoded(float flow, bool coded, string verdict)
+        {
+            FormTestIniettore window = new FormTestIniettore();
+            Form1.datiiniettore[1].Manufacturer = "PHOENIX"; Form1.datiiniettore[1].CodeType = "b0"; Form1.datiiniettore[1].Calibration_Id = "1F";
+            Form1.datitest[1, 1] = new Form1.DATITEST { Name = "TP0010", NominalFlow = 10f, FlowRange = 20f, CodingFlowRange = 2f, SettedPressure = 300, MotorSpeed = 1000, InjectionRate = 1000, TotalPulseTime = 0.5f };
+            window.listView1.Items.Add("1").SubItems.AddRange(new[] { "TP0010", "", "", "" });
+            window.CODIFICA_INJ[1] = coded;
+            window.data_points = new civdata[4];
+            object main = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Form1));   // Form1's start: its commands, an empty queue
+            GC.SuppressFinalize(main);
+            foreach (string start in new[] { "InitCommands", "LoadSettingsFile" }) typeof(Form1).GetMethod(start, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
+            for (int i = 0; i < Form1.buffer_oneshot.Length; i++) Form1.buffer_oneshot[i] = "";
+            string machine = Form1.MACHINE;
+            Form1.MACHINE = "ECR2000"; Form1.T1_ATTUALE = Form1.MIN_TEMP_TEST; Form1.TESTINCORSO = Form1.TESTINCORSO_INIETTORE = false;
+            try
+            {
+                Assert.IsType<ArgumentException>(Assert.Throws<TargetInvocationException>(() => Handler(window, "OnStartTestClick")).InnerException);
+                Form1.QUANTOMANCA = 0;
+                Form1.STATO_CILINDRO = Form1.statocilindro.RUNNING;   // as a step before leaves it: SET_START's text is in no pool id
+                Form1.datipompa.PumpDirection = "DX";
+                for (int call = 0; call < 8 && window.FASE_TEST < 5; call++)
+                {
+                    Form1.PRESSIONE_ATTUALE = Form1.PRESSIONE_SETTATA;   // the rail follows its set value (board SSS)
+                    if (Form1.counter3_secondi >= 0) Form1.counter3_secondi = 3;   // Form1's second ticks while the rail settles
+                    window.GESTIONE_TESTS_INIETTORE();
+                }
+                Assert.Equal(5, window.FASE_TEST);
+                Form1.FLUSSO_INJ_CILINDRO = flow;
+                for (int m = 0; m < Form1.MISURE_CILINDRO_NECESSARIE; m++) { Form1.MISURE_CILINDRO_ATTUALI++; Form1.AddStroke(Form1.FLUSSO_INJ_CILINDRO); }
+                Assert.Throws<ArgumentException>(() => window.GESTIONE_TESTS_INIETTORE());   // InsertReportRow: the connection string
+                Assert.Equal(verdict, window.listView1.Items[0].SubItems[coded ? 4 : 3].Text);
+                if (!coded) return;
+                window.GESTIONE_TESTS_INIETTORE();   // no row left running: the sequence ends and the slot is coded
+                string code = Form1.datiiniettore[1].CODICE;
+                if (verdict == "GOOD") Assert.True(Form1.densocoding.ValidateCode("b0", code, "1F"));
+                else Assert.Equal("NO INFO", code);
+                Assert.False(Form1.TESTINCORSO_INIETTORE);
+            }
+            finally { Form1.TESTINCORSO = Form1.TESTINCORSO_INIETTORE = false; Form1.MACHINE = machine; }
+        }
+
         // A plan that is not encrypted with the key: the reader's catch clears the result and leaves no injector.
         [Fact]
         public void EncryptedPlanReadersRefuseAPlainFile()

@@ -384,7 +384,7 @@ namespace RAILMASTER
             }
 
             
-            this.TEMPO_RISPOSTA_PERCENTUALE[b] = System.Convert.ToInt16((int)(0 * corrente) / ((float)0));
+            this.TEMPO_RISPOSTA_PERCENTUALE[b] = System.Convert.ToInt16((100f * corrente) / 50f);
 
             
             // The deviation labels follow INIETTORE_DA_TESTARE, not b, so this column can differ

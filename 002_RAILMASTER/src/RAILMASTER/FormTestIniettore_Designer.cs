@@ -656,12 +656,12 @@ namespace RAILMASTER
                 }
                 this.label_newcode.Text = "";
                 this.label_oldcode.Text = "";
-                // Reallocated to the current row count, so every row starts as "Test Pending" and
-                // stale rows from an earlier test are dropped.
+                // Reallocated to the current row count, so every row starts as "running" (the state
+                // GESTIONE_TESTS_INIETTORE runs) and stale rows from an earlier test are dropped.
                 this.stato_test = new string[this.listView1.Items.Count];
                 for (int k = 0; k < this.listView1.Items.Count; k++)
                 {
-                    this.stato_test[k] = "Test Pending";
+                    this.stato_test[k] = "running";
                     for (int m = 0; m < NumberTable.dcn(10); m++)
                     {
                         this.RISULTATO_TEST[m, k] = NumberTable.dnc(8);
