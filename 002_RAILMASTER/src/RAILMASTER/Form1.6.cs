@@ -400,10 +400,11 @@ namespace RAILMASTER
                         }
                         FLUSSO_INJ_CILINDRO = (float)Math.Round(FLUSSO_INJ_CILINDRO, NumberTable.dcn(4));
                         // aggiorna_raw runs on the UI thread through Invoke and blocks until it
-                        // returns.
+                        // returns; before the window exists (a reply during the constructor) it is
+                        // skipped, as the log update above is.
                         AddStroke(FLUSSO_INJ_CILINDRO);
                         RefreshHandler refresh_on_form_thread = new RefreshHandler(aggiorna_raw);
-                        this.Invoke(refresh_on_form_thread);
+                        if (this.IsHandleCreated) this.Invoke(refresh_on_form_thread);
                     }
                     counts_rt = DATO[NumberTable.dcn(9)].ToString();
                     // This uses Convert.ToInt32 with the current culture, not BoardDecimalFormat.
