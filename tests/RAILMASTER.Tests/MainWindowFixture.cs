@@ -14,7 +14,7 @@ namespace RAILMASTER.Tests
     /// <summary>
     /// The main window as Module1.Main builds it (new Form1()), behind the licence: its "no valid license" box is
     /// answered OK as a user would, and the licence check stays in force (no licence file: "License not found", and
-    /// the 1-s timer ends the process on its sixth tick, so a test pumps messages only briefly). The stand-in board
+    /// the 5-s timer ends the process on its sixth tick, so the tests pump messages only briefly). The stand-in board
     /// runs where config.conf points (port 5000 in the board's namespace). Everything runs on one UI thread of the
     /// fixture's own; Ui(...) runs a test's steps there.
     /// </summary>
