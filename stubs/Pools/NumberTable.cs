@@ -1,8 +1,10 @@
-// Stand-in for the program's hidden number pool (Support2.NumberTable). The real table is not in the
-// first commit and is not rebuilt: every call returns its id itself as the number, except for the ids in
+// Stand-in for the program's hidden number pools (Support2.NumberTable). The real tables are not in the
+// first commit and are not rebuilt: every call returns its id itself as the number, except for the ids in
 // Pins below. An id is pinned only where the id as its number stops a job; the value is the one the first
 // commit shows plainly beside it, else the one every use of the id allows (see ../../README.md).
-// One line a pin, its comment naming a caller that fixes it.
+// One line a pin, its comment naming a caller that fixes it. The pins are the integer pool's (dcn, Get,
+// GetInt, GetInt32, GetNumber): the float pool (dnc, dnd, GetFloat, ...) is another table, its ids give other
+// values at the same callers (2^n - 1 as Math.Pow(dnd(0), n) - dnd(1) in BitArray, where dcn(0) is 8 and dcn(1) 0).
 using System.Collections.Generic;
 
 namespace Support2
@@ -37,15 +39,15 @@ namespace Support2
         }
 
         public static int dcn(int id) { return (int)Value(id); }
-        public static float dnc(int id) { return (float)Value(id); }
-        public static double dnd(int id) { return Value(id); }
+        public static float dnc(int id) { return id; }
+        public static double dnd(int id) { return id; }
         public static int Get(int id) { return (int)Value(id); }
         public static int GetInt(int id) { return (int)Value(id); }
         public static int GetInt32(int id) { return (int)Value(id); }
         public static int GetNumber(int id) { return (int)Value(id); }
-        public static float GetFloat(int id) { return (float)Value(id); }
-        public static float GetSingle(int id) { return (float)Value(id); }
-        public static double GetDouble(int id) { return Value(id); }
-        public static float GetReal(int id) { return (float)Value(id); }
+        public static float GetFloat(int id) { return id; }
+        public static float GetSingle(int id) { return id; }
+        public static double GetDouble(int id) { return id; }
+        public static float GetReal(int id) { return id; }
     }
 }
