@@ -142,10 +142,10 @@ namespace RAILMASTER.Tests
             FormTestIniettore window = new FormTestIniettore();
             Form1.datiiniettore[1].Manufacturer = "PHOENIX"; Form1.datiiniettore[1].CodeType = "b0"; Form1.datiiniettore[1].Calibration_Id = "1F";
             Form1.datitest[1, 1] = new Form1.DATITEST { Name = "TP0010", NominalFlow = 10f, FlowRange = 20f, CodingFlowRange = 2f, SettedPressure = 300, MotorSpeed = 1000, InjectionRate = 1000, TotalPulseTime = 0.5f };
-            window.listView1.Items.Add("1").SubItems.AddRange(new[] { "TP0010", "", "", "" });
+            window.listView1.Items.Add("1").SubItems.AddRange(new[] { "TP0010", "", "", "" });   // PopulateResultsList's row; its slot text is hidden (62130)
             window.CODIFICA_INJ[1] = coded;
-            window.data_points = new civdata[4];
-            object main = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Form1));   // Form1's start: its commands, an empty queue
+            window.data_points = new civdata[4];   // as LoadSelectedParameters sizes it for a plan of 1 point
+            object main = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Form1));   // Form1's start: commands, config.conf, an empty queue
             GC.SuppressFinalize(main);
             foreach (string start in new[] { "InitCommands", "LoadSettingsFile" }) typeof(Form1).GetMethod(start, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
             for (int i = 0; i < Form1.buffer_oneshot.Length; i++) Form1.buffer_oneshot[i] = "";
@@ -175,7 +175,11 @@ namespace RAILMASTER.Tests
                 else Assert.Equal("NO INFO", code);
                 Assert.False(Form1.TESTINCORSO_INIETTORE);
             }
-            finally { Form1.TESTINCORSO = Form1.TESTINCORSO_INIETTORE = false; Form1.MACHINE = machine; }
+            finally
+            {
+                Form1.TESTINCORSO = Form1.TESTINCORSO_INIETTORE = false; Form1.MACHINE = machine; Form1.STATO_CILINDRO = Form1.statocilindro.FERMO;
+                for (int i = 0; i < Form1.buffer_oneshot.Length; i++) Form1.buffer_oneshot[i] = "";
+            }
         }
 
         // A plan that is not encrypted with the key: the reader's catch clears the result and leaves no injector.
