@@ -177,7 +177,7 @@ namespace RAILMASTER.Tests
             }
             finally
             {
-                Form1.TESTINCORSO = Form1.TESTINCORSO_INIETTORE = false; Form1.MACHINE = machine; Form1.STATO_CILINDRO = Form1.statocilindro.FERMO;
+                Form1.TESTINCORSO = Form1.TESTINCORSO_INIETTORE = false; Form1.MACHINE = machine; Form1.STATO_CILINDRO = Form1.statocilindro.FERMO; Form1.PRESSIONE_ATTUALE = Form1.PRESSIONE_SETTATA = 0;
                 for (int i = 0; i < Form1.buffer_oneshot.Length; i++) Form1.buffer_oneshot[i] = "";
             }
         }
