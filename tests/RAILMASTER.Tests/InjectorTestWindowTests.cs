@@ -182,6 +182,48 @@ namespace RAILMASTER.Tests
             }
         }
 
+        // The slot's code box (SetInjectorCode1 -> FormInputCode) and serial button (OpenInjectorDialog1 -> FormInputSerial):
+        // a scanned code that CONTROLLACODICE passes becomes the slot's code, a refused one is cleared; the serial is kept.
+        [Fact]
+        public void ScannedCodeAndSerialDialogsFillSlotOne()
+        {
+            FormTestIniettore window = new FormTestIniettore();
+            Form1.TESTINCORSO = false;
+            Form1.datiiniettore[1].Manufacturer = "Denso";
+            Form1.datiiniettore[1].CodeType = "b0";
+            Form1.datiiniettore[1].Calibration_Id = "1F";
+            string code = new CodeGenerator2().BuildCode("b0", 4, "1F", new int[] { 0, 0, 0x34, 0, 0x12 });
+            Type("FormInputCode", code.ToLower());
+            Handler(window, "SetInjectorCode1");
+            Assert.Equal(code.ToUpper(), Form1.datiiniettore[1].CODICE);
+            Type("FormInputCode", code.Replace("0034", "0035"));
+            Type("MessageBoxForm", null);
+            Handler(window, "SetInjectorCode1");
+            Assert.Equal("", Form1.datiiniettore[1].CODICE);
+            Type("FormInputSerial", "SN-0042\r\n");
+            Handler(window, "OpenInjectorDialog1");
+            Assert.Equal("SN-0042", Form1.datiiniettore[1].SN);
+        }
+
+        // Answers the next dialog of that type from inside its modal loop: types the text and confirms, or closes it.
+        private static void Type(string dialog, string text)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (!f.Visible || f.GetType().Name != dialog) continue;
+                    timer.Dispose();
+                    if (text == null) { f.Close(); return; }
+                    ((TextBox)f.GetType().GetField("textBox1").GetValue(f)).Text = text;
+                    Handler(f, "buttonKO_Click");
+                    return;
+                }
+            };
+            timer.Start();
+        }
+
         // A plan that is not encrypted with the key: the reader's catch clears the result and leaves no injector.
         [Fact]
         public void EncryptedPlanReadersRefuseAPlainFile()
