@@ -5,7 +5,8 @@
 returns the id, the string pool the id's digits), so offsets, marker and command texts here are those same numbers:
 both ends use them. Run it where config.conf points the program (see README: stubs/Board/netns.sh).
 Logs every command it gets, one line each, on stdout. A line "alarms XXXXXXXXXXXXXXXXXX" on stdin sets the alarm
-characters of its SSS status (a bench switch tripped), e.g. EMERGENZA at position 14."""
+characters of its SSS status (a bench switch tripped), e.g. EMERGENZA at position 14; "mute 1" stops its answers
+to the main board's frames (the cable pulled), "mute 0" brings them back."""
 import select, socket, sys, time
 
 MARKER, TEXT_AT, NUM_AT, SEP = 79, 4, 3, " "
@@ -49,7 +50,7 @@ class Board:
         self.pressure, self.pressure_set = 0.0, 0.0
         self.temp, self.temp_set, self.thermo = 20.0, 20.0, False
         self.valve, self.counting, self.cylinder, self.flow = False, False, 0.0, 0.0
-        self.outputs, self.alarms = 0, NO_ALARMS
+        self.outputs, self.alarms, self.mute = 0, NO_ALARMS, False
 
     def step(self, dt):
         self.pressure += (self.pressure_set - self.pressure) * min(1.0, dt / 0.3)
@@ -119,6 +120,8 @@ def main():
                     inputs = []
                 elif line.startswith("alarms "):
                     state.alarms = line.split()[1]
+                elif line.startswith("mute "):
+                    state.mute = line.split()[1] == "1"
                 continue
             data, (ip, sport) = s.recvfrom(1024)
             if s is sensor:
@@ -129,7 +132,9 @@ def main():
             else:
                 text = data[TEXT_AT:-1].decode("ascii", "replace")
                 print("command:", text, flush=True)
-                s.sendto(frame(state.answer(text), data[NUM_AT]), (ip, port))
+                answer = state.answer(text)
+                if not state.mute:
+                    s.sendto(frame(answer, data[NUM_AT]), (ip, port))
 
 
 if __name__ == "__main__":

@@ -97,6 +97,27 @@ namespace RAILMASTER.Tests
             Assert.Contains("405073B800", main.BoardCommands());
         }
 
+        // OnTimerTick counts the ticks without a board reply: past dcn(10) = 7 it raises the LAN alarm; a reply clears it.
+        [Fact]
+        public void SilentBoardRaisesTheLanAlarmAfterTheCountAndAReplyClearsIt()
+        {
+            main.Ui(() =>
+            {
+                Tick();
+                Assert.True(Until(() => Form1.scheda_risponde));   // the board answers
+                main.BoardInput("mute 1");
+                Thread.Sleep(300);
+                Tick();   // takes that reply: the count starts from 0
+                for (int i = 0; i < 7; i++) Tick();
+                Assert.False(Form1.allarme.LAN_MBB2008);
+                Tick();
+                Assert.True(Form1.allarme.LAN_MBB2008);
+                main.BoardInput("mute 0");
+                for (int i = 0; i < 20 && Form1.allarme.LAN_MBB2008; i++) Tick();
+                Assert.False(Form1.allarme.LAN_MBB2008);
+            });
+        }
+
         [Fact]
         public void KeySSwitchesThermoregulationOnAndOff()
         {
