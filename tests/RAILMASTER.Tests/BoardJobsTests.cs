@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using RAILMASTER;
@@ -21,16 +20,9 @@ namespace RAILMASTER.Tests
 
         public BoardJobsTests(MainWindowFixture main) { this.main = main; }
 
-        private object Call(string handler, params object[] args)
-        {
-            return typeof(Form1).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .Invoke(main.Window, args);
-        }
+        private object Call(string handler, params object[] args) { return Reach.Call(main.Window, handler, args); }
 
-        private T Field<T>(string name)
-        {
-            return (T)typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(main.Window);
-        }
+        private T Field<T>(string name) { return Reach.Get<T>(main.Window, name); }
 
         /// <summary>One AutoRefreshTimer tick, then a wait for the board to answer, as the timer's period leaves it.</summary>
         private void Tick()
@@ -190,7 +182,7 @@ namespace RAILMASTER.Tests
                 var menu = Field<ToolStripMenuItem>("reportSubMenuItem");
                 menu.PerformClick();
                 Assert.Same(Field<Panel>("panel_main"), Form1.fboard.panel1.Parent);
-                var log = (CheckBox)typeof(FormComs).GetField("checkBox_logga", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form1.fboard);
+                var log = Reach.Get<CheckBox>(Form1.fboard, "checkBox_logga");
                 log.Checked = true;
                 try
                 {

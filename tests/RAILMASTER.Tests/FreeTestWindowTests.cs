@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using Connections;
 using Dundas.Gauges.WinControl;
 using Xunit;
+using static RAILMASTER.Tests.Reach;
 
 namespace RAILMASTER.Tests
 {
@@ -35,7 +36,7 @@ namespace RAILMASTER.Tests
             {
                 object main = FormatterServices.GetUninitializedObject(typeof(Form1));
                 GC.SuppressFinalize(main);
-                typeof(Form1).GetMethod("InitCommands", Inner).Invoke(main, null);
+                Call(main, "InitCommands");
                 commands = true;
             }
             for (int i = 0; i < Form1.buffer_oneshot.Length; i++) Form1.buffer_oneshot[i] = "";
@@ -49,20 +50,6 @@ namespace RAILMASTER.Tests
             return new FormTestFree();
         }
 
-        /// <summary>Acts on the next dialog that matches, from inside its own modal loop.</summary>
-        static void Answer(Func<Form, bool> match, Action<Form> act)
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
-                if (dialog == null) return;
-                timer.Dispose();
-                act(dialog);
-            };
-            timer.Start();
-        }
-
         static void Press(Form dialog, string button, string text = null)
         {
             if (text != null) dialog.Controls.Find("textBox1", true)[0].Text = text;
@@ -71,13 +58,7 @@ namespace RAILMASTER.Tests
 
         static void Raise(Control window, string name, string evt = "OnClick")
         {
-            object c = window.GetType().GetField(name, Inner | BindingFlags.Public).GetValue(window);
-            typeof(Control).GetMethod(evt, Inner).Invoke(c, new object[] { EventArgs.Empty });
-        }
-
-        static T Field<T>(FormTestFree w, string name)
-        {
-            return (T)typeof(FormTestFree).GetField(name, Inner | BindingFlags.Public).GetValue(w);
+            typeof(Control).GetMethod(evt, Inner).Invoke(Get<Control>(window, name), new object[] { EventArgs.Empty });
         }
 
         static double Knob(GaugeContainer g) { return g.CircularGauges[0].Knobs[0].Value; }
@@ -159,7 +140,7 @@ namespace RAILMASTER.Tests
 
             Raise(w, "InjectorTestButton");
             Assert.False(Form1.TESTINCORSO_FREEINJ);
-            Assert.True(Field<Control>(w, "ControlGroupBox").Enabled);
+            Assert.True(Get<Control>(w, "ControlGroupBox").Enabled);
         }
 
         [Fact]
@@ -215,7 +196,7 @@ namespace RAILMASTER.Tests
             w.gaugerpo1.CircularGauges[0].Knobs[0].Value = 30;
             w.gaugerpo2.CircularGauges[0].Knobs[0].Value = 40;
             Raise(w, "tabPage3", "OnEnter");
-            Field<TextBox>(w, "textBoxFileFilter").Text = "bench";
+            Get<TextBox>(w, "textBoxFileFilter").Text = "bench";
             // StartupPath + folder + name + suffix, all three hidden strings (the stand-in's digits)
             string file = Application.StartupPath + "53345" + "bench" + "53354";
             try
@@ -238,7 +219,7 @@ namespace RAILMASTER.Tests
             File.WriteAllLines(file, new[] { "53593O600", "53573Ofast", "53569O30" });
             try
             {
-                ListBox list = Field<ListBox>(w, "listBoxFiles");
+                ListBox list = Get<ListBox>(w, "listBoxFiles");
                 list.Items.Add("bench");
                 list.SelectedIndex = 0;
             }

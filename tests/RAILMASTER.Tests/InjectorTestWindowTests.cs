@@ -7,6 +7,7 @@ using System.Xml.Serialization;
 using RAILMASTER;
 using Support2;
 using Xunit;
+using static RAILMASTER.Tests.Reach;
 
 namespace RAILMASTER.Tests
 {
@@ -18,12 +19,7 @@ namespace RAILMASTER.Tests
     {
         private static void Handler(object form, string name)
         {
-            form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
-        }
-
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            Call(form, name, null, EventArgs.Empty);
         }
 
         // The program's own plan files: XML, encrypted with FileCipher's stand-in key (keyFive, which the readers use,
@@ -56,9 +52,9 @@ namespace RAILMASTER.Tests
         private static FormTestIniettore Load(string family, string file)
         {
             FormTestIniettore window = new FormTestIniettore();
-            Field<ComboBox>(window, "ItemComboBox").DropDownStyle = ComboBoxStyle.DropDown;
-            Field<ComboBox>(window, "ItemComboBox").Text = family;
-            ListBox list = Field<ListBox>(window, "ItemListBox");
+            Get<ComboBox>(window, "ItemComboBox").DropDownStyle = ComboBoxStyle.DropDown;
+            Get<ComboBox>(window, "ItemComboBox").Text = family;
+            ListBox list = Get<ListBox>(window, "ItemListBox");
             list.Items.Add(file);
             list.SelectedIndex = 0;
             return window;
@@ -147,7 +143,7 @@ namespace RAILMASTER.Tests
             window.data_points = new civdata[4];   // as LoadSelectedParameters sizes it for a plan of 1 point
             object main = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Form1));   // Form1's start: commands, config.conf, an empty queue
             GC.SuppressFinalize(main);
-            foreach (string start in new[] { "InitCommands", "LoadSettingsFile" }) typeof(Form1).GetMethod(start, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
+            foreach (string start in new[] { "InitCommands", "LoadSettingsFile" }) Call(main, start);
             for (int i = 0; i < Form1.buffer_oneshot.Length; i++) Form1.buffer_oneshot[i] = "";
             string machine = Form1.MACHINE;
             Form1.MACHINE = "ECR2000"; Form1.T1_ATTUALE = Form1.MIN_TEMP_TEST; Form1.TESTINCORSO = Form1.TESTINCORSO_INIETTORE = false;
@@ -205,23 +201,15 @@ namespace RAILMASTER.Tests
             Assert.Equal("SN-0042", Form1.datiiniettore[1].SN);
         }
 
-        // Answers the next dialog of that type from inside its modal loop: types the text and confirms, or closes it.
+        // Answers the next dialog of that type: types the text and confirms, or closes it.
         private static void Type(string dialog, string text)
         {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
+            Answer(dialog, f =>
             {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (!f.Visible || f.GetType().Name != dialog) continue;
-                    timer.Dispose();
-                    if (text == null) { f.Close(); return; }
-                    ((TextBox)f.GetType().GetField("textBox1").GetValue(f)).Text = text;
-                    Handler(f, "buttonKO_Click");
-                    return;
-                }
-            };
-            timer.Start();
+                if (text == null) { f.Close(); return; }
+                Get<TextBox>(f, "textBox1").Text = text;
+                Handler(f, "buttonKO_Click");
+            });
         }
 
         // A plan that is not encrypted with the key: the reader's catch clears the result and leaves no injector.

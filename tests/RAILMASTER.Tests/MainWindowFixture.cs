@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using RAILMASTER;
@@ -96,20 +97,6 @@ namespace RAILMASTER.Tests
             }
         }
 
-        /// <summary>Closes the next open dialog that matches, from inside its own modal loop.</summary>
-        public static void Close(Func<Form, bool> match)
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
-                if (dialog == null) return;
-                timer.Dispose();
-                dialog.Close();
-            };
-            timer.Start();
-        }
-
         /// <summary>Writes a line to the stand-in board's console (e.g. "alarms ..." trips a bench switch).</summary>
         public void BoardInput(string line)
         {
@@ -129,6 +116,46 @@ namespace RAILMASTER.Tests
             work.CompleteAdding();
             board.Kill();
             board.WaitForExit(5000);
+        }
+    }
+
+    /// <summary>
+    /// What the tests reach in the program's forms: handlers and fields by name (public or not), and the next dialog,
+    /// from inside its own modal loop.
+    /// </summary>
+    public static class Reach
+    {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, Any).Invoke(target, args);
+        }
+
+        public static T Get<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, Any).GetValue(target);
+        }
+
+        /// <summary>Acts on the next visible form that matches (message boxes included); the returned timer stops it
+        /// if none came.</summary>
+        public static System.Windows.Forms.Timer Answer(Func<Form, bool> match, Action<Form> act)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 30 };
+            timer.Tick += (s, e) =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && match(x));
+                if (f == null) return;
+                timer.Dispose();
+                act(f);
+            };
+            timer.Start();
+            return timer;
+        }
+
+        public static System.Windows.Forms.Timer Answer(string type, Action<Form> act)
+        {
+            return Answer(f => f.GetType().Name == type, act);
         }
     }
 

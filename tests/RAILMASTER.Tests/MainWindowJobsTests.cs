@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using RAILMASTER;
 using Support2;
 using Xunit;
+using static RAILMASTER.Tests.Reach;
 
 namespace RAILMASTER.Tests
 {
@@ -18,35 +19,9 @@ namespace RAILMASTER.Tests
     [Collection("main window")]
     public class MainWindowJobsTests
     {
-        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
         private readonly MainWindowFixture main;
 
         public MainWindowJobsTests(MainWindowFixture main) { this.main = main; }
-
-        private static object Call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, Any).Invoke(target, args);
-        }
-
-        private static T Get<T>(object target, string field)
-        {
-            return (T)target.GetType().GetField(field, Any).GetValue(target);
-        }
-
-        /// <summary>Acts on the next open form of the named type from inside its modal loop (message boxes included).</summary>
-        private static Timer Answer(string type, Action<Form> act)
-        {
-            var timer = new Timer { Interval = 30 };
-            timer.Tick += (s, e) =>
-            {
-                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name == type);
-                if (f == null) return;
-                timer.Dispose();
-                act(f);
-            };
-            timer.Start();
-            return timer;
-        }
 
         private static Timer Login(string password)
         {

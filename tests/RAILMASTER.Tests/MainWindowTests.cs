@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using RAILMASTER;
 using Xunit;
@@ -33,13 +32,12 @@ namespace RAILMASTER.Tests
         {
             main.Ui(() =>
             {
-                MethodInfo key = typeof(Form1).GetMethod("HandleKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
-                Control panel = (Control)typeof(Form1).GetField("panel_main", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(main.Window);
+                Control panel = Reach.Get<Control>(main.Window, "panel_main");
                 foreach (var window in new[] { Tuple(Keys.P, Form1.PumpTestForm.panel_main), Tuple(Keys.L, Form1.InjectorTestForm.panel_main), Tuple(Keys.F, Form1.FreeTestForm.panel_main) })
                 {
-                    key.Invoke(main.Window, new object[] { null, new KeyEventArgs(window.Item1) });
+                    Reach.Call(main.Window, "HandleKeyDown", null, new KeyEventArgs(window.Item1));
                     Assert.Same(panel, window.Item2.Parent);
-                    key.Invoke(main.Window, new object[] { null, new KeyEventArgs(window.Item1) });   // the same key hands it back
+                    Reach.Call(main.Window, "HandleKeyDown", null, new KeyEventArgs(window.Item1));   // the same key hands it back
                     Assert.NotSame(panel, window.Item2.Parent);
                 }
             });

@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Xunit;
+using static RAILMASTER.Tests.Reach;
 
 namespace RAILMASTER.Tests
 {
@@ -17,17 +18,12 @@ namespace RAILMASTER.Tests
     /// </summary>
     public class PumpTestWindowTests
     {
-        const BindingFlags Inner = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
-        static object Call(FormTestPompa w, string method, params object[] args) =>
-            typeof(FormTestPompa).GetMethod(method, Inner).Invoke(w, args);
-
         /// <summary>What the main window's start sets before a test window runs: InitCommands, an empty one-shot queue.</summary>
         static void Start()
         {
             object main = FormatterServices.GetUninitializedObject(typeof(Form1));
             GC.SuppressFinalize(main);
-            typeof(Form1).GetMethod("InitCommands", Inner).Invoke(main, null);
+            Call(main, "InitCommands");
             for (int i = 0; i < Form1.buffer_oneshot.Length; i++) Form1.buffer_oneshot[i] = "";
             Form1.TESTINCORSO = Form1.TESTINCORSO_POMPA = false;
         }
@@ -55,7 +51,7 @@ namespace RAILMASTER.Tests
                 Directory.CreateDirectory(plans + "/SAMPLE");
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AIRCLEANING/SAMPLE/PUMP1.c5"), plans + "/SAMPLE/PUMP1.c5", true);
                 FormTestPompa w = new FormTestPompa();
-                ListBox pumps = (ListBox)typeof(FormTestPompa).GetField("PumpListBox", Inner).GetValue(w);
+                ListBox pumps = Get<ListBox>(w, "PumpListBox");
                 Assert.Equal(new object[] { "PUMP1.c5" }, pumps.Items.Cast<object>());
                 pumps.SelectedIndex = 0;
                 // The window's own connection string is hidden (89682): a database of the test's stands in for it.
@@ -105,16 +101,7 @@ namespace RAILMASTER.Tests
             File.WriteAllText(file, "Manufacturer;PLAIN\r\nStep_Num;Step4\r\nTest;Efficiency 1\r\n");
             Form1.datipompa.Manufacturer = "before";
             string shown = null;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
-                if (box == null) return;
-                timer.Dispose();
-                shown = (string)box.GetType().GetField("msgbox_text", Inner).GetValue(box);
-                box.Close();
-            };
-            timer.Start();
+            Answer("MessageBoxForm", box => { shown = Get<string>(box, "msgbox_text"); box.Close(); });
             try
             {
                 Call(w, "LoadPompaFile", file);
