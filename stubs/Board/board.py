@@ -22,23 +22,24 @@ NO_ALARMS, SST_CLEAR = "0000000C0000000000", "0" * 15
 POLLING, SET_SENSORE, ATTIVA_USCITE = 26, 5, 18
 
 
+def xor(data):
+    x = 0
+    for b in data:
+        x ^= b
+    return x
+
+
 def frame(text, num):
     body = text.encode("ascii")
     f = bytearray(len(body) + TEXT_AT + 1)
     f[0], f[1], f[NUM_AT] = MARKER, len(f), num
     f[TEXT_AT:TEXT_AT + len(body)] = body
-    x = 0
-    for b in f:
-        x ^= b
-    f[2] = x
+    f[2] = xor(f)
     return bytes(f)
 
 
 def check(data):
-    x = 0
-    for b in data:
-        x ^= b
-    return len(data) > TEXT_AT and data[0] == MARKER and data[1] == len(data) and x == 0
+    return len(data) > TEXT_AT and data[0] == MARKER and data[1] == len(data) and xor(data) == 0
 
 
 def fields(code, *values):
