@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.Serialization;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Connections;
@@ -26,20 +25,12 @@ namespace RAILMASTER.Tests
     public class FreeTestWindowTests
     {
         static readonly BindingFlags Inner = BindingFlags.Instance | BindingFlags.NonPublic;
-        static bool commands;
 
         /// <summary>What the main window's start sets before a test window runs (InitCommands, config.conf's values),
         /// then the window itself.</summary>
         static FormTestFree Window()
         {
-            if (!commands)
-            {
-                object main = FormatterServices.GetUninitializedObject(typeof(Form1));
-                GC.SuppressFinalize(main);
-                Call(main, "InitCommands");
-                commands = true;
-            }
-            for (int i = 0; i < Form1.buffer_oneshot.Length; i++) Form1.buffer_oneshot[i] = "";
+            StartSteps("InitCommands");
             Form1.MACHINE = "UNIVERSAL";
             Form1.INVERTER_UTILIZZATO = "ABB";
             Form1.KRDS = 1; Form1.ZRDS = 0; Form1.KSPEED = 1;

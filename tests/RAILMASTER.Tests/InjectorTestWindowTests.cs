@@ -141,10 +141,7 @@ namespace RAILMASTER.Tests
             window.listView1.Items.Add("1").SubItems.AddRange(new[] { "TP0010", "", "", "" });   // PopulateResultsList's row; its slot text is hidden (62130)
             window.CODIFICA_INJ[1] = coded;
             window.data_points = new civdata[4];   // as LoadSelectedParameters sizes it for a plan of 1 point
-            object main = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Form1));   // Form1's start: commands, config.conf, an empty queue
-            GC.SuppressFinalize(main);
-            foreach (string start in new[] { "InitCommands", "LoadSettingsFile" }) Call(main, start);
-            for (int i = 0; i < Form1.buffer_oneshot.Length; i++) Form1.buffer_oneshot[i] = "";
+            StartSteps("InitCommands", "LoadSettingsFile");   // Form1's start: commands, config.conf, an empty queue
             string machine = Form1.MACHINE;
             Form1.MACHINE = "ECR2000"; Form1.T1_ATTUALE = Form1.MIN_TEMP_TEST; Form1.TESTINCORSO = Form1.TESTINCORSO_INIETTORE = false;
             try

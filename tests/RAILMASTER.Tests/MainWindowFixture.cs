@@ -137,6 +137,16 @@ namespace RAILMASTER.Tests
             return (T)target.GetType().GetField(field, Any).GetValue(target);
         }
 
+        /// <summary>The steps of Form1's start that a test window needs (InitCommands, ...), run on a Form1 that is not
+        /// built, and the one-shot queue emptied as the start empties it.</summary>
+        public static void StartSteps(params string[] steps)
+        {
+            object main = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Form1));
+            GC.SuppressFinalize(main);
+            foreach (string step in steps) Call(main, step);
+            for (int i = 0; i < Form1.buffer_oneshot.Length; i++) Form1.buffer_oneshot[i] = "";
+        }
+
         /// <summary>Acts on the next visible form that matches (message boxes included); the returned timer stops it
         /// if none came.</summary>
         public static System.Windows.Forms.Timer Answer(Func<Form, bool> match, Action<Form> act)

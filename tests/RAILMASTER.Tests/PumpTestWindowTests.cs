@@ -4,7 +4,6 @@ using System.Data.Common;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Xunit;
 using static RAILMASTER.Tests.Reach;
@@ -21,10 +20,7 @@ namespace RAILMASTER.Tests
         /// <summary>What the main window's start sets before a test window runs: InitCommands, an empty one-shot queue.</summary>
         static void Start()
         {
-            object main = FormatterServices.GetUninitializedObject(typeof(Form1));
-            GC.SuppressFinalize(main);
-            Call(main, "InitCommands");
-            for (int i = 0; i < Form1.buffer_oneshot.Length; i++) Form1.buffer_oneshot[i] = "";
+            StartSteps("InitCommands");
             Form1.TESTINCORSO = Form1.TESTINCORSO_POMPA = false;
         }
 
