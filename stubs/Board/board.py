@@ -2,20 +2,21 @@
 """Stand-in for the bench's electronics: the main board (UDP, framed ASCII commands) and the sensor board
 (UDP 21020, 12-byte replies). A device this machine lacks, written from the program's own code
 (Connections/Communications.cs, Form1.6/8/9/14.cs). The program's hidden pools are stand-ins (the number pool
-returns the id, the string pool the id's digits), so offsets, marker and command texts here are those same numbers:
-both ends use them. Run it where config.conf points the program (see README: stubs/Board/netns.sh).
+returns the id, the string pool the id as an 8-digit token), so offsets, marker and command texts here are those same
+numbers and tokens: both ends use them. Run it where config.conf points the program (see README: stubs/Board/netns.sh).
 Logs every command it gets, one line each, on stdout. A line "alarms XXXXXXXXXXXXXXXXXX" on stdin sets the alarm
 characters of its SSS status (a bench switch tripped), e.g. EMERGENZA at position 14; "mute 1" stops its answers
 to the main board's frames (the cable pulled), "mute 0" brings them back."""
 import select, socket, sys, time
 
 MARKER, TEXT_AT, NUM_AT, SEP = 79, 4, 3, " "
-VERSION, SERIAL, CYCLIC = "39127", "39163", ("43972", "43980", "44020")
-PRESSURE, TEMP_SET, THERMO_ON, THERMO_OFF, CLEAR = "40507", "40527", "40523", "40561", "39087"
-EV_ON = {"39243", "39291", "39275", "39323", "39307", "39355"}
-EV_OFF = {"39283", "39267", "39315", "39299", "39347", "39340"}
-# what stands between a set command and its value: plain text in the code, or a pool id's digits (Form1.8 ToggleThermoregulation)
-VALUE_SEPARATORS = (",", ";", "=", " ", "3B", "43736")
+VERSION, SERIAL, CYCLIC = "00039127", "00039163", ("00043972", "00043980", "00044020")
+PRESSURE, TEMP_SET, THERMO_ON, THERMO_OFF, CLEAR = "00040507", "00040527", "00040523", "00040561", "00039087"
+EV_ON = {"00039243", "00039291", "00039275", "00039323", "00039307", "00039355"}
+EV_OFF = {"00039283", "00039267", "00039315", "00039299", "00039347", "00039340"}
+# what stands between a set command and its value: plain text in the code, or a pool id's token (Form1.8
+# ToggleThermoregulation; FormTestIniettore.7/.9 and Form1's pressure commands)
+VALUE_SEPARATORS = (",", ";", "=", " ", "3B", "00043736", "00035673", "00061964", "00062515", "00063205")
 # SSS alarm characters (ParseBoardMessage reads positions 4..15): '0' (dcn(66)) is no alarm, MAGNETO at 7 is fine on 'C'
 # (dcn(67)); SST reads 0..14, no alarm on '0'
 NO_ALARMS, SST_CLEAR = "0000000C0000000000", "0" * 15
@@ -62,7 +63,7 @@ class Board:
             self.flow += 100 * dt
 
     def answer(self, text):
-        name, value = text[:5], text[5:]
+        name, value = text[:8], text[8:]
         for sep in VALUE_SEPARATORS:
             if value.startswith(sep):
                 value = value[len(sep):]

@@ -3,7 +3,8 @@
 // the program under the same full names, it answers the WMI classes the program names from this machine:
 // Win32_BaseBoard (board serial from /sys/class/dmi/id/board_serial, null when unreadable), Win32_IDEController (the
 // disks under /sys/block, with their serials), Win32_NetworkAdapterConfiguration and Win32_NetworkAdapter (from
-// NetworkInterface), with a plain "Prop=Value" WHERE. Any other class or query gets no objects.
+// NetworkInterface), with a plain "Prop=Value" WHERE. Any other class is refused with ManagementException, as WMI
+// refuses a class it does not know; a query text it cannot read gets no objects.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -133,7 +134,7 @@ namespace System.Management
                             ("NetConnectionStatus", n.OperationalStatus == OperationalStatus.Up ? 2 : 7),
                             ("MACAddress", string.Join(":", n.GetPhysicalAddress().GetAddressBytes().Select(b => b.ToString("X2")))))).ToList();
                 default:
-                    return new ManagementBaseObject[0];
+                    throw new ManagementException("Invalid class");
             }
         }
     }

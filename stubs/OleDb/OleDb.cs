@@ -1,7 +1,8 @@
 // Stand-in for the Access engine behind System.Data.OleDb: Mono has no OleDb (a constructed OleDbConnection even
 // kills the process when it is finalized), and the Access engine is a host these machines lack. Compiled into the
 // program under the same full names, with only the members the program calls, it hands on to Mono.Data.Sqlite:
-// the connection string's Data Source (|DataDirectory|\x.accdb) becomes the SQLite file x.sqlite beside it, created
+// the connection string's Data Source (|DataDirectory|\x.accdb) becomes the SQLite file x.sqlite beside it, and a
+// connection string that is a bare name (no Data Source, as a token) the file of that name beside the exe, created
 // with the tables of Schema.cs when new; the given SQL runs as it is, its `?` markers bound by position.
 using System;
 using System.Collections;
@@ -25,9 +26,13 @@ namespace System.Data.OleDb
         public void Open()
         {
             if (sqlite != null) throw new InvalidOperationException("The connection was not closed. The connection's current state is open.");
-            var builder = new DbConnectionStringBuilder { ConnectionString = ConnectionString };
-            if (!builder.TryGetValue("Data Source", out object source) || string.IsNullOrEmpty(source as string))
-                throw new InvalidOperationException("The connection string names no Data Source.");
+            object source = "|DataDirectory|\\" + ConnectionString;   // a bare name (a token) names the database file itself
+            if (ConnectionString.Contains("="))
+            {
+                var builder = new DbConnectionStringBuilder { ConnectionString = ConnectionString };
+                if (!builder.TryGetValue("Data Source", out source) || string.IsNullOrEmpty(source as string))
+                    throw new InvalidOperationException("The connection string names no Data Source.");
+            }
             string dir = AppDomain.CurrentDomain.GetData("DataDirectory") as string ?? AppDomain.CurrentDomain.BaseDirectory;
             string path = ((string)source).Replace("|DataDirectory|", dir.TrimEnd('\\', '/') + "\\").Replace('\\', Path.DirectorySeparatorChar);
             path = Path.ChangeExtension(path, ".sqlite");

@@ -86,7 +86,7 @@ namespace RAILMASTER.Tests
                 Form1.StopRampPressure();
                 for (int i = 0; i < 40 && Form1.PRESSIONE_ATTUALE > 0; i++) Tick();
             });
-            Assert.Contains("405073B800", main.BoardCommands());
+            Assert.Contains("000405073B800", main.BoardCommands());
         }
 
         // OnTimerTick counts the ticks without a board reply: past dcn(10) = 7 it raises the LAN alarm; a reply clears it.

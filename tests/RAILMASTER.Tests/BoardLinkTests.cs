@@ -96,8 +96,8 @@ namespace RAILMASTER.Tests
         {
             var link = new Ethernet_Communication(BoardFixture.Board, BoardFixture.Port);
             var member = new Member();
-            link.SetCyclicalCommand("43972", member);   // the status poll, as the pool stand-in gives it
-            link.SetOnRequestCommand("39127", member);  // READ_VERSIONE
+            link.SetCyclicalCommand("00043972", member);   // the status poll, as the pool stand-in gives it
+            link.SetOnRequestCommand("00039127", member);  // READ_VERSIONE
             link.Connect();
             try
             {
@@ -128,7 +128,7 @@ namespace RAILMASTER.Tests
             try
             {
                 BoardFixture.WaitLine(responder, "ready");
-                link.SetOnRequestCommand("39127", member);
+                link.SetOnRequestCommand("00039127", member);
                 link.Connect();
                 var answer = member.WaitFor(a => a.Item1 != ConnectionStatus.ConnectionTimeout);
                 Assert.Equal(ConnectionStatus.CheckSumFailed, answer.Item1);
@@ -148,7 +148,7 @@ namespace RAILMASTER.Tests
             var member = new Member();
             var changes = new BlockingCollection<ConnectionStatus>();
             link.StatusChanged += (sender, e) => changes.Add(e.NewStatus);
-            link.SetOnRequestCommand("39127", member);
+            link.SetOnRequestCommand("00039127", member);
             link.Connect();
             try
             {

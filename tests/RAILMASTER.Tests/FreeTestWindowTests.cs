@@ -188,12 +188,12 @@ namespace RAILMASTER.Tests
             w.gaugerpo2.CircularGauges[0].Knobs[0].Value = 40;
             Raise(w, "tabPage3", "OnEnter");
             Get<TextBox>(w, "textBoxFileFilter").Text = "bench";
-            // StartupPath + folder + name + suffix, all three hidden strings (the stand-in's digits)
-            string file = Application.StartupPath + "53345" + "bench" + "53354";
+            // StartupPath + folder + name + suffix, all three hidden strings (the stand-in's tokens)
+            string file = Application.StartupPath + "00053345" + "bench" + "00053354";
             try
             {
                 Raise(w, "buttonFileFilterApply");
-                Assert.Equal(new[] { "53399", "53403" + 600, "53378" + 900, "53385" + 30, "53425" + 40 }, File.ReadAllLines(file));
+                Assert.Equal(new[] { "00053399", "00053403" + 600, "00053378" + 900, "00053385" + 30, "00053425" + 40 }, File.ReadAllLines(file));
             }
             finally
             {
@@ -206,8 +206,8 @@ namespace RAILMASTER.Tests
         {
             FormTestFree w = Window();
             // LoadSettingsFile's own format: key (hidden string), separator (char)GetInt(79), value
-            string file = Application.StartupPath + "53547" + "bench";
-            File.WriteAllLines(file, new[] { "53593O600", "53573Ofast", "53569O30" });
+            string file = Application.StartupPath + "00053547" + "bench";
+            File.WriteAllLines(file, new[] { "00053593O600", "00053573Ofast", "00053569O30" });
             try
             {
                 ListBox list = Get<ListBox>(w, "listBoxFiles");

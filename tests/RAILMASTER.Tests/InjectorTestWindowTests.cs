@@ -146,7 +146,8 @@ namespace RAILMASTER.Tests
             Form1.MACHINE = "ECR2000"; Form1.T1_ATTUALE = Form1.MIN_TEMP_TEST; Form1.TESTINCORSO = Form1.TESTINCORSO_INIETTORE = false;
             try
             {
-                Assert.IsType<ArgumentException>(Assert.Throws<TargetInvocationException>(() => Handler(window, "OnStartTestClick")).InnerException);
+                // cancella_reports: the window's database (its connection string, a token) opens, its SQL text (34452) is hidden
+                Assert.IsAssignableFrom<System.Data.Common.DbException>(Assert.Throws<TargetInvocationException>(() => Handler(window, "OnStartTestClick")).InnerException);
                 Form1.QUANTOMANCA = 0;
                 Form1.STATO_CILINDRO = Form1.statocilindro.RUNNING;   // as a step before leaves it: SET_START's text is in no pool id
                 Form1.datipompa.PumpDirection = "DX";
@@ -159,7 +160,7 @@ namespace RAILMASTER.Tests
                 Assert.Equal(5, window.FASE_TEST);
                 Form1.FLUSSO_INJ_CILINDRO = flow;
                 for (int m = 0; m < Form1.MISURE_CILINDRO_NECESSARIE; m++) { Form1.MISURE_CILINDRO_ATTUALI++; Form1.AddStroke(Form1.FLUSSO_INJ_CILINDRO); }
-                Assert.Throws<ArgumentException>(() => window.GESTIONE_TESTS_INIETTORE());   // InsertReportRow: the connection string
+                Assert.Throws<InvalidOperationException>(() => window.GESTIONE_TESTS_INIETTORE());   // InsertReportRow: the connection cancella_reports left open
                 Assert.Equal(verdict, window.listView1.Items[0].SubItems[coded ? 4 : 3].Text);
                 if (!coded) return;
                 window.GESTIONE_TESTS_INIETTORE();   // no row left running: the sequence ends and the slot is coded

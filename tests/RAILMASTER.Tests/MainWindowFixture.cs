@@ -33,19 +33,13 @@ namespace RAILMASTER.Tests
             board = BoardFixture.Start("bash", "stubs/Board/netns.sh run 5000");
             board.OutputDataReceived += (s, e) => { lock (BoardLog) BoardLog.WriteLine(e.Data); };
             board.BeginOutputReadLine();
-            // The program reads config.conf beside its own exe (Application.StartupPath), which under the test runner is
-            // the runner's folder: the program's own file is put there.
-            string here = AppDomain.CurrentDomain.BaseDirectory;
-            File.Copy(Path.Combine(here, "config.conf"), Path.Combine(Application.StartupPath, "config.conf"), true);
+            Reach.PutConfig();
             Thread.Sleep(500);
             thread = new Thread(Loop) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             Ui(() =>
             {
-                // WMI's processor class is named by a hidden string, so the WMI stand-in cannot answer it: the test
-                // gives the processor id a machine's WMI would (Form1.ReadHardwareInfo takes its first 8 characters).
-                Form1.CPU_INFO = "0F8BFBFF000806EA";
                 // The start's message boxes (the licence's, and the errors the program itself catches) are
                 // answered OK as they come.
                 var answer = new System.Windows.Forms.Timer { Interval = 100 };
@@ -137,10 +131,18 @@ namespace RAILMASTER.Tests
             return (T)target.GetType().GetField(field, Any).GetValue(target);
         }
 
+        /// <summary>The program reads config.conf beside its own exe (Application.StartupPath), which under the test
+        /// runner is the runner's folder: the program's own file is put there, whichever test comes first.</summary>
+        public static void PutConfig()
+        {
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config.conf"), Path.Combine(Application.StartupPath, "config.conf"), true);
+        }
+
         /// <summary>The steps of Form1's start that a test window needs (InitCommands, ...), run on a Form1 that is not
-        /// built, and the one-shot queue emptied as the start empties it.</summary>
+        /// built (config.conf put where the start reads it), and the one-shot queue emptied as the start empties it.</summary>
         public static void StartSteps(params string[] steps)
         {
+            PutConfig();
             object main = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Form1));
             GC.SuppressFinalize(main);
             foreach (string step in steps) Call(main, step);
