@@ -129,19 +129,31 @@ namespace RAILMASTER.Tests
         }
 
         [Fact]
-        public void KeyTForcesTheVacuum()
+        public void KeyTAndTheVacuumDialogForceTheVacuum()
         {
-            // The force flag then reaches ApplyVacuumState, whose ON/OFF texts are hidden strings other than the ones
-            // OnTimerTick hands it (43447/43729): the vacuum commands themselves are not sent with the pool stand-in.
+            // Key T (ToggleVacuumForce) and the vacuum dialog's TANK / TOP buttons set the force flag; the next tick
+            // applies it (ApplyVacuumState): the two vacuum commands go to the board and F2's indicator switches.
             main.Ui(() =>
             {
+                PictureBox f2 = Field<PictureBox>("IndicatorSix");
                 bool was = Form1.STATO_F2;
-                Key(Keys.T);
-                Assert.Equal(!was, Form1.STATO_F2);
-                Assert.Equal(!was, Form1.forza_stato_vacuum_on);
-                Assert.Equal(was, Form1.forza_stato_vacuum_off);
-                Key(Keys.T);
-                Assert.Equal(was, Form1.STATO_F2);
+                var state = new System.Collections.Generic.Dictionary<bool, string>();
+                foreach (var step in new (Action force, bool on)[] { (() => Key(Keys.T), !was), (() => Key(Keys.T), was),
+                    (() => Reach.Call(new FormImpostaVacuum(), "button1_Click", null, EventArgs.Empty), true),
+                    (() => Reach.Call(new FormImpostaVacuum(), "button2_Click", null, EventArgs.Empty), false) })
+                {
+                    int sent = main.BoardCommands().Length;
+                    var image = f2.BackgroundImage;
+                    step.force();
+                    Tick();
+                    Assert.True(BoardGot(step.on ? Form1.comando.SET_VACUUM_ON1 : Form1.comando.SET_VACUUM_OFF1, sent));
+                    Assert.True(BoardGot(step.on ? Form1.comando.SET_VACUUM_ON2 : Form1.comando.SET_VACUUM_OFF2, sent));
+                    Assert.NotSame(image, f2.BackgroundImage);
+                    Assert.False(Form1.forza_stato_vacuum_on || Form1.forza_stato_vacuum_off);   // applied once
+                    if (!state.ContainsKey(step.on)) state[step.on] = Form1.STATO_VACUUM;
+                    Assert.Equal(state[step.on], Form1.STATO_VACUUM);
+                }
+                Assert.NotEqual(state[true], state[false]);
             });
         }
 

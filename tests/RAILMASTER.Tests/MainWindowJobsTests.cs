@@ -326,15 +326,6 @@ namespace RAILMASTER.Tests
                 Form1.fip.OK_to_install = false;
                 Call(Form1.fip, "button1_Click", null, EventArgs.Empty);
                 Assert.True(Form1.fip.OK_to_install);
-                // Vacuum force: the TANK button (button2, wired to button1_Click) asks vacuum on, TOP asks it off.
-                var vacuum = new FormImpostaVacuum();
-                Call(vacuum, "button1_Click", null, EventArgs.Empty);
-                bool on = Form1.forza_stato_vacuum_on;
-                vacuum = new FormImpostaVacuum();
-                Call(vacuum, "button2_Click", null, EventArgs.Empty);
-                bool off = Form1.forza_stato_vacuum_off;
-                Form1.forza_stato_vacuum_on = Form1.forza_stato_vacuum_off = false;
-                Assert.True(on && off);
             });
             Assert.Contains("91|", main.BoardCommands());
         }
