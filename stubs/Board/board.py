@@ -88,7 +88,7 @@ class Board:
         if text == SERIAL:
             return fields("MMM", "BENCH0001")
         if text == CYCLIC[0]:  # alarms, rail counts, tank temperature, injector flow, -, cylinder, response time
-            return fields("SSS", self.alarms, int(self.pressure), t, flow, 0, int(self.cylinder), 0)
+            return fields("SSS", self.alarms, round(self.pressure), t, flow, 0, int(self.cylinder), 0)
         if text == CYCLIC[1]:  # return and pump outlet temperatures, pump flow, inlet and inner pump pressure
             return fields("TTT", t, t, flow, 0, 0)
         if text == CYCLIC[2]:  # alarms, HV1, HV2, encoder, burette strokes, ruler position

@@ -2,9 +2,10 @@
 // first commit and are not rebuilt: every call returns its id itself as the number, except for the ids in
 // Pins below. An id is pinned only where the id as its number stops a job; the value is the one the first
 // commit shows plainly beside it, else the one every use of the id allows (see ../../README.md).
-// One line a pin, its comment naming a caller that fixes it. The pins are the integer pool's (dcn, Get,
-// GetInt, GetInt32, GetNumber): the float pool (dnc, dnd, GetFloat, ...) is another table, its ids give other
-// values at the same callers (2^n - 1 as Math.Pow(dnd(0), n) - dnd(1) in BitArray, where dcn(0) is 8 and dcn(1) 0).
+// One line a pin, its comment naming a caller that fixes it. Pins holds the integer pool's (dcn, Get,
+// GetInt, GetInt32, GetNumber); the float pool (dnc, dnd, GetFloat, ...) is another table, its ids give other
+// values at the same callers (2^n - 1 as Math.Pow(dnd(0), n) - dnd(1) in BitArray, where dcn(0) is 8 and dcn(1) 0),
+// and its pins are FloatPins, by the same rule.
 using System.Collections.Generic;
 
 namespace Support2
@@ -32,22 +33,34 @@ namespace Support2
             { 400, -2147483648 },  // decimal flags word, sign: numericUpDown_offset_rt.Minimum (FormTaraturaScheda)  // chunk7 offset 48 of seven 8-bit chunks (RecordCodec), (MessageBoxIcon)dcn(66)
         };
 
+        private static readonly Dictionary<int, double> FloatPins = new Dictionary<int, double>
+        {
+            { 2, 0 },    // T1/T2/T3_ATTUALE = dnd(2) (Form1.16) beside = 0 (Form1.cs); the rail sum's start and floor (Form1.6)
+            { 11, 15 },  // presrail /= dnd(11) (Form1.6): "that constant must match the loop's slot count", 15 slots
+        };
+
         private static double Value(int id)
         {
             double v;
             return Pins.TryGetValue(id, out v) ? v : id;
         }
 
+        private static double Float(int id)
+        {
+            double v;
+            return FloatPins.TryGetValue(id, out v) ? v : id;
+        }
+
         public static int dcn(int id) { return (int)Value(id); }
-        public static float dnc(int id) { return id; }
-        public static double dnd(int id) { return id; }
+        public static float dnc(int id) { return (float)Float(id); }
+        public static double dnd(int id) { return Float(id); }
         public static int Get(int id) { return (int)Value(id); }
         public static int GetInt(int id) { return (int)Value(id); }
         public static int GetInt32(int id) { return (int)Value(id); }
         public static int GetNumber(int id) { return (int)Value(id); }
-        public static float GetFloat(int id) { return id; }
-        public static float GetSingle(int id) { return id; }
-        public static double GetDouble(int id) { return id; }
-        public static float GetReal(int id) { return id; }
+        public static float GetFloat(int id) { return (float)Float(id); }
+        public static float GetSingle(int id) { return (float)Float(id); }
+        public static double GetDouble(int id) { return Float(id); }
+        public static float GetReal(int id) { return (float)Float(id); }
     }
 }

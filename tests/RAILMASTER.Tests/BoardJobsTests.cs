@@ -67,7 +67,9 @@ namespace RAILMASTER.Tests
                 Form1.currPressureRamp.state = 1;
                 Form1.RunRampPressure();
                 Form1.StopRampPressure();
-                for (int i = 0; i < 40 && Form1.PRESSIONE_ATTUALE < 800; i++) Tick();
+                // The board reports the rail at its set value, and one temperature for the tank, the return and the pump
+                // outlet (thermoregulation off since the start): the window reads what the board reports.
+                for (int i = 0; i < 60 && !(Form1.PRESSIONE_ATTUALE == 800 && Form1.T1_ATTUALE == Form1.T2_ATTUALE && Form1.T2_ATTUALE == Form1.storagedata.tempuscitapompa); i++) Tick();
                 TickToDashboard();
                 Assert.Equal("10", Form1.VERSIONE_FIRMWARE);
                 Assert.Equal("BENCH0001", Form1.MATRICOLA_SCHEDA);
@@ -76,15 +78,20 @@ namespace RAILMASTER.Tests
                 Assert.Equal("BENCH0001", Form1.formlicense.label_board_serial.Text);
                 Call("ShowLicenseInfo", null, EventArgs.Empty);
                 Assert.False(Form1.allarme.LAN_MBB2008);
-                Assert.True(Form1.PRESSIONE_ATTUALE >= 800);
+                Assert.Equal(800, Form1.PRESSIONE_ATTUALE);
                 Assert.True(Form1.form_tec101.gaugeRAIL.CircularGauges[0].Pointers[0].Value > 0);
                 Assert.Equal(800, Form1.form_tec101.gaugeRAIL.CircularGauges[0].Pointers[1].Value);
-                Assert.True(Form1.form_tec101.gaugetemp_tank.NumericIndicators[0].Value >= 20);
+                Assert.InRange(Form1.T2_ATTUALE, 20, 40);
+                Assert.Equal(Form1.T2_ATTUALE, Form1.T1_ATTUALE);
+                Assert.Equal(Form1.T2_ATTUALE, Form1.storagedata.tempuscitapompa);
+                Assert.Equal(Form1.T1_ATTUALE, Form1.form_tec101.gaugetemp_tank.NumericIndicators[0].Value);
+                Assert.Equal(Form1.T1_ATTUALE, Form1.form_tec101.gaugetemp_output.NumericIndicators[0].Value);
                 Form1.currPressureRamp.start_pressure = 0;
                 Form1.currPressureRamp.state = 1;
                 Form1.RunRampPressure();
                 Form1.StopRampPressure();
                 for (int i = 0; i < 40 && Form1.PRESSIONE_ATTUALE > 0; i++) Tick();
+                Assert.Equal(0, Form1.PRESSIONE_ATTUALE);
             });
             Assert.Contains("000405073B800", main.BoardCommands());
         }
@@ -202,7 +209,7 @@ namespace RAILMASTER.Tests
                     Tick();
                     Assert.EndsWith(Form1.comando.READ_MATRICOLA, (string)Form1.fboard.listBox3.Items[Form1.fboard.listBox3.Items.Count - 1]);
                     // the answers reach listBox1 through Invoke once the window is on screen; the text it lists is kept here
-                    Assert.True(Until(() => Form1.fboard.messaggio != null && Form1.fboard.messaggio.Contains("MMM BENCH0001")));
+                    Assert.True(Until(() => Form1.fboard.messaggio != null && Form1.fboard.messaggio.Contains("MMM BENCH0001"), pump: true));
                 }
                 finally
                 {
