@@ -1,9 +1,6 @@
 using System;
-using System.Collections.Generic;
-using System.Data.Common;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using static RAILMASTER.Tests.Reach;
@@ -13,7 +10,8 @@ namespace RAILMASTER.Tests
     /// <summary>
     /// The pump test window (FormTestPompa): a plan picked from StartupPath\AIRCLEANING\ (the program's sample
     /// AIRCLEANING\SAMPLE\PUMP1.c5, made with FileCipher's stand-in keys), armed, run, judged step by step, and its
-    /// rows written to TESTLABORATORIO through the OleDb stand-in.
+    /// rows written to TESTLABORATORIO in the window's own database (its connection string, a token, names the file
+    /// through the OleDb stand-in), where F8's reports read them.
     /// </summary>
     public class PumpTestWindowTests
     {
@@ -24,24 +22,12 @@ namespace RAILMASTER.Tests
             Form1.TESTINCORSO = Form1.TESTINCORSO_POMPA = false;
         }
 
-        static List<string> Rows(FormTestPompa w, string sql)
-        {
-            Type command = w.conn.GetType().Assembly.GetType("System.Data.OleDb.OleDbCommand");
-            var rows = new List<string>();
-            w.conn.Open();
-            using (var r = (DbDataReader)command.GetMethod("ExecuteReader").Invoke(Activator.CreateInstance(command, sql, w.conn), null))
-                while (r.Read()) rows.Add(string.Join(" | ", Enumerable.Range(0, r.FieldCount).Select(r.GetValue)));
-            w.conn.Close();
-            return rows;
-        }
-
-        [Fact]
-        public void SamplePumpPlanRunsAndEachStepIsJudgedAgainstItsLimits()
+        /// <summary>The sample plan put where the window lists plans (the test host's StartupPath here), picked, loaded
+        /// (START) and armed (the second START), as a user does; the steps are then run by the test.</summary>
+        static void Armed(Action<FormTestPompa> run)
         {
             Start();
-            // Application.StartupPath is the test host's folder here: the sample plan is put there for the run.
             string plans = Path.Combine(Application.StartupPath, "AIRCLEANING");
-            string db = Path.Combine(Path.GetTempPath(), "pumptest" + Guid.NewGuid().ToString("N"));
             try
             {
                 Directory.CreateDirectory(plans + "/SAMPLE");
@@ -50,15 +36,29 @@ namespace RAILMASTER.Tests
                 ListBox pumps = Get<ListBox>(w, "PumpListBox");
                 Assert.Equal(new object[] { "PUMP1.c5" }, pumps.Items.Cast<object>());
                 pumps.SelectedIndex = 0;
-                // The window's own connection string is hidden (89682): a database of the test's stands in for it.
-                w.conn.ConnectionString = "Data Source=" + db + ".accdb";
                 Call(w, "OnStartTestClick", null, EventArgs.Empty);
                 Form1.T1_ATTUALE = Form1.MIN_TEMP_TEST;
                 Call(w, "ToggleTestPump", null, EventArgs.Empty);
                 Assert.Equal(new[] { "PRONTO", "PRONTO", "PRONTO" }, w.stato_test);
+                Assert.True(Form1.TESTINCORSO && Form1.TESTINCORSO_POMPA);
+                run(w);
+            }
+            finally
+            {
+                Form1.TESTINCORSO = Form1.TESTINCORSO_POMPA = false;
+                Directory.Delete(plans, true);
+                File.Delete(Path.Combine(Application.StartupPath, "POMPE_TESTATE.TXT"));
+            }
+        }
 
-                // GESTIONE_TESTS_POMPA picks a row's runner by hidden names (91422 for the efficiency rows), so the test
-                // picks it as GESTIONE would; Form1's timer counts QUANTOMANCA down, the board reports FLUSSO_PUMP.
+        [Fact]
+        public void SamplePumpPlanRunsAndEachStepIsJudgedAgainstItsLimits()
+        {
+            Armed(w =>
+            {
+                // GESTIONE_TESTS_POMPA picks a row's runner by the first 8 characters of the row's plain name against
+                // hidden names (91422 for the efficiency rows), so the test picks it as GESTIONE would; Form1's timer
+                // counts QUANTOMANCA down, the board reports FLUSSO_PUMP.
                 float[] flows = { 20, 25, 25 };
                 for (int row = 0; row < 3; row++)
                 {
@@ -71,21 +71,33 @@ namespace RAILMASTER.Tests
 
                 Assert.Equal(Form1.comando.SET_MODALITA_TEC, Form1.buffer_oneshot[0]);
                 Assert.Contains(Form1.comando.SET_CORRENTE_RPO + " 1", Form1.buffer_oneshot);
-                // The plan's limits: 10 - 20 (a band, its edge inside), >= 30, <= 40.
+                // The plan's limits: 10 - 20 (a band, its edge inside), >= 30, <= 40; F8's reports list the rows.
+                Form1.ReportsForm.refresh();
+                var table = (System.Data.DataTable)Get<DataGridView>(Form1.ReportsForm, "dataGridView_pompa").DataSource;
                 Assert.Equal(new[]
                 {
                     "Efficiency Curve #1 | 10 - 20 | 20 [l/min] | OK | SAMPLE | PUMP1.c5",
                     "Efficiency Curve #2 | >= 30 | 25 [l/min] | FAIL | SAMPLE | PUMP1.c5",
                     "Efficiency Curve #3 | <= 40 | 25 [l/min] | OK | SAMPLE | PUMP1.c5",
-                }, Rows(w, "SELECT TEST, SEGNALATO_DA_UUT, RILEVATO_DA_RAILMASTER, NOMINALE, MARCA, CODICE FROM TESTLABORATORIO"));
-            }
-            finally
+                }, table.Rows.Cast<System.Data.DataRow>().Select(r => string.Join(" | ", new[] { "TEST", "SEGNALATO_DA_UUT", "RILEVATO_DA_RAILMASTER", "NOMINALE", "MARCA", "CODICE" }.Select(c => r[c]))));
+            });
+        }
+
+        [Fact]
+        public void RowThatPicksNoRoutineEndsTheRun()
+        {
+            // As the main window's timer drives it: the first ready row's name picks no routine with the stand-in's
+            // tokens, so GESTIONE_TESTS_POMPA stops the test (StopPumpTest: the flags down, the machine stopped).
+            Armed(w =>
             {
-                Form1.TESTINCORSO = Form1.TESTINCORSO_POMPA = false;
-                Directory.Delete(plans, true);
-                File.Delete(Path.Combine(Application.StartupPath, "POMPE_TESTATE.TXT"));
-                File.Delete(db + ".sqlite");
-            }
+                Form1.QUANTOMANCA = 5;
+                w.GESTIONE_TESTS_POMPA();
+                Assert.False(Form1.TESTINCORSO || Form1.TESTINCORSO_POMPA);
+                Assert.Equal(0, Form1.QUANTOMANCA);
+                Assert.Equal(new[] { "PRONTO", "PRONTO", "PRONTO" }, w.stato_test);
+                Assert.Contains(Form1.comando.SET_DISABILITAZIONE_REGOLATORI, Form1.buffer_oneshot);
+                Assert.DoesNotContain(Form1.comando.SET_MODALITA_TEC, Form1.buffer_oneshot);
+            });
         }
 
         [Fact]
