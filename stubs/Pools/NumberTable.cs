@@ -39,16 +39,14 @@ namespace Support2
             { 11, 15 },  // presrail /= dnd(11) (Form1.6): "that constant must match the loop's slot count", 15 slots
         };
 
-        private static double Value(int id)
-        {
-            double v;
-            return Pins.TryGetValue(id, out v) ? v : id;
-        }
+        private static double Value(int id) { return Pinned(Pins, id); }
 
-        private static double Float(int id)
+        private static double Float(int id) { return Pinned(FloatPins, id); }
+
+        private static double Pinned(Dictionary<int, double> pins, int id)
         {
             double v;
-            return FloatPins.TryGetValue(id, out v) ? v : id;
+            return pins.TryGetValue(id, out v) ? v : id;
         }
 
         public static int dcn(int id) { return (int)Value(id); }
