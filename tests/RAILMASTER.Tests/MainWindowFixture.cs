@@ -98,6 +98,23 @@ namespace RAILMASTER.Tests
             board.StandardInput.Flush();
         }
 
+        /// <summary>Runs the steps (on the window's thread) with the board silent, its cable pulled: for steps that set by
+        /// hand what the board's replies, parsed on the link's own threads, would set. The link reports the missing
+        /// reply before the steps run, and the board answers again after.</summary>
+        public void Silent(Action steps)
+        {
+            BoardInput("mute 1");
+            try
+            {
+                Assert.True(SpinWait.SpinUntil(() => Window.statolan == "ERRORE IN RICEZIONE", 5000));
+                steps();
+            }
+            finally
+            {
+                BoardInput("mute 0");
+            }
+        }
+
         /// <summary>The commands the stand-in board has logged so far.</summary>
         public string[] BoardCommands()
         {

@@ -29,13 +29,6 @@ namespace RAILMASTER.Tests
         }
 
         /// <summary>The pump window's connection string is hidden (89682): a database of the test's stands in for it.</summary>
-        private static string UseTestDatabase()
-        {
-            string before = Form1.PumpTestForm.conn.ConnectionString;
-            Form1.PumpTestForm.conn.ConnectionString = "Data Source=" + Path.Combine(Path.GetTempPath(), "reports" + Guid.NewGuid().ToString("N")) + ".accdb";
-            return before;
-        }
-
         [Fact]
         public void LoginDialogsSetTheUserLevel()
         {
@@ -184,9 +177,12 @@ namespace RAILMASTER.Tests
                 Call(main.Window, "OnRawDataClick", null, EventArgs.Empty);
                 Form1.LOGIN = login;
                 Assert.True(Form1.frawdata.Visible);
-                Form1.COUNTS_RDS = "1234";
-                Call(main.Window, "UpdateDashboard");
-                Assert.Equal("1234", Form1.frawdata.label_counts_rds.Text);
+                main.Silent(() =>
+                {
+                    Form1.COUNTS_RDS = "1234";
+                    Call(main.Window, "UpdateDashboard");
+                    Assert.Equal("1234", Form1.frawdata.label_counts_rds.Text);
+                });
                 Form1.frawdata.Hide();
             });
         }
@@ -274,40 +270,42 @@ namespace RAILMASTER.Tests
         {
             main.Ui(() =>
             {
-                string conn = UseTestDatabase();
                 Form1.MACHINE = "TEC-101";
                 Call(main.Window, "OnToolsButtonClick");
                 Form1.MACHINE = "UNIVERSAL";
-                Form1.PumpTestForm.conn.ConnectionString = conn;
                 Assert.Same(Get<Panel>(main.Window, "panelLeftContainer"), Form1.form_tec101.panel_strumenti.Parent);
                 Form1.form_tec101.panel_strumenti.Parent = Form1.form_tec101;
 
-                // Without the simulator the keys change nothing.
-                int pressure = Form1.PRESSIONE_ATTUALE = 100;
-                Call(main.Window, "HandleKeyDown", null, new KeyEventArgs(Keys.D1));
-                Assert.Equal(100, Form1.PRESSIONE_ATTUALE);
-                Get<ToolStripMenuItem>(main.Window, "CoolingTestMenu").Checked = true;
-                Assert.True(Form1.SIMULATORE);
-                Assert.False(Form1.ALLARMI_BLOCCANTI);
-                Call(main.Window, "HandleKeyDown", null, new KeyEventArgs(Keys.D1));
-                Assert.Equal(154, Form1.PRESSIONE_ATTUALE);
-                Form1.FLUSSO_INJ_CILINDRO = 0;
-                Call(main.Window, "HandleKeyDown", null, new KeyEventArgs(Keys.F2));
-                Assert.Equal(250f, Form1.FLUSSO_INJ_CILINDRO);
-                // In simulation the TEC-101 flow gauge takes the running test's nominal flow.
-                FormTestIniettore inj = Form1.InjectorTestForm;
-                int injector = inj.INIETTORE_DA_TESTARE, test = inj.TEST_DA_ESEGUIRE;
-                inj.INIETTORE_DA_TESTARE = 2;
-                inj.TEST_DA_ESEGUIRE = 1;
-                Form1.datitest[2, 1].NominalFlow = 42;
-                Call(Form1.form_tec101, "gaugeFLUX_INJ_Click", null, EventArgs.Empty);
-                inj.INIETTORE_DA_TESTARE = injector;
-                inj.TEST_DA_ESEGUIRE = test;
-                Assert.Equal(42f, Form1.FLUSSO_INJ_CILINDRO);
-                Get<ToolStripMenuItem>(main.Window, "CoolingTestMenu").Checked = false;
-                Assert.False(Form1.SIMULATORE);
-                Form1.FLUSSO_INJ_CILINDRO = 0;
-                Form1.PRESSIONE_ATTUALE = 0;
+                // The simulator stands in for a silent board: the board's replies would set the values its keys drive.
+                main.Silent(() =>
+                {
+                    // Without the simulator the keys change nothing.
+                    int pressure = Form1.PRESSIONE_ATTUALE = 100;
+                    Call(main.Window, "HandleKeyDown", null, new KeyEventArgs(Keys.D1));
+                    Assert.Equal(100, Form1.PRESSIONE_ATTUALE);
+                    Get<ToolStripMenuItem>(main.Window, "CoolingTestMenu").Checked = true;
+                    Assert.True(Form1.SIMULATORE);
+                    Assert.False(Form1.ALLARMI_BLOCCANTI);
+                    Call(main.Window, "HandleKeyDown", null, new KeyEventArgs(Keys.D1));
+                    Assert.Equal(154, Form1.PRESSIONE_ATTUALE);
+                    Form1.FLUSSO_INJ_CILINDRO = 0;
+                    Call(main.Window, "HandleKeyDown", null, new KeyEventArgs(Keys.F2));
+                    Assert.Equal(250f, Form1.FLUSSO_INJ_CILINDRO);
+                    // In simulation the TEC-101 flow gauge takes the running test's nominal flow.
+                    FormTestIniettore inj = Form1.InjectorTestForm;
+                    int injector = inj.INIETTORE_DA_TESTARE, test = inj.TEST_DA_ESEGUIRE;
+                    inj.INIETTORE_DA_TESTARE = 2;
+                    inj.TEST_DA_ESEGUIRE = 1;
+                    Form1.datitest[2, 1].NominalFlow = 42;
+                    Call(Form1.form_tec101, "gaugeFLUX_INJ_Click", null, EventArgs.Empty);
+                    inj.INIETTORE_DA_TESTARE = injector;
+                    inj.TEST_DA_ESEGUIRE = test;
+                    Assert.Equal(42f, Form1.FLUSSO_INJ_CILINDRO);
+                    Get<ToolStripMenuItem>(main.Window, "CoolingTestMenu").Checked = false;
+                    Assert.False(Form1.SIMULATORE);
+                    Form1.FLUSSO_INJ_CILINDRO = 0;
+                    Form1.PRESSIONE_ATTUALE = 0;
+                });
             });
         }
 
@@ -317,9 +315,12 @@ namespace RAILMASTER.Tests
             main.Ui(() =>
             {
                 // Denso encoder alignment queues "91|" for the board while the encoder is not ready.
-                Form1.allarme.ENCODER_READY = false;
-                Call(Form1.fad, "button_allineamento_Click", null, EventArgs.Empty);
-                Assert.Contains("91|", Form1.buffer_oneshot);
+                main.Silent(() =>
+                {
+                    Form1.allarme.ENCODER_READY = false;
+                    Call(Form1.fad, "button_allineamento_Click", null, EventArgs.Empty);
+                    Assert.Contains("91|", Form1.buffer_oneshot);
+                });
                 Call(main.Window, "OnTimerTick", null, EventArgs.Empty);
                 MainWindowFixture.Pump(300);
                 // Pump fitting confirmed.
@@ -335,10 +336,8 @@ namespace RAILMASTER.Tests
         {
             main.Ui(() =>
             {
-                string conn = UseTestDatabase();
                 Call(Form1.PumpTestForm, "InsertTestRecord", "PRESSIONE", "1", "2", "3");
                 Call(main.Window, "HandleKeyDown", null, new KeyEventArgs(Keys.R));
-                Form1.PumpTestForm.conn.ConnectionString = conn;
                 Assert.Same(main.Window.panel_main, Form1.ReportsForm.panel_main.Parent);
                 DataTable rows = (DataTable)Get<DataGridView>(Form1.ReportsForm, "dataGridView_pompa").DataSource;
                 Assert.Contains(rows.Rows.Cast<DataRow>(), r => (string)r["TEST"] == "PRESSIONE" && (string)r["RILEVATO_DA_RAILMASTER"] == "2");
@@ -347,11 +346,14 @@ namespace RAILMASTER.Tests
 
                 Call(main.Window, "HandleKeyDown", null, new KeyEventArgs(Keys.D));
                 Assert.Same(main.Window.panel_main, Form1.DiagForm.panel1.Parent);
-                Form1.allarme.U69 = true;
-                Call(main.Window, "RefreshDiagnosticLabels");
-                Form1.allarme.U69 = false;
-                Assert.Equal("NOT OK", Form1.DiagForm.label_u69.Text);
-                Assert.Equal("OK", Form1.DiagForm.label_u65.Text);
+                main.Silent(() =>
+                {
+                    Form1.allarme.U69 = true;
+                    Call(main.Window, "RefreshDiagnosticLabels");
+                    Form1.allarme.U69 = false;
+                    Assert.Equal("NOT OK", Form1.DiagForm.label_u69.Text);
+                    Assert.Equal("OK", Form1.DiagForm.label_u65.Text);
+                });
                 Call(main.Window, "HandleKeyDown", null, new KeyEventArgs(Keys.D));
                 Assert.Same(Form1.DiagForm, Form1.DiagForm.panel1.Parent);
             });
