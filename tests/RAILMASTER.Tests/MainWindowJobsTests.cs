@@ -28,7 +28,6 @@ namespace RAILMASTER.Tests
             return Answer("FormLogin", f => { Get<TextBox>(f, "textBox_login").Text = password; Call(f, "button1_Click", null, EventArgs.Empty); });
         }
 
-        /// <summary>The pump window's connection string is hidden (89682): a database of the test's stands in for it.</summary>
         [Fact]
         public void LoginDialogsSetTheUserLevel()
         {
