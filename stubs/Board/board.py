@@ -6,8 +6,8 @@ returns the id, the string pool the id as an 8-digit token), so offsets, marker 
 numbers and tokens: both ends use them. Run it where config.conf points the program (see README: stubs/Board/netns.sh).
 Logs every command it gets, one line each, on stdout. A line "alarms XXXXXXXXXXXXXXXXXX" on stdin sets the alarm
 characters of its SSS status (a bench switch tripped), e.g. EMERGENZA at position 14; "mute 1" stops its answers
-to the main board's frames (the cable pulled), "mute 0" brings them back."""
-import select, socket, sys, time
+to the main board's frames (the cable pulled), "mute 0" brings them back; each console line is logged once taken."""
+import os, select, socket, sys, time
 
 MARKER, TEXT_AT, NUM_AT, SEP = 79, 4, 3, " "
 VERSION, SERIAL, CYCLIC = "00039127", "00039163", ("00043972", "00043980", "00044020")
@@ -108,7 +108,7 @@ def main():
     board, sensor = socket.socket(socket.AF_INET, socket.SOCK_DGRAM), socket.socket(socket.AF_INET, socket.SOCK_DGRAM)
     board.bind(("0.0.0.0", port))
     sensor.bind(("0.0.0.0", 21020))
-    state, last, inputs = Board(), time.time(), [sys.stdin]
+    state, last, inputs, console = Board(), time.time(), [sys.stdin], ""
     print("board: listening on %d and 21020" % port, flush=True)
     while True:
         ready, _, _ = select.select([board, sensor] + inputs, [], [], 0.2)
@@ -117,13 +117,18 @@ def main():
         last = now
         for s in ready:
             if s is sys.stdin:
-                line = sys.stdin.readline()
-                if not line:
+                # read what has come, not a buffered line: a second line already in the buffer would wait for the next
+                chunk = os.read(sys.stdin.fileno(), 4096).decode("ascii")
+                if not chunk:
                     inputs = []
-                elif line.startswith("alarms "):
-                    state.alarms = line.split()[1]
-                elif line.startswith("mute "):
-                    state.mute = line.split()[1] == "1"
+                console += chunk
+                while "\n" in console:
+                    line, console = console.split("\n", 1)
+                    if line.startswith("alarms "):
+                        state.alarms = line.split()[1]
+                    elif line.startswith("mute "):
+                        state.mute = line.split()[1] == "1"
+                    print("console:", line, flush=True)
                 continue
             data, (ip, sport) = s.recvfrom(1024)
             if s is sensor:

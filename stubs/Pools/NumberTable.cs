@@ -27,10 +27,10 @@ namespace Support2
             { 10, 7 },   // last da_cercare slot, the 7th the twin reads (FormTestIniettore.Designer), bitParts slot G
             { 11, 9 },   // FormNews.maxindice: last news line, written after dcn(0) = 8; bitParts slot I (RecordCodec)
             { 18, 16 },  // Convert base 16 and 16-byte blocks (RecordCodec, BlockCipher), ContentAlignment, MessageBoxIcon
-            { 66, 48 },
+            { 66, 48 },  // chunk7 offset 48 of seven 8-bit chunks (RecordCodec), (MessageBoxIcon)dcn(66)
             { 197, 65536 },  // decimal flags word, scale 1: numericUpDown1.Increment (FormTaraturaScheda)
             { 398, 65536 },  // decimal flags word, scale 1: numericUpDown1.Maximum (FormTaraturaScheda)
-            { 400, -2147483648 },  // decimal flags word, sign: numericUpDown_offset_rt.Minimum (FormTaraturaScheda)  // chunk7 offset 48 of seven 8-bit chunks (RecordCodec), (MessageBoxIcon)dcn(66)
+            { 400, -2147483648 },  // decimal flags word, sign: numericUpDown_offset_rt.Minimum (FormTaraturaScheda)
         };
 
         private static readonly Dictionary<int, double> FloatPins = new Dictionary<int, double>

@@ -202,18 +202,22 @@ namespace RAILMASTER.Tests
                 menu.PerformClick();
                 Assert.Same(Field<Panel>("panel_main"), Form1.fboard.panel1.Parent);
                 var log = Reach.Get<CheckBox>(Form1.fboard, "checkBox_logga");
+                // the answers reach listBox1 through Invoke once the window is on screen, each selected as it is listed
+                var listed = new System.Collections.Generic.List<string>();
+                EventHandler record = (s, e) => listed.Add((string)Form1.fboard.listBox1.SelectedItem);
+                Form1.fboard.listBox1.SelectedIndexChanged += record;
                 log.Checked = true;
                 try
                 {
                     Form1.aggiungicomando_oneshot(Form1.comando.READ_MATRICOLA);
                     Tick();
                     Assert.EndsWith(Form1.comando.READ_MATRICOLA, (string)Form1.fboard.listBox3.Items[Form1.fboard.listBox3.Items.Count - 1]);
-                    // the answers reach listBox1 through Invoke once the window is on screen; the text it lists is kept here
-                    Assert.True(Until(() => Form1.fboard.messaggio != null && Form1.fboard.messaggio.Contains("MMM BENCH0001"), pump: true));
+                    Assert.True(Until(() => listed.Any(m => m.Contains("MMM BENCH0001")), pump: true));
                 }
                 finally
                 {
                     log.Checked = false;
+                    Form1.fboard.listBox1.SelectedIndexChanged -= record;
                     menu.PerformClick();
                 }
                 Assert.Same(Form1.fboard, Form1.fboard.panel1.Parent);
@@ -240,7 +244,7 @@ namespace RAILMASTER.Tests
                 Call("SendSensorCommand");
                 Assert.True(Until(() => Form1.scheda_sensori.temp1 > 0 && !Form1.FAN1, true));
             });
-            Assert.Contains("sensor: 1205", main.BoardLog.ToString());
+            Assert.Contains(main.BoardLines("sensor: "), l => l.StartsWith("1205"));
         }
     }
 }

@@ -25,13 +25,13 @@ namespace RAILMASTER.Tests
         private readonly Thread thread;
         private readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
         public Form1 Window;
-        public readonly StringWriter BoardLog = new StringWriter();
+        private readonly StringWriter boardLog = new StringWriter();
 
         public MainWindowFixture()
         {
             Assert.True(BoardFixture.Start("bash", "stubs/Board/netns.sh up").WaitForExit(10000));
             board = BoardFixture.Start("bash", "stubs/Board/netns.sh run 5000");
-            board.OutputDataReceived += (s, e) => { lock (BoardLog) BoardLog.WriteLine(e.Data); };
+            board.OutputDataReceived += (s, e) => { lock (boardLog) boardLog.WriteLine(e.Data); };
             board.BeginOutputReadLine();
             Reach.PutConfig();
             Thread.Sleep(500);
@@ -91,11 +91,14 @@ namespace RAILMASTER.Tests
             }
         }
 
-        /// <summary>Writes a line to the stand-in board's console (e.g. "alarms ..." trips a bench switch).</summary>
+        /// <summary>Writes a line to the stand-in board's console (e.g. "alarms ..." trips a bench switch) and waits
+        /// until the board has taken it.</summary>
         public void BoardInput(string line)
         {
+            int before = BoardLines("console: ").Length;
             board.StandardInput.WriteLine(line);
             board.StandardInput.Flush();
+            Assert.True(SpinWait.SpinUntil(() => BoardLines("console: ").Length > before, 5000), "the board did not take " + line);
         }
 
         /// <summary>Runs the steps (on the window's thread) with the board silent, its cable pulled: for steps that set by
@@ -115,12 +118,16 @@ namespace RAILMASTER.Tests
             }
         }
 
-        /// <summary>The commands the stand-in board has logged so far.</summary>
-        public string[] BoardCommands()
+        /// <summary>The lines the stand-in board has logged so far that start with the prefix, the prefix taken off
+        /// (its output is read on another thread).</summary>
+        public string[] BoardLines(string prefix)
         {
-            lock (BoardLog)
-                return BoardLog.ToString().Split('\n').Where(l => l.StartsWith("command: ")).Select(l => l.Substring(9).Trim()).ToArray();
+            lock (boardLog)
+                return boardLog.ToString().Split('\n').Where(l => l.StartsWith(prefix)).Select(l => l.Substring(prefix.Length).Trim()).ToArray();
         }
+
+        /// <summary>The commands the stand-in board has logged so far.</summary>
+        public string[] BoardCommands() { return BoardLines("command: "); }
 
         public void Dispose()
         {

@@ -54,13 +54,17 @@ namespace RAILMASTER
             }
             if (fboard.loggacomandi == true)
             {
-                // This entry is built from the messaggio field, not from b.
-                fboard.messaggio = DateTime.Now.ToLongTimeString() + ResourceLookup.GetString(42352) + messaggio;
-                RefreshHandler instance = new RefreshHandler(UpdateMessageList);
-                // This method runs off the UI thread, so the list update is marshalled with
-                // Invoke. Invoke blocks until the form has run it. The handle check skips the
-                // update instead of letting Invoke throw before the form window exists.
-                if (this.IsHandleCreated) this.Invoke(instance);
+                // Each reply is parsed on its own thread: the entry is built from this reply (b), and held until the
+                // form has listed it, so a later reply cannot take its place.
+                lock (fboard)
+                {
+                    fboard.messaggio = DateTime.Now.ToLongTimeString() + ResourceLookup.GetString(42352) + b;
+                    RefreshHandler instance = new RefreshHandler(UpdateMessageList);
+                    // This method runs off the UI thread, so the list update is marshalled with
+                    // Invoke. Invoke blocks until the form has run it. The handle check skips the
+                    // update instead of letting Invoke throw before the form window exists.
+                    if (this.IsHandleCreated) this.Invoke(instance);
+                }
             }
             switch (METODO)
             {
