@@ -77,11 +77,14 @@ namespace RAILMASTER.Tests
                 Call(main.Window, "FillCalibrationForm", null, EventArgs.Empty);
                 Assert.Same(main.Window.panel_main, Form1.ft.panel3.Parent);
                 Assert.Equal(Form1.IP_Address, Form1.ft.textBox_ip.Text);
-                // Zeroing the pressure offset at the current input counts.
-                Form1.KP_IP = 0.5f;
-                Form1.COUNTS_P1 = "200";
-                Call(Form1.ft, "button2_Click", null, EventArgs.Empty);
-                Assert.Equal(-100f, Form1.IP_IP);
+                // Zeroing the pressure offset at the current input counts (which the board's replies set).
+                main.Silent(() =>
+                {
+                    Form1.KP_IP = 0.5f;
+                    Form1.COUNTS_P1 = "200";
+                    Call(Form1.ft, "button2_Click", null, EventArgs.Empty);
+                    Assert.Equal(-100f, Form1.IP_IP);
+                });
                 Form1.ft.textBox_krds.Text = "2,5";
                 Form1.ft.radio_tec101.Checked = true;
                 Timer box = Answer("MessageBoxForm", f => f.Close());
