@@ -90,6 +90,11 @@ namespace Connections
                         // The index is reduced modulo the current count before use, so removals
                         // from the rotation never push it out of range. The index then advances,
                         // giving round-robin order.
+                        if (CyclicalBuffer.Count == 0)
+                        {
+                            DataToTransmit = new TxElement(null, null);
+                            return false;
+                        }
                         CyclicalBufferIndex %= CyclicalBuffer.Count;
                         DataToTransmit = CyclicalBuffer[CyclicalBufferIndex++];
 
@@ -175,7 +180,10 @@ namespace Connections
 
         public void ClearCyclicalBuffer()
         {
-            CyclicalBuffer.Clear();
+            lock (((System.Collections.ICollection)CyclicalBuffer).SyncRoot)
+            {
+                CyclicalBuffer.Clear();
+            }
         }
 
         /// <summary>
@@ -315,8 +323,8 @@ namespace Connections
                     }
 
                     // Notification runs on its own thread so the sender's handling does not delay
-                    // the next transmission. It receives tempbuf itself, which the next pass
-                    // clears.
+                    // the next transmission. AnswerNotify copies the reply out of tempbuf when it is
+                    // built, before the next pass clears it.
                     Thread T = new Thread(new AnswerNotify(WorkingData.SenderReference, LastStatus, RxLen, tempbuf).ThreadNotify);
                     T.Start();
                 }
@@ -344,14 +352,19 @@ namespace Connections
             soc = new Socket(ipRemote.Address.AddressFamily, SocketType.Dgram, ProtocolType.Udp);
 
             // The socket listens on every local address at the same port the commands are sent to.
-            // Any datagram arriving there counts as the reply.
+            // Only a datagram from the connected remote address counts as the reply.
             soc.Bind(ipRemote);
 
             EndPoint d = new IPEndPoint(IPAddress.Any, 0);
+            byte[] rxbuf = new byte[tempbuf.Length];
 
             while (true)
             {
-                RxLen = soc.ReceiveFrom(tempbuf,  ref d);
+                int len = soc.ReceiveFrom(rxbuf, ref d);
+                if (!((IPEndPoint)d).Address.Equals(((IPEndPoint)Net.Client.RemoteEndPoint).Address))
+                    continue;
+                Array.Copy(rxbuf, tempbuf, len);
+                RxLen = len;
                 // RxLen is written before the flag, so TxService reads the length of the datagram
                 // that raised it.
                 FlagRx= true;
@@ -500,6 +513,11 @@ namespace Connections
         {
             Port.Open();
             OnService = true;
+            if (TxThread.ThreadState != ThreadState.Unstarted)
+            {
+                TxThread = new Thread(RxService);
+                TxThread.Priority = ThreadPriority.Highest;
+            }
             TxThread.Start();
         }
 
