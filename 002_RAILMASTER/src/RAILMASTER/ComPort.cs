@@ -224,12 +224,13 @@ namespace RAILMASTER
             {
                 Buffer.BlockCopy(buffer_rx, 0, rx_buffer, rx_ind, n);
                 rx_ind += n;
-                // Once 8 bytes are held, accumulation restarts when byte 2 equals the count or
-                // when byte 4 is below the count.
+                // Once 8 bytes are held, a count equal to byte 2 completes the packet, which is
+                // left in buffer_rx; accumulation restarts then, or when byte 4 is below the count.
                 if (rx_ind >= 8) //lunghezza minore al massimo sono un pacchetto da ritrasmettere
                 {
                     if (rx_buffer[2] == rx_ind)
                     {
+                        buffer_rx = rx_buffer.Take(rx_ind).ToArray();
                         rx_ind = 0;
                         return;
                     }
