@@ -219,8 +219,9 @@ namespace RAILMASTER
         public void SetList(List<RpoData> list_new)
         {
             // The old list is emptied before it is replaced, so a list obtained earlier from
-            // GetList becomes empty. Passing that same list back here empties it.
-            this.lst_rpo.Clear();
+            // GetList becomes empty. Passing that same list back here keeps its contents.
+            if (!ReferenceEquals(this.lst_rpo, list_new))
+                this.lst_rpo.Clear();
             this.lst_rpo = list_new;
         }
 
