@@ -141,10 +141,10 @@ namespace RAILMASTER
                         indice = cmd[0];
 
                         result = cmd[1].Trim();
-                        // An empty value or "$" becomes "0.0" before UnwrapValue, so a blank drive
+                        // An empty value or "$" becomes "0" before UnwrapValue, so a blank drive
                         // parameter still yields text to store and convert.
                         if (result == "$" || result == null || result == "")
-                            result = "0.0";
+                            result = "0";
                         result = UnwrapValue(result);
                     }
 
