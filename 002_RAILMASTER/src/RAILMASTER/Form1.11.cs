@@ -162,7 +162,7 @@ namespace RAILMASTER
                 richiesta_blocco = false;
                 ShowAlarmStatus("LAN 2");
             }
-            else if (MACHINE.ToUpper() != "HYBRID" && MACHINE.ToUpper().Substring(0, 4) != "D-HYBRID" && allarme.EMERGENZA)
+            else if (MACHINE.ToUpper() != "HYBRID" && !MACHINE.ToUpper().StartsWith("D-HYBRID") && allarme.EMERGENZA)
             {
                 allarme_settato = true;
                 allarme_ok = true;
@@ -245,7 +245,7 @@ namespace RAILMASTER
                     }
                     else
                     {
-                        if (MACHINE.ToUpper().Substring(0, 4) != "D-HYBRID")
+                        if (!MACHINE.ToUpper().StartsWith("D-HYBRID"))
                         {
                             if (allarme.INVERTER1)
                             {
@@ -270,14 +270,14 @@ namespace RAILMASTER
                 if (allarme_gestito)
                 {
                 }
-                else if (MACHINE.ToUpper() != "HYBRID" && MACHINE.ToUpper().Substring(0, 4) != "D-HYBRID" && allarme.OILMIN)
+                else if (MACHINE.ToUpper() != "HYBRID" && !MACHINE.ToUpper().StartsWith("D-HYBRID") && allarme.OILMIN)
                 {
                     allarme_settato = true;
                     allarme_ok = true;
                     richiesta_blocco = true;
                     ShowAlarmStatus("OILMIN");
                 }
-                else if (MACHINE.ToUpper() != "HYBRID" && MACHINE.ToUpper().Substring(0, 4) != "D-HYBRID" && allarme.OILMAX)
+                else if (MACHINE.ToUpper() != "HYBRID" && !MACHINE.ToUpper().StartsWith("D-HYBRID") && allarme.OILMAX)
                 {
                     // OILMAX shows "A POSTO" without setting allarme_settato, so the clearing step
                     // below treats it as no alarm.
