@@ -208,7 +208,7 @@ namespace RAILMASTER
             // Data that arrives with no coder connected is drained so it does not pile up, and it
             // is logged as an error.
             byte[] packet_An = new byte[CoderPort.BytesToRead];
-            CoderPort.Read(packet_An, 0, CoderPort.BytesToRead);
+            CoderPort.Read(packet_An, 0, packet_An.Length);
             string s54544 = string.Join(" ", packet_An.Select(c => String.Format("{0:X2}", c)).ToArray());
             PrintLogError("C3I_CODER < " + s54544);
         }
