@@ -58,9 +58,11 @@ namespace RAILMASTER
 
 		#region PRESSURE RAMP
 
+		private static readonly object rampPressureSync = new object();
+
 		public static void StopRampPressure()
 		{
-			lock (new object())
+			lock (rampPressureSync)
 			{
 				currPressureRamp.state = 0;
 			}
@@ -72,6 +74,8 @@ namespace RAILMASTER
 		public static void RunRampPressure()
 		{
 			string pressure;
+			lock (rampPressureSync)
+			{
 			byte currentState = currPressureRamp.state;
 			switch (currentState)
 			{
@@ -115,6 +119,7 @@ namespace RAILMASTER
 					break;
 				default:
 					break;
+			}
 			}
 
 
