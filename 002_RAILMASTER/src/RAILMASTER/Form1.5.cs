@@ -415,7 +415,7 @@ namespace RAILMASTER
                     messaggio = s;
                     if (s.Length > 2)
                     {
-                        if (s.Substring(0, 1) != "PG")
+                        if (s.Substring(0, 2) != "PG")
                         {
                             // Slot index is Num modulo 50, e.g. Num 73 goes to slot 23, so the
                             // one-shot table needs 50 entries.
@@ -445,7 +445,7 @@ namespace RAILMASTER
                     messaggio = s;
                     if (s.Length > 2)
                     {
-                        if (s.Substring(0, 1) != "PG")
+                        if (s.Substring(0, 2) != "PG")
                         {
                             // Same handling as the LAN branch, applied to the serial connection.
                             backupConnection.dati_comando_oneshot[Num % 50].Reply = s;
