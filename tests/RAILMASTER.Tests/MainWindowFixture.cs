@@ -58,7 +58,7 @@ namespace RAILMASTER.Tests
 
         private void Loop()
         {
-            // The program's number texts are written for a comma-decimal culture (Form1.UpdateDashboard).
+            // The program's number texts are written for a comma-decimal culture.
             Thread.CurrentThread.CurrentCulture = new CultureInfo("it-IT");
             foreach (Action a in work.GetConsumingEnumerable())
                 a();

@@ -15,6 +15,7 @@ using Dundas.Gauges.WinControl;
 using Connections;
 using System.Management;
 using Support2;
+using System.Globalization;
 
 namespace RAILMASTER
 {
@@ -42,13 +43,13 @@ namespace RAILMASTER
                 form_tec101.picture_fan_on.Visible = false;
                 form_tec101.picture_hot_on.Visible = false;
             }
-            // The reading is cut to its leading digits. The last character is dropped, ",00" is
-            // appended, and the result is parsed with the current culture. Under a comma-decimal
-            // culture, a reading of 1234 shows as 123.
-            string text = Convert.ToString(PRESSIONE_ATTUALE);
+            // The reading is cut to its leading digits. The last character is dropped, ".00" is
+            // appended, and the result is parsed with the invariant culture. A reading of 1234
+            // shows as 123.
+            string text = Convert.ToString(PRESSIONE_ATTUALE, CultureInfo.InvariantCulture);
 			text = text.Substring(0, text.Length - 1);
-			text += ",00";
-			double num = Convert.ToDouble(text);
+			text += ".00";
+			double num = Convert.ToDouble(text, CultureInfo.InvariantCulture);
 			
 			//	se la macchina non è in pressione può capitare che venga letta una pressione fasulla
 			if (!TESTINCORSO && num < 5.0)
