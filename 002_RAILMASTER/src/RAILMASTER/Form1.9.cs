@@ -414,7 +414,14 @@ namespace RAILMASTER
 				}
 				return;
 			}
-			this.CoderPort.Open();
+			try
+			{
+				this.CoderPort.Open();
+			}
+			catch
+			{
+				return;
+			}
 			if (Form1.Conn_C3I.IsActive)
 			{
 				this.CoderPort.Write(Form1.Conn_C3I.Tables.amv, NumberTable.dcn(1), Form1.Conn_C3I.Tables.amv.Length);
@@ -541,6 +548,7 @@ namespace RAILMASTER
 				Form1.Conn_C3I.IsActive = NumberTable.dcn(1) != 0;
 				Form1.QRCODER_CONNESSO = NumberTable.dcn(1) != 0;
 				Form1.ANSWER_CONNESSO = NumberTable.dcn(1) != 0;
+				Form1.IICCODER_CONNESSO = NumberTable.dcn(1) != 0;
 				bool found = NumberTable.dcn(1) != 0;
 				for (int i = NumberTable.dcn(1); i < NumberTable.dcn(7); i += NumberTable.dcn(2))
 				{
