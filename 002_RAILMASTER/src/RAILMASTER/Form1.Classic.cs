@@ -682,17 +682,32 @@ namespace RAILMASTER
             // a leading 0.
             if (num < num2)
             {
-                text = Convert.ToString((int)(128 + x), 32);
+                text = ToBase32((int)(128 + x));
             }
             else
             {
-                text = Convert.ToString(x, 32);
+                text = ToBase32(x);
          
                 if (text.Length == 3)
                     text = "0" + text;
             }
         
             return text;
+        }
+
+ private string ToBase32(int value)
+        {
+            const string digits = "0123456789abcdefghijklmnopqrstuv";
+            if (value == 0)
+                return "0";
+            uint v = (uint)value;
+            string s = "";
+            while (v != 0)
+            {
+                s = digits[(int)(v % 32)] + s;
+                v /= 32;
+            }
+            return s;
         }
     
     }
