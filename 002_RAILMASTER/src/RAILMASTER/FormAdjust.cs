@@ -310,7 +310,14 @@ namespace RAILMASTER
             data.Channel5Adjust = (float) this.Adjust_ch5.Value;
             data.Channel6Adjust = (float) this.Adjust_ch6.Value;
             this.SaveAdjustChannel(data);
-            MessageBox.Show("Adjust saved", "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            if (ReferenceEquals(my_adj_ch, data))
+            {
+                MessageBox.Show("Adjust saved", "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+            else
+            {
+                MessageBox.Show("Adjust not saved", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         protected override void Dispose(bool disposing)
