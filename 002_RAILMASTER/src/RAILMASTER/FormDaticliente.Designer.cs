@@ -139,7 +139,7 @@ namespace RAILMASTER
             button1.BackgroundImage = Properties.Resources.barra_gialla;
             button1.BackgroundImageLayout = ImageLayout.Center;
             button1.Font = new Font("Verdana", 19.75F, FontStyle.Bold | FontStyle.Italic, GraphicsUnit.Point,(byte)0);
-            button1.Location = new Point(314, 1160);
+            button1.Location = new Point(314, 150);
             button1.Name = "button1";
             button1.Size = new Size(104, 38);
             button1.TabIndex = 124;
