@@ -61,6 +61,10 @@ namespace RAILMASTER
 				// buffer is read.
 				Thread.Sleep(130);
 				int bytesToRead = port.BytesToRead;
+				if (bytesToRead <= 0)
+				{
+					return;
+				}
 				byte[] array = new byte[bytesToRead];
 				int num = port.Read(array, 0, bytesToRead);
 				FormInputSerial.serialData = System.Text.Encoding.ASCII.GetString(array);
