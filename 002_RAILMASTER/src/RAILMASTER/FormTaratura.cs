@@ -395,12 +395,13 @@ namespace RAILMASTER
 
         /// <summary>
         /// This handler runs on every change of Checked, including when the box is cleared, and
-        /// sets LINGUA to its own code either way. Clearing the other boxes raises their handlers
-        /// in turn, and each of those also writes LINGUA. The value that gets saved is re-read from
+        /// sets LINGUA to its own code only when the box is checked. Clearing the other boxes raises
+        /// their handlers in turn, and those return at once. The value that gets saved is re-read from
         /// the boxes in button1_Click.
         /// </summary>
         private void checkBox_eng_CheckStateChanged(object sender, EventArgs e)
         {
+            if (!checkBox_eng.Checked) return;
             Form1.LINGUA = "ENG";
             checkBox_fra.Checked = false;
             checkBox_ger.Checked = false;
@@ -413,6 +414,7 @@ namespace RAILMASTER
 
         private void checkBox_ita_CheckStateChanged(object sender, EventArgs e)
         {
+            if (!checkBox_ita.Checked) return;
             Form1.LINGUA = "ITA";
             checkBox_eng.Checked = false;
             checkBox_fra.Checked = false;
@@ -425,6 +427,7 @@ namespace RAILMASTER
 
         private void checkBox_fra_CheckStateChanged(object sender, EventArgs e)
         {
+            if (!checkBox_fra.Checked) return;
             Form1.LINGUA = "FRA";
             checkBox_eng.Checked = false;
             checkBox_ita.Checked = false;
@@ -437,6 +440,7 @@ namespace RAILMASTER
 
         private void checkBox_por_CheckStateChanged(object sender, EventArgs e)
         {
+            if (!checkBox_por.Checked) return;
             Form1.LINGUA = "POR";
             checkBox_eng.Checked = false;
             checkBox_fra.Checked = false;
@@ -449,6 +453,7 @@ namespace RAILMASTER
 
         private void checkBox_spa_CheckStateChanged(object sender, EventArgs e)
         {
+            if (!checkBox_spa.Checked) return;
             Form1.LINGUA = "SPA";
             checkBox_eng.Checked = false;
             checkBox_fra.Checked = false;
@@ -461,6 +466,7 @@ namespace RAILMASTER
 
         private void checkBox_ger_CheckStateChanged(object sender, EventArgs e)
         {
+            if (!checkBox_ger.Checked) return;
             Form1.LINGUA = "GER";
             checkBox_eng.Checked = false;
             checkBox_fra.Checked = false;
@@ -473,6 +479,7 @@ namespace RAILMASTER
 
         private void checkBox_rus_CheckedChanged(object sender, EventArgs e)
         {
+            if (!checkBox_rus.Checked) return;
             Form1.LINGUA = "RUS";
             checkBox_eng.Checked = false;
             checkBox_fra.Checked = false;
@@ -485,6 +492,7 @@ namespace RAILMASTER
 
         private void checkBox_ser_CheckStateChanged(object sender, EventArgs e)
         {
+            if (!checkBox_ser.Checked) return;
             Form1.LINGUA = "YUG";
             checkBox_eng.Checked = false;
             checkBox_fra.Checked = false;
