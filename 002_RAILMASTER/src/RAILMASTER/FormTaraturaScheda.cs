@@ -30,6 +30,9 @@ namespace RAILMASTER
 
         private bool go_close = false;
 
+        // True when the last call to SaveBoardSetting wrote the file.
+        private bool lastSaveOk = false;
+
         #endregion
 
 
@@ -105,7 +108,8 @@ namespace RAILMASTER
                     current_boardSetting.RT_offset[b] = Form1.OFFSET_TEMPO_RISPOSTA; // new rev 5.0.0.8
                 }
             }
-            else
+
+            // The text boxes show the arrays, whether loaded or just rebuilt.
             {
                 textBox_1400_2_8.Text = current_boardSetting.RT_1400[0].ToString();
                 textBox_1400_3_9.Text = current_boardSetting.RT_1400[1].ToString();
@@ -140,7 +144,7 @@ namespace RAILMASTER
         /// <summary>
         /// Loads impostazioni_boards.config from the program folder. If the file is missing, the
         /// defaults are used and an error is logged. If reading throws, the exception is logged and
-        /// the method returns whatever data held at that point.
+        /// the defaults are used.
         /// </summary>
         public BoardSetting GetBoardSetting()
         {
@@ -204,6 +208,16 @@ namespace RAILMASTER
             {
                 ILog log = LogManager.GetLogger("impostazioni_boards.config");
                 log.Error("Eccezione. " + "\n" + e.Message);
+
+                data = new BoardSetting();
+                data.RT_threshold = 96;
+                data.Kobolt_tollerance = 1;
+                data.piezo_channel = 1;
+                data.adj_tension = 1.2f;
+                data.ip_addr = "127.0.0.1";
+                data.port = 192;
+                data.pulser = false;
+                data.comPort = "";
             }
 
 
@@ -217,7 +231,7 @@ namespace RAILMASTER
         }
         /// <summary>
         /// The file is replaced as a whole. The static setting is updated only when the write
-        /// succeeds, and a failure is only logged.
+        /// succeeds, and a failure is logged and recorded in lastSaveOk.
         /// </summary>
         public void  SaveBoardSetting(BoardSetting data)
             {
@@ -233,9 +247,11 @@ namespace RAILMASTER
 
 
                     current_boardSetting = data;
+                    lastSaveOk = true;
                 }
                 catch (Exception e)
                 {
+                    lastSaveOk = false;
                     ILog log = LogManager.GetLogger("SaveBoardSetting");
                     log.Error("SaveBoardSetting: " + e.Message);
                 }
@@ -319,6 +335,12 @@ namespace RAILMASTER
             // The file is written only when the address, the port and every board box are valid.
             // Every other path returns before reaching this line.
             SaveBoardSetting(data);
+
+            if (!lastSaveOk)
+            {
+                MessageBox.Show("Impossibile salvare le impostazioni", "ERRORE", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
 
            // new rev 5.0.0.3
             MessageBox.Show("Nuove impostazioni salvate", "SALVATAGGIO", MessageBoxButtons.OK, MessageBoxIcon.Information);
