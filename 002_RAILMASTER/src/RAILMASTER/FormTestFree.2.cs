@@ -63,8 +63,8 @@ namespace RAILMASTER
 			}
 			if(Form1.TERMOREGOLAZIONE == false)
 			{
-				// MACHINE must have at least seven characters or Substring throws.
-				if(Form1.MACHINE.ToUpper().Substring(0,7) != "ZALTETIA")
+				// MACHINE is compared by its leading characters.
+				if(!Form1.MACHINE.ToUpper().StartsWith("ZALTETIA", StringComparison.Ordinal))
 					Form1.attiva_termoregolazione=true;
 			}
 			if ((Form1.MACHINE != codificador.HP300) && (Form1.MACHINE != codificador.HP300_mobil) &&
@@ -119,7 +119,7 @@ namespace RAILMASTER
 		{
 			if (Form1.TERMOREGOLAZIONE == false)
 			{
-				bool io_non_sono_viscolata = Form1.MACHINE.ToUpper().Substring(0,7) != "ZALTETIA";
+				bool io_non_sono_viscolata = !Form1.MACHINE.ToUpper().StartsWith("ZALTETIA", StringComparison.Ordinal);
 				if (io_non_sono_viscolata)
 					Form1.attiva_termoregolazione = true;
 			}
