@@ -21,6 +21,7 @@ namespace RAILMASTER
 			//----GAUGE TEST POMPA ----
 			(gaugerpo1.CircularGauges[0].Scales[0].MajorTickMark).Interval = 20;
 			gaugerpo1.CircularGauges[0].Knobs[0].Interactive  = true;
+			gaugerpo1.Enabled = true;
 			(gaugerpo2.CircularGauges[0].Scales[0].MajorTickMark).Interval = 20;
 			gaugerpo2.CircularGauges[0].Knobs[0].Interactive  = true;
 			//----GAUGE TEST POMPA (FINE) ----
