@@ -473,7 +473,7 @@ namespace RAILMASTER
             {
                 this.gaugerpo1.CircularGauges[NumberTable.dcn(1)].Knobs[NumberTable.dcn(1)].Value = this.gaugerpo2.CircularGauges[NumberTable.dcn(1)].Knobs[NumberTable.dcn(1)].Value;
             }
-            this.UpdatePump2Indicator((int) this.gaugerpo1.CircularGauges[NumberTable.dcn(1)].Knobs[NumberTable.dcn(1)].Value);
+            this.UpdatePump2Indicator((int) this.gaugerpo2.CircularGauges[NumberTable.dcn(1)].Knobs[NumberTable.dcn(1)].Value);
         }
 
         private void OnRpo2Increase(object sender, EventArgs e)
@@ -495,7 +495,7 @@ namespace RAILMASTER
             {
                 this.gaugerpo1.CircularGauges[NumberTable.dcn(1)].Knobs[NumberTable.dcn(1)].Value = this.gaugerpo2.CircularGauges[NumberTable.dcn(1)].Knobs[NumberTable.dcn(1)].Value;
             }
-            this.UpdatePump2Indicator((int) this.gaugerpo1.CircularGauges[NumberTable.dcn(1)].Knobs[NumberTable.dcn(1)].Value);
+            this.UpdatePump2Indicator((int) this.gaugerpo2.CircularGauges[NumberTable.dcn(1)].Knobs[NumberTable.dcn(1)].Value);
         }
 
         /// <summary>
