@@ -341,7 +341,7 @@ namespace RAILMASTER
                             (RISULTATO_TEST[INIETTORE_DA_TESTARE, TEST_DA_ESEGUIRE] <= sogliamax))
                         {
                             durata_test = "OK";
-                            this.listView1.Items[INDICE_TEST].SubItems[3].Text = "Measuring";
+                            this.listView1.Items[INDICE_TEST].SubItems[3].Text = "OK";
 
                             Form1.PrintLog("Quantita' misurata FINALE" +
                                            Form1.FLUSSO_INJ_CILINDRO.ToString("F"));
