@@ -202,7 +202,7 @@ namespace RAILMASTER
                             //IXDALIN LONGITUDINAL INJECTORS USING FLOW PEAKS - USING ISO
                             ReadInjectorVoltage(Form1.datitest[INIETTORE_DA_TESTARE, TEST_DA_ESEGUIRE].SettedPressure);
                         }
-                        else if (Form1.datiiniettore[INIETTORE_DA_TESTARE].InjectorType == "DENSO PIEZO" && Form1.datiiniettore[0].Manufacturer.ToUpper() == "IXDALIN" && Form1.datitest[INIETTORE_DA_TESTARE, TEST_DA_ESEGUIRE].Pulser_HV != -1)
+                        else if (Form1.datiiniettore[INIETTORE_DA_TESTARE].InjectorType == "DENSO PIEZO" && Form1.datiiniettore[INIETTORE_DA_TESTARE].Manufacturer.ToUpper() == "IXDALIN" && Form1.datitest[INIETTORE_DA_TESTARE, TEST_DA_ESEGUIRE].Pulser_HV != -1)
                         {
                             //IXDALIN TRANSVERSAL CW 1.8 - SETTING EXTERNAL POWER
                             Int32 pulser_HV_value = Form1.datitest[INIETTORE_DA_TESTARE, TEST_DA_ESEGUIRE].Pulser_HV;
@@ -793,6 +793,9 @@ namespace RAILMASTER
                                 else
                                 {
                                     statusCode++;
+                                    Form1.MISURE_CILINDRO_ATTUALI = 0;
+                                    ResetRetryState();
+                                    Form1.CollStroke(true);
                                     phase_isa = 2;
                                 }
                             }
