@@ -652,7 +652,7 @@ namespace RAILMASTER
 				// Reset and reload run only when no test is in progress and the parameters are
 				// valid. The six channels are reset first so that the file settings are applied to
 				// channels already at zero.
-				if (!Form1.INVALID_PAR && Form1.MACHINE.ToUpper() == "CRDi")
+				if (!Form1.INVALID_PAR && Form1.MACHINE.ToUpper() == "CRDI")
 				{
                     ResetInjector1(null, null);
                     ResetInjector2(null, null);
