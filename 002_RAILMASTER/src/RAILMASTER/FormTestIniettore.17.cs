@@ -511,9 +511,8 @@ namespace RAILMASTER
 				}
 				else if (p >= upper)											//SOPRA IL VALORE MASSIMO	//Al di sopra della tabella
 				{
-					// At or above upper, the lower and upper points are used, not the upper value
-					// alone.
-					tothers = (byte)Math.Round(Interpolator.Interpolate((Double)p, (Double)lower, (Double)upper, Convert.ToByte(valori[valore]), Convert.ToByte(valori2[valore])));
+					// At or above upper, the upper-row value is used as is, with no interpolation.
+					tothers = Convert.ToByte(valori2[valore]);
 				}
 				else if (p == middle)
 				{
