@@ -234,17 +234,16 @@ namespace RAILMASTER
                     var cipher = new FileCipher();
                     var fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
                     var modifiedFileStream = new MemoryStream();
-                    // Neither inner catch changes success. A failed decrypt or parse only shows
-                    // its own message and the method goes on, so the return value reflects only
-                    // exceptions that reach the outer catch.
+                    // A failed decrypt or parse shows its own message and the method returns
+                    // false at once, without copying anything into the tables.
                     try {
                         cipher.DecryptTrimmedText(fileStream, modifiedFileStream);
                     } catch (Exception) {
                         MessageBox.Show("DEFILE NON CORRETTAMENTE LETTO", "ERRORE", MessageBoxButtons.OK,
                             MessageBoxIcon.Error);
+                        return false;
                     }
-                    // If the parse below fails, the copy that follows reads from this freshly
-                    // built ParamData.
+                    // The parse below replaces this freshly built ParamData.
                     var ParamData_1 = new ParamData();
                     try {
                         ParamData_1 = DeserializeStreamParam(modifiedFileStream);
@@ -252,6 +251,7 @@ namespace RAILMASTER
                         MessageBox.Show(
                             "XML NON CORRETTAMENTE LETTO.", "ERRORE", MessageBoxButtons.OK,
                             MessageBoxIcon.Error);
+                        return false;
                     }
                     Form1.datiiniettore[0].InjectorCode = (ParamData_1.Injname);
                     Form1.datiiniettore[0].PulseFileName = (ParamData_1.Profile);
