@@ -237,7 +237,8 @@ namespace RAILMASTER
                     // A failed decrypt or parse shows its own message and the method returns
                     // false at once, without copying anything into the tables.
                     try {
-                        cipher.DecryptTrimmedText(fileStream, modifiedFileStream);
+                        using (fileStream)
+                            cipher.DecryptTrimmedText(fileStream, modifiedFileStream);
                     } catch (Exception) {
                         MessageBox.Show("DEFILE NON CORRETTAMENTE LETTO", "ERRORE", MessageBoxButtons.OK,
                             MessageBoxIcon.Error);

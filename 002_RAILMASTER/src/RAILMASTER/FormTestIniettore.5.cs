@@ -38,9 +38,11 @@ namespace RAILMASTER
             // it stays in place.
             try
             {
-                FileStream stream = new FileStream(percorso_file_autodiagnosi, FileMode.Open, FileAccess.Read);
                 MemoryStream decrypted = new MemoryStream();
-                cipher.DecryptTrimmedText(stream, decrypted);
+                using (FileStream stream = new FileStream(percorso_file_autodiagnosi, FileMode.Open, FileAccess.Read))
+                {
+                    cipher.DecryptTrimmedText(stream, decrypted);
+                }
                 string line = ResourceLookup.GetString(59151);
                 string testName = "";
                 StreamReader reader = new StreamReader(decrypted);

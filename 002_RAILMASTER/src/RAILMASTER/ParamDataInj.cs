@@ -129,7 +129,8 @@ namespace RAILMASTER
             {
                  FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
                  MemoryStream ms = new MemoryStream();
-                 t.DecryptTrimmedText(fs, ms);
+                 using (fs)
+                     t.DecryptTrimmedText(fs, ms);
 
                 string line = "";
                 string tagName = "";
@@ -540,7 +541,8 @@ namespace RAILMASTER
                     MemoryStream ms = new MemoryStream();
                     try
                     {
-                        t.DecryptTrimmedText(fs, ms);
+                        using (fs)
+                            t.DecryptTrimmedText(fs, ms);
                     }
                     catch (Exception)
                     {
@@ -863,7 +865,8 @@ namespace RAILMASTER
                     MemoryStream ms = new MemoryStream();
                     try
                     {
-                        t.DecryptTrimmedText(fs, ms);
+                        using (fs)
+                            t.DecryptTrimmedText(fs, ms);
                     }
                     catch (Exception)
                     {
