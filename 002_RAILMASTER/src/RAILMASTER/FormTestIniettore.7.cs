@@ -333,7 +333,7 @@ namespace RAILMASTER
 			// the old code is sent to obtain a target first.
 			if (useTarget)
 			{
-				string text = pathTrg + ParamDataInj.current_InjectorData.InjectorCode + Support2.ResourceLookup.GetString(62183);
+				string text = pathTrg + Form1.datiiniettore[(int)injectorIndex].InjectorCode + Support2.ResourceLookup.GetString(62183);
 				trgdata trgdata = default(trgdata);
 				flag = (Support2.NumberTable.dcn(2) != 0);
 				try
