@@ -494,14 +494,14 @@ namespace RAILMASTER
         /// <summary>
         /// Checks that the characters from index 2 parse as a byte. Up to six are taken for long
         /// names; for short names it is all after the first two. For example, "AB12" gives true,
-        /// while "AB300" and "ABxy" give false. A name of exactly seven characters makes Substring
-        /// throw, since 2 + 6 exceeds its length.
+        /// while "AB300" and "ABxy" give false. A name of exactly seven characters takes the five
+        /// after the first two.
         /// </summary>
         private bool IsNumericCode(string nomedatest)
         {
             int TOTLETTERE = 0;
             int TOTDACHIEDERE = nomedatest.Length;
-            if (TOTDACHIEDERE > 6)
+            if (TOTDACHIEDERE > 7)
                 TOTDACHIEDERE = 6;
             else
                 TOTDACHIEDERE = TOTDACHIEDERE - 2;
