@@ -477,7 +477,10 @@ namespace RAILMASTER
 						else
 						{
 							// Byte arithmetic wraps back to 0 if the count passes 255.
-							activeRetry.FailureCount = (byte)(activeRetry.FailureCount + NumberTable.GetInt(2));
+							if (testMode != NumberTable.GetInt(2))
+							{
+								activeRetry.FailureCount = (byte)(activeRetry.FailureCount + NumberTable.GetInt(2));
+							}
 							listView1.Items[INDICE_TEST].SubItems[NumberTable.GetInt(6)].Text = ResourceLookup.GetString(62711);
 							Form1.PrintLog(ResourceLookup.GetString(62749) + listView1.Items[INDICE_TEST].SubItems[NumberTable.GetInt(4)].Text);
 
