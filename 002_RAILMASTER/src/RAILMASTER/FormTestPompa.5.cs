@@ -180,7 +180,7 @@ namespace RAILMASTER
                         // Exactly one of the four blocks below matches, picked by the signs of
                         // MinFlow and MaxFlow. A negative limit is not checked. For example,
                         // MinFlow -1 with MaxFlow 40 passes any flow up to 40.
-                        if (Form1.test_lowspeed[SUBTEST].MinFlow >= 0 && Form1.test_lowspeed[SUBTEST].MaxFlow > 0)
+                        if (Form1.test_lowspeed[SUBTEST].MinFlow >= 0 && Form1.test_lowspeed[SUBTEST].MaxFlow >= 0)
                         {
                             // The text is rounded to whole l/min but the comparison uses the
                             // unrounded flow. With MaxFlow 40, a flow of 39.6 shows "40" and is
