@@ -168,7 +168,7 @@ namespace RAILMASTER
                 else if (Form1.test_regulator[this.SUBTEST].MinFlow > NumberTable.dnc(31))
                 {
                     this.chart1.ChartAreas[ResourceLookup.GetString(92173)].AxisY.StripLines[NumberTable.dcn(1)].IntervalOffset = Form1.test_regulator[this.SUBTEST].MinFlow;
-                    this.chart1.ChartAreas[ResourceLookup.GetString(92173)].AxisY.StripLines[NumberTable.dcn(1)].StripWidth = stripWidth;
+                    this.chart1.ChartAreas[ResourceLookup.GetString(92173)].AxisY.StripLines[NumberTable.dcn(1)].StripWidth = (Form1.test_regulator[this.SUBTEST].MaxFlow > NumberTable.dnc(31)) ? (stripWidth - Form1.test_regulator[this.SUBTEST].MinFlow) : stripWidth;
                 }
                 else
                 {
