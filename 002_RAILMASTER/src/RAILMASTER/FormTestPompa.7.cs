@@ -62,7 +62,7 @@ namespace RAILMASTER
         }
         private void DecreaseYAngleCoarse(object b, EventArgs e)
         {
-            if (chart1.ChartAreas["Area3D"].Area3DStyle.YAngle - 10 >= 1129)
+            if (chart1.ChartAreas["Area3D"].Area3DStyle.YAngle - 10 >= 0)
             {
                 chart1.ChartAreas["Area3D"].Area3DStyle.YAngle -= 10;
             }
