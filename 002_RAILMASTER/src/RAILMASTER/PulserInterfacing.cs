@@ -103,7 +103,7 @@ namespace RAILMASTER
             if (ans.Length == Offset) return;
             if (ans[Offset] != 0xBE) return;
             if (ans[Offset + 1] * 256 + ans[Offset + 2] != 0x01EB) return;
-            if (ans[Offset + 3] * 256 + ans[Offset + 7] != 0x01F0) return;
+            if (ans[Offset + 3] * 256 + ans[Offset + 4] != 0x01F0) return;
             // This is a little-endian Int16 at byte 16. Only values above zero are reported.
             Int16 ans_val = BitConverter.ToInt16(ans, Offset + 8);
             if(ans_val>0)
@@ -206,9 +206,9 @@ namespace RAILMASTER
             UInt32 TimeToSetOnMosPiezoHV = TempTime >= 0xE2 ? 0xE2 : TempTime;
             // Changes the stored profile in place, so later sends of these ranges carry the new
             // times. Sends 47 bytes starting at offset 14.
+            TimeToSetOnMosPiezoHV.SetDestinationBytes(this.StoredPulse, 11);
             TimeToSetOnCoil1.SetDestinationBytes(this.StoredPulse, 14);
             TimeToSetOnCoil2.SetDestinationBytes(this.StoredPulse, 30);
-            TimeToSetOnMosPiezoHV.SetDestinationBytes(this.StoredPulse, 11);
             Byte[] Message = InitSettingMessage(14, 41);
             Array.Copy(this.StoredPulse, 14, Message, 7, 47);
             SendMessage(Message);
