@@ -68,9 +68,9 @@ namespace RAILMASTER
 						{
 							' '
 						});
-						// A reply is parsed only if its sixth space-separated token is "UTC". Any
+						// A reply is parsed only if it carries the "UTC(NIST)" marker. Any
 						// other reply falls through to the next host.
-						if (array.Length >= 6 && array[5] == "UTC")
+						if (array.Length >= 3 && s.Contains("UTC(NIST)"))
 						{
 							string[] array2 = array[1].Split(new char[]
 							{
@@ -177,9 +177,9 @@ namespace RAILMASTER
 			double num2 = 0.0;
 			foreach (double current in doubleList)
 			{
-				num2 += current * current;
+				num2 += (current - num) * (current - num);
 			}
-			double value = num2 / (double)(doubleList.Count - 1) - num * num;
+			double value = num2 / (double)doubleList.Count;
 			return Math.Sqrt(value);
 		}
 		/// <summary>
@@ -196,7 +196,7 @@ namespace RAILMASTER
 			try
 			{
 				numberFormatInfo.NumberDecimalSeparator = ".";
-				return float.Parse(numero, numberFormatInfo);
+				return float.Parse(numero, NumberStyles.Float, numberFormatInfo);
 			}
 			catch (Exception)
 			{
