@@ -136,8 +136,8 @@ namespace Support2
 
         public void DeleteAllFiles()
         {
-            DirectoryInfo di = new DirectoryInfo(DatabasePath);
-            foreach (FileInfo file in di.GetFiles())
+            DirectoryInfo di = new DirectoryInfo(Path.GetDirectoryName(DatabasePath));
+            foreach (FileInfo file in di.GetFiles(Path.GetFileName(DatabasePath)))
             {
                 file.Delete();
             }
