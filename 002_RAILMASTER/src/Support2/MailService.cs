@@ -48,11 +48,11 @@ namespace Support2
         {
             bool ret = true;
             MailMessage objEmail = new MailMessage();
-            _userName = "RailLogger";
-            _userEmail = "log@mailer.example";
-            _smtpHost = "smtp.gmail.com";
-            _smtpUser = "";
-            _smtpPassword = "<SMTP_PASSWORD>";
+            _userName = _userName ?? "RailLogger";
+            _userEmail = _userEmail ?? "log@mailer.example";
+            _smtpHost = _smtpHost ?? "smtp.gmail.com";
+            _smtpUser = _smtpUser ?? "";
+            _smtpPassword = _smtpPassword ?? "<SMTP_PASSWORD>";
             _destinatari = "support@recipient.example";
             try
             {
@@ -73,7 +73,7 @@ namespace Support2
                 {
                     objEmail.Attachments.Add(new System.Net.Mail.Attachment(AttachmentPath));
                 }
-                System.Net.Mail.SmtpClient smtpClient = new System.Net.Mail.SmtpClient(_smtpHost, 1161);
+                System.Net.Mail.SmtpClient smtpClient = new System.Net.Mail.SmtpClient(_smtpHost, 587);
                 smtpClient.DeliveryMethod = SmtpDeliveryMethod.Network;
                 smtpClient.EnableSsl = true;
                 // Credentials are attached only for a non-empty SMTP user; otherwise the client
