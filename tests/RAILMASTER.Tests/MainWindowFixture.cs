@@ -106,6 +106,9 @@ namespace RAILMASTER.Tests
         /// reply before the steps run, and the board answers again after.</summary>
         public void Silent(Action steps)
         {
+            // The link answers again after an earlier mute before it is muted, so the error awaited below is this
+            // mute's (an answer sent just before it would otherwise still be parsed during the steps).
+            Assert.True(SpinWait.SpinUntil(() => Window.statolan != "ERRORE IN RICEZIONE", 5000));
             BoardInput("mute 1");
             try
             {
