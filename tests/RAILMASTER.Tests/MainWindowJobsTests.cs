@@ -87,6 +87,12 @@ namespace RAILMASTER.Tests
                 });
                 Form1.ft.textBox_krds.Text = "2,5";
                 Form1.ft.radio_tec101.Checked = true;
+                // Checking one language box clears the one checked before and stays checked.
+                string lingua = Form1.LINGUA;
+                Form1.ft.checkBox_ita.Checked = true;
+                Form1.ft.checkBox_eng.Checked = true;
+                Assert.True(Form1.ft.checkBox_eng.Checked);
+                Assert.False(Form1.ft.checkBox_ita.Checked);
                 Timer box = Answer("MessageBoxForm", f => f.Close());
                 float[] filter = Form1.buffercilindro;
                 Call(Form1.ft, "button1_Click", null, EventArgs.Empty);
@@ -97,11 +103,13 @@ namespace RAILMASTER.Tests
                 string[] lines = File.ReadAllLines(file);
                 Form1.MACHINE = "UNIVERSAL";
                 Form1.KRDS = 1; Form1.KP_IP = 1; Form1.IP_IP = 0;
+                Form1.LINGUA = lingua;
                 Assert.Same(Form1.ft, Form1.ft.panel3.Parent);
                 Assert.Contains("MACHINE: TEC-101", lines);
                 Assert.Contains("KRDS: " + 2.5f, lines);
                 Assert.Contains("ZP_IP: " + -100f, lines);
                 Assert.Contains("IP_ADDRESS: " + Form1.IP_Address, lines);
+                Assert.Contains("LINGUA: ENG", lines);
             });
         }
 
@@ -149,6 +157,8 @@ namespace RAILMASTER.Tests
                 string login = Form1.LOGIN;
                 BoardSetting before = FormTaraturaScheda.current_boardSetting;
                 FormTaraturaScheda page = new FormTaraturaScheda();
+                // With no settings file the boards' times start at the program's defaults.
+                Assert.Equal(Form1.TRIGGER_1600.ToString(), Get<TextBox>(page, "textBox_1600_3_9").Text);
                 Get<TextBox>(page, "textBoxIP").Text = "10.1.2.3";
                 foreach (string row in new[] { "1400", "1600", "1800", "Offset" })
                     foreach (string board in new[] { "2_8", "3_9", "4_10", "5_11" })
@@ -184,6 +194,14 @@ namespace RAILMASTER.Tests
                     Form1.COUNTS_RDS = "1234";
                     Call(main.Window, "UpdateDashboard");
                     Assert.Equal("1234", Form1.frawdata.label_counts_rds.Text);
+                    // The rail reading shows without its last digit whatever the PC's decimal separator.
+                    System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                    Form1.PRESSIONE_ATTUALE = 1234;
+                    Call(main.Window, "UpdateDashboard");
+                    System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                    Form1.PRESSIONE_ATTUALE = 0;
+                    Assert.Equal(123.0, Form1.form_tec101.gaugeRAIL.NumericIndicators[0].Value);
                 });
                 Form1.frawdata.Hide();
             });
