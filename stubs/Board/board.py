@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 """Stand-in for the bench's electronics: the main board (UDP, framed ASCII commands) and the sensor board
 (UDP 21020, 12-byte replies). A device this machine lacks, written from the program's own code
-(Connections/Communications.cs, Form1.6/8/9/14.cs). The program's hidden pools are stand-ins (the number pool
+(Connections/Communications.cs, Form1.BoardMessages/MainButtons/TimerAndCoder/InfoPanels.cs). The program's hidden pools are stand-ins (the number pool
 returns the id, the string pool the id as an 8-digit token), so offsets, marker and command texts here are those same
 numbers and tokens: both ends use them. Run it where config.conf points the program (see README: stubs/Board/netns.sh).
 Logs every command it gets, one line each, on stdout. A line "alarms XXXXXXXXXXXXXXXXXX" on stdin sets the alarm
@@ -14,7 +14,7 @@ VERSION, SERIAL, CYCLIC = "00039127", "00039163", ("00043972", "00043980", "0004
 PRESSURE, TEMP_SET, THERMO_ON, THERMO_OFF, CLEAR = "00040507", "00040527", "00040523", "00040561", "00039087"
 EV_ON = {"00039243", "00039291", "00039275", "00039323", "00039307", "00039355"}
 EV_OFF = {"00039283", "00039267", "00039315", "00039299", "00039347", "00039340"}
-# what stands between a set command and its value: plain text in the code, or a pool id's token (Form1.8
+# what stands between a set command and its value: plain text in the code, or a pool id's token (Form1.MainButtons
 # ToggleThermoregulation; FormTestIniettore.7/.9 and Form1's pressure commands)
 VALUE_SEPARATORS = (",", ";", "=", " ", "3B", "00043736", "00035673", "00061964", "00062515", "00063205")
 # SSS alarm characters (ParseBoardMessage reads positions 4..15): '0' (dcn(66)) is no alarm, MAGNETO at 7 is fine on 'C'

@@ -35,8 +35,8 @@ namespace Support2
 
         private static readonly Dictionary<int, double> FloatPins = new Dictionary<int, double>
         {
-            { 2, 0 },    // T1/T2/T3_ATTUALE = dnd(2) (Form1.16) beside = 0 (Form1.cs); the rail sum's start and floor (Form1.6)
-            { 11, 15 },  // presrail /= dnd(11) (Form1.6): "that constant must match the loop's slot count", 15 slots
+            { 2, 0 },    // T1/T2/T3_ATTUALE = dnd(2) (Form1.MachineState) beside = 0 (Form1.cs); the rail sum's start and floor (Form1.BoardMessages)
+            { 11, 15 },  // presrail /= dnd(11) (Form1.BoardMessages): "that constant must match the loop's slot count", 15 slots
         };
 
         private static double Value(int id) { return Pinned(Pins, id); }

@@ -11,8 +11,8 @@ namespace Support2
     {
         private static readonly Dictionary<int, int> Aliases = new Dictionary<int, int>
         {
-            { 43447, 43729 },   // vacuum on: the forced state OnTimerTick applies (Form1.9) and ApplyVacuumState's on branch (Form1.8)
-            { 43442, 43740 },   // vacuum off: the forced state OnTimerTick applies (Form1.9) and ApplyVacuumState's off branch (Form1.8)
+            { 43447, 43729 },   // vacuum on: the forced state OnTimerTick applies (Form1.TimerAndCoder) and ApplyVacuumState's on branch (Form1.MainButtons)
+            { 43442, 43740 },   // vacuum off: the forced state OnTimerTick applies (Form1.TimerAndCoder) and ApplyVacuumState's off branch (Form1.MainButtons)
         };
 
         public static string GetString(int id)

@@ -7,7 +7,7 @@ namespace RAILMASTER.Tests
 {
     /// <summary>
     /// The injector window keeps each test run's report in idm.db (IdentityStore.SaveRecord, FormTestIniettore.8)
-    /// until the main window exports and deletes it (Form1.11: HasRecords, LoadRecords, DeleteRecords).
+    /// until the main window exports and deletes it (Form1.Alarms: HasRecords, LoadRecords, DeleteRecords).
     /// </summary>
     public class InjectorReportStoreTests
     {

@@ -701,7 +701,7 @@ namespace RAILMASTER
 
         /// <summary>
         /// Resets slots 1 to BUFFER_TR_MAX to -1, the slots the response-time average reads
-        /// (Form1.6); index 0 is untouched.
+        /// (Form1.BoardMessages); index 0 is untouched.
         /// </summary>
         public static void svuota_buffer_tempo_di_risposta()
         {
