@@ -15,7 +15,7 @@ PRESSURE, TEMP_SET, THERMO_ON, THERMO_OFF, CLEAR = "00040507", "00040527", "0004
 EV_ON = {"00039243", "00039291", "00039275", "00039323", "00039307", "00039355"}
 EV_OFF = {"00039283", "00039267", "00039315", "00039299", "00039347", "00039340"}
 # what stands between a set command and its value: plain text in the code, or a pool id's token (Form1.MainButtons
-# ToggleThermoregulation; FormTestIniettore.7/.9 and Form1's pressure commands)
+# ToggleThermoregulation; FormTestIniettore.RemoteCodeRequest/SelectionBackflow and Form1's pressure commands)
 VALUE_SEPARATORS = (",", ";", "=", " ", "3B", "00043736", "00035673", "00061964", "00062515", "00063205")
 # SSS alarm characters (ParseBoardMessage reads positions 4..15): '0' (dcn(66)) is no alarm, MAGNETO at 7 is fine on 'C'
 # (dcn(67)); SST reads 0..14, no alarm on '0'

@@ -6,7 +6,7 @@ using Xunit;
 namespace RAILMASTER.Tests
 {
     /// <summary>
-    /// The injector window keeps each test run's report in idm.db (IdentityStore.SaveRecord, FormTestIniettore.8)
+    /// The injector window keeps each test run's report in idm.db (IdentityStore.SaveRecord, FormTestIniettore.TestSequencer)
     /// until the main window exports and deletes it (Form1.Alarms: HasRecords, LoadRecords, DeleteRecords).
     /// </summary>
     public class InjectorReportStoreTests

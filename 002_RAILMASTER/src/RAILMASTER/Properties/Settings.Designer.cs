@@ -46,7 +46,7 @@ namespace RAILMASTER.Properties {
         }
         
         // Command texts of the free test (FormTestFree.5), not in the first commit: the fan request is the injector
-        // window's own ("FAN", FormTestIniettore.16); the burette commands are their names.
+        // window's own ("FAN", FormTestIniettore.CoolingAndAvailability); the burette commands are their names.
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("State_ControllerConnected")]
