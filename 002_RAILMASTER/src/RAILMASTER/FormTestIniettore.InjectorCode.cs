@@ -670,7 +670,7 @@ namespace RAILMASTER
  /// <summary>
  /// Turns x into its code text, with separate handling for negative values.
  /// </summary>
- private string EncodeBase18Code(int x)
+ private string EncodeBase32Code(int x)
         {
             string text = "";
             int num = x;
