@@ -1,5 +1,5 @@
 // Part of the OleDb stand-in (see OleDb.cs): the plainest schema of the Access tables the program writes, applied when
-// the stand-in creates a new database file. Columns and types follow the program's SQL (FormTestPompa.4.cs): all text,
+// the stand-in creates a new database file. Columns and types follow the program's SQL (FormTestPompa.TestSequence.cs): all text,
 // as the program binds and compares them; INTESTAZIONE and DATI_GENERALI hold the row 1 that its UPDATEs name.
 // The injector report table is named only in hidden strings (FormTestIniettore.ResponseTimeCoding.cs), so it is not here.
 namespace System.Data.OleDb

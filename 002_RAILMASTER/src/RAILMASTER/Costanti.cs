@@ -2,7 +2,7 @@ namespace RAILMASTER
 {
     // The constant classes the test windows read. Their values are not in the first commit: where
     // the same code holds a plain twin the twin's value is used (DRVP, ADMIN and " Pulser HV = "
-    // in FormTestFree/FormTestIniettore.InjectorTestCycle, the 15/115 chart step of FormTestPompa.7, index 0 for
+    // in FormTestFree/FormTestIniettore.InjectorTestCycle, the 15/115 chart step of FormTestPompa.ViewHandlers, index 0 for
     // the first gauge); otherwise a number the name carries, or the name itself as the text.
 
     public static class Costanti

@@ -45,7 +45,7 @@ namespace RAILMASTER.Properties {
             }
         }
         
-        // Command texts of the free test (FormTestFree.5), not in the first commit: the fan request is the injector
+        // Command texts of the free test (FormTestFree.DeviceControls), not in the first commit: the fan request is the injector
         // window's own ("FAN", FormTestIniettore.CoolingAndAvailability); the burette commands are their names.
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
