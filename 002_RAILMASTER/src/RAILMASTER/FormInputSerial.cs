@@ -137,7 +137,7 @@ namespace RAILMASTER
 		{
 		}
 
-		private void FormInputserialN_Shown(object sender, EventArgs e)
+		private void FormInputSerial_Shown(object sender, EventArgs e)
 		{
 		}
 

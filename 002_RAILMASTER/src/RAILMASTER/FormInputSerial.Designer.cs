@@ -77,7 +77,7 @@ namespace RAILMASTER
 			this.Name = "FormInputSerialN";
 			this.StartPosition = FormStartPosition.CenterScreen;
 			this.Text = "FormInputserialN";
-			this.Shown += new System.EventHandler(this.FormInputserialN_Shown);
+			this.Shown += new System.EventHandler(this.FormInputSerial_Shown);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}
