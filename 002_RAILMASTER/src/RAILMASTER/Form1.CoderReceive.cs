@@ -195,8 +195,8 @@ namespace RAILMASTER
 
                     }
 
-                    string ss33 = string.Join(" ", iic.Select(c => String.Format("{0:X2}", c)).ToArray());
-                    PrintLogReserved("IIC_CODER < " + ss33);
+                    string iicHex = string.Join(" ", iic.Select(c => String.Format("{0:X2}", c)).ToArray());
+                    PrintLogReserved("IIC_CODER < " + iicHex);
                 }
                 catch (Exception ex)
                 {
@@ -209,8 +209,8 @@ namespace RAILMASTER
             // is logged as an error.
             byte[] packet_An = new byte[CoderPort.BytesToRead];
             CoderPort.Read(packet_An, 0, packet_An.Length);
-            string s54544 = string.Join(" ", packet_An.Select(c => String.Format("{0:X2}", c)).ToArray());
-            PrintLogError("C3I_CODER < " + s54544);
+            string packetHex = string.Join(" ", packet_An.Select(c => String.Format("{0:X2}", c)).ToArray());
+            PrintLogError("C3I_CODER < " + packetHex);
         }
 
         private void ProcessReceivedFrame()

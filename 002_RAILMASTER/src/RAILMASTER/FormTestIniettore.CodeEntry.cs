@@ -473,9 +473,9 @@ namespace RAILMASTER
 					cpl = (byte)(cpl + 1);
 				}
 				lower = Convert.ToByte(etichette[0]);
-				string DxP55s = etichette[1];
-				char[] splitsegnalino55s = { '|' };
-				valori = DxP55s.Split(splitsegnalino55s);
+				string lowerRow = etichette[1];
+				char[] lowerSeparator = { '|' };
+				valori = lowerRow.Split(lowerSeparator);
 
 				cpl = 0;
 				foreach (string listalegend in newValues3)
@@ -489,9 +489,9 @@ namespace RAILMASTER
 				{
 					middle = Convert.ToByte(valori1[0]);
 				}
-				string DxP56s = valori1[1];
-				char[] splitsegnalino56s = { '|' };
-				valori1 = DxP56s.Split(splitsegnalino56s);
+				string middleRow = valori1[1];
+				char[] middleSeparator = { '|' };
+				valori1 = middleRow.Split(middleSeparator);
 
 				cpl = 0;
 				foreach (string listalegend in newValues4)
@@ -500,9 +500,9 @@ namespace RAILMASTER
 					cpl = (byte)(cpl + 1);
 				}
 				upper = Convert.ToByte(valori2[0]);
-				string DxP57s = valori2[1];
-				char[] splitsegnalino57s = { '|' };
-				valori2 = DxP57s.Split(splitsegnalino57s);
+				string upperRow = valori2[1];
+				char[] upperSeparator = { '|' };
+				valori2 = upperRow.Split(upperSeparator);
 
 				// At or below lower, the lower-row value is used as is, with no interpolation.
 				if (p <= lower)
