@@ -115,7 +115,7 @@ namespace RAILMASTER
 
         public void LoadTable(FileInfo FileWithTheTable)
         {
-            System.Xml.Serialization.XmlSerializer xmlSerializer = new System.Xml.Serialization.XmlSerializer((Type)InterpolationTable.GetType());
+            System.Xml.Serialization.XmlSerializer xmlSerializer = new System.Xml.Serialization.XmlSerializer(InterpolationTable.GetType());
             // The old list is cleared first, so if reading or deserialization throws, the table is
             // left empty.
             InterpolationTable.Clear();
@@ -180,7 +180,7 @@ namespace RAILMASTER
 
         public void SaveTable(FileInfo FileWithTheTable)
         {
-            System.Xml.Serialization.XmlSerializer xmlSerializer2 = new System.Xml.Serialization.XmlSerializer((Type)InterpolationTable.GetType());
+            System.Xml.Serialization.XmlSerializer xmlSerializer2 = new System.Xml.Serialization.XmlSerializer(InterpolationTable.GetType());
             // StreamWriter overwrites any existing file.
             using (StreamWriter sw2 = new StreamWriter(FileWithTheTable.FullName))
                 xmlSerializer2.Serialize(sw2.BaseStream, InterpolationTable);
@@ -235,7 +235,7 @@ namespace RAILMASTER
         //Function to load RPO data from file
         public List<RpoData> LoadRpoData(String filename)
         {
-            System.Xml.Serialization.XmlSerializer xmlSerializer = new System.Xml.Serialization.XmlSerializer((Type)lst_rpo.GetType());
+            System.Xml.Serialization.XmlSerializer xmlSerializer = new System.Xml.Serialization.XmlSerializer(lst_rpo.GetType());
             // The loaded list is only returned; lst_rpo is not changed.
             using (StreamReader sw = new StreamReader(filename))
                 return (List<RpoData>)xmlSerializer.Deserialize(sw.BaseStream);
@@ -243,14 +243,14 @@ namespace RAILMASTER
         //Function to store RPO data in file
         public void StoreRpoData(String filename, List<RpoData> lst_rpo_in)
         {
-            System.Xml.Serialization.XmlSerializer xmlSerializer = new System.Xml.Serialization.XmlSerializer((Type)lst_rpo.GetType());
+            System.Xml.Serialization.XmlSerializer xmlSerializer = new System.Xml.Serialization.XmlSerializer(lst_rpo.GetType());
             using (StreamWriter sw = new StreamWriter(filename))
                 xmlSerializer.Serialize(sw.BaseStream, lst_rpo_in);
         }
         //Function to store RPO data in file
         public void StoreRpoData(String filename)
         {
-            System.Xml.Serialization.XmlSerializer xmlSerializer = new System.Xml.Serialization.XmlSerializer((Type)lst_rpo.GetType());
+            System.Xml.Serialization.XmlSerializer xmlSerializer = new System.Xml.Serialization.XmlSerializer(lst_rpo.GetType());
             using (StreamWriter sw = new StreamWriter(filename))
                 xmlSerializer.Serialize(sw.BaseStream, this.lst_rpo);
         }

@@ -46,7 +46,7 @@ namespace RAILMASTER
 				{
 					'\n',
 					'\r'
-				}).ToString();
+				});
 				Form1.datiiniettore[this.iniettore].SN = this.textBox1.Text;
 			}
 			base.Close();

@@ -84,7 +84,7 @@ namespace RAILMASTER
                                         {
                                             NumberFormatInfo nfi = new NumberFormatInfo();
                                             nfi.NumberDecimalSeparator = ".";
-                                            Y11 = (float)Convert.ToSingle(rpo1_set.Replace(',', '.'), nfi);
+                                            Y11 = Convert.ToSingle(rpo1_set.Replace(',', '.'), nfi);
                                             Form1.PrintLog("RPO1 ALLA VALVOLA FISSA secondo MATRICE [SWIRLER]:" + Y11.ToString());
                                         }
 
@@ -174,7 +174,7 @@ namespace RAILMASTER
                                         {
                                             NumberFormatInfo nfi = new NumberFormatInfo();
                                             nfi.NumberDecimalSeparator = ".";
-                                            Y11 = (float)Convert.ToSingle(rpo1_set.Replace(',', '.'), nfi);
+                                            Y11 = Convert.ToSingle(rpo1_set.Replace(',', '.'), nfi);
                                             Form1.PrintLog("RPO1 ALLA VALVOLA FISSA secondo MATRICE [SWIRLER]:" + Y11.ToString());
                                         }
                                         Form1.aggiungicomando_oneshot(RAILMASTER.Form1.comando.SET_CORRENTE_RPO + ";" + FormatCalibratedValue(Y11));

@@ -505,7 +505,7 @@ namespace RAILMASTER
                 TOTDACHIEDERE = 6;
             else
                 TOTDACHIEDERE = TOTDACHIEDERE - 2;
-            string INIJNUMBRUTO = nomedatest.Substring(2, TOTDACHIEDERE).ToString();
+            string INIJNUMBRUTO = nomedatest.Substring(2, TOTDACHIEDERE);
             try
             {
                 Convert.ToByte(INIJNUMBRUTO);
