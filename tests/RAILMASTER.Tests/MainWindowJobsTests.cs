@@ -89,10 +89,10 @@ namespace RAILMASTER.Tests
                 Form1.ft.radio_tec101.Checked = true;
                 // Checking one language box clears the one checked before and stays checked.
                 string lingua = Form1.LINGUA;
-                Form1.ft.checkBox_ita.Checked = true;
                 Form1.ft.checkBox_eng.Checked = true;
-                Assert.True(Form1.ft.checkBox_eng.Checked);
-                Assert.False(Form1.ft.checkBox_ita.Checked);
+                Form1.ft.checkBox_ita.Checked = true;
+                Assert.True(Form1.ft.checkBox_ita.Checked);
+                Assert.False(Form1.ft.checkBox_eng.Checked);
                 Timer box = Answer("MessageBoxForm", f => f.Close());
                 float[] filter = Form1.buffercilindro;
                 Call(Form1.ft, "button1_Click", null, EventArgs.Empty);
@@ -109,7 +109,7 @@ namespace RAILMASTER.Tests
                 Assert.Contains("KRDS: " + 2.5f, lines);
                 Assert.Contains("ZP_IP: " + -100f, lines);
                 Assert.Contains("IP_ADDRESS: " + Form1.IP_Address, lines);
-                Assert.Contains("LINGUA: ENG", lines);
+                Assert.Contains("LINGUA: ITA", lines);
             });
         }
 
