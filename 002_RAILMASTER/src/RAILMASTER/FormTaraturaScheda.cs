@@ -30,9 +30,6 @@ namespace RAILMASTER
 
         private bool go_close = false;
 
-        // True when the last call to SaveBoardSetting wrote the file.
-        private bool lastSaveOk = false;
-
         #endregion
 
 
@@ -186,18 +183,7 @@ namespace RAILMASTER
                 }
                 else   // file impostazioni_boards.config non esiste. 1st time
                 {
-                    // defaults values
-                    data.RT_threshold = 96;
-                    data.Kobolt_tollerance = 1;
-                    data.piezo_channel = 1;
-                    data.adj_tension = 1.2f;
-                    data.ip_addr = "127.0.0.1";   // rev 4_0_4_5
-                    data.port = 192;
-
-                    data.pulser = false;
-
-                    // new rev 5.0.1.0
-                    data.comPort = "";
+                    SetDefaults(data);
 
                     ILog log = LogManager.GetLogger("impostazioni_boards.config");
                     log.Error(ResourceLookup.GetString(25402));
@@ -210,14 +196,7 @@ namespace RAILMASTER
                 log.Error("Eccezione. " + "\n" + e.Message);
 
                 data = new BoardSetting();
-                data.RT_threshold = 96;
-                data.Kobolt_tollerance = 1;
-                data.piezo_channel = 1;
-                data.adj_tension = 1.2f;
-                data.ip_addr = "127.0.0.1";
-                data.port = 192;
-                data.pulser = false;
-                data.comPort = "";
+                SetDefaults(data);
             }
 
 
@@ -230,10 +209,29 @@ namespace RAILMASTER
             return data;
         }
         /// <summary>
-        /// The file is replaced as a whole. The static setting is updated only when the write
-        /// succeeds, and a failure is logged and recorded in lastSaveOk.
+        /// The settings used when the file is missing or cannot be read.
         /// </summary>
-        public void  SaveBoardSetting(BoardSetting data)
+        private static void SetDefaults(BoardSetting data)
+        {
+            // defaults values
+            data.RT_threshold = 96;
+            data.Kobolt_tollerance = 1;
+            data.piezo_channel = 1;
+            data.adj_tension = 1.2f;
+            data.ip_addr = "127.0.0.1";   // rev 4_0_4_5
+            data.port = 192;
+
+            data.pulser = false;
+
+            // new rev 5.0.1.0
+            data.comPort = "";
+        }
+
+        /// <summary>
+        /// The file is replaced as a whole. The static setting is updated only when the write
+        /// succeeds; a failure is logged and returns false.
+        /// </summary>
+        public bool SaveBoardSetting(BoardSetting data)
             {
                 try
                 {
@@ -247,13 +245,13 @@ namespace RAILMASTER
 
 
                     current_boardSetting = data;
-                    lastSaveOk = true;
+                    return true;
                 }
                 catch (Exception e)
                 {
-                    lastSaveOk = false;
                     ILog log = LogManager.GetLogger("SaveBoardSetting");
                     log.Error("SaveBoardSetting: " + e.Message);
+                    return false;
                 }
         }
 
@@ -334,9 +332,7 @@ namespace RAILMASTER
 
             // The file is written only when the address, the port and every board box are valid.
             // Every other path returns before reaching this line.
-            SaveBoardSetting(data);
-
-            if (!lastSaveOk)
+            if (!SaveBoardSetting(data))
             {
                 MessageBox.Show("Impossibile salvare le impostazioni", "ERRORE", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
