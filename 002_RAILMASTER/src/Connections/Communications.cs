@@ -78,31 +78,25 @@ namespace Connections
             }
             else
             {
-                if (CyclicalBuffer.Count == 0)
+                lock (((System.Collections.ICollection)CyclicalBuffer).SyncRoot)
                 {
-                    DataToTransmit = new TxElement(null, null);
-                    return false;
-                }
-                else
-                {
-                    lock (((System.Collections.ICollection)CyclicalBuffer).SyncRoot)
+                    // The count is read under the lock, so a removal cannot empty the rotation
+                    // between the check and the modulo.
+                    if (CyclicalBuffer.Count == 0)
                     {
-                        // The index is reduced modulo the current count before use, so removals
-                        // from the rotation never push it out of range. The index then advances,
-                        // giving round-robin order.
-                        if (CyclicalBuffer.Count == 0)
-                        {
-                            DataToTransmit = new TxElement(null, null);
-                            return false;
-                        }
-                        CyclicalBufferIndex %= CyclicalBuffer.Count;
-                        DataToTransmit = CyclicalBuffer[CyclicalBufferIndex++];
-
-                        dati_comando_ciclico[CyclicalBufferIndex - 1].Num = CyclicalBufferIndex - 1;
-                        dati_comando_ciclico[CyclicalBufferIndex - 1].Text = Encoding.ASCII.GetString(DataToTransmit.TxCommand, NumberTable.dcn(7), DataToTransmit.TxCommand.Length - NumberTable.dcn(8));
-                        dati_comando_ciclico[CyclicalBufferIndex - 1].evaso = false;
-                        return true;
+                        DataToTransmit = new TxElement(null, null);
+                        return false;
                     }
+                    // The index is reduced modulo the current count before use, so removals
+                    // from the rotation never push it out of range. The index then advances,
+                    // giving round-robin order.
+                    CyclicalBufferIndex %= CyclicalBuffer.Count;
+                    DataToTransmit = CyclicalBuffer[CyclicalBufferIndex++];
+
+                    dati_comando_ciclico[CyclicalBufferIndex - 1].Num = CyclicalBufferIndex - 1;
+                    dati_comando_ciclico[CyclicalBufferIndex - 1].Text = Encoding.ASCII.GetString(DataToTransmit.TxCommand, NumberTable.dcn(7), DataToTransmit.TxCommand.Length - NumberTable.dcn(8));
+                    dati_comando_ciclico[CyclicalBufferIndex - 1].evaso = false;
+                    return true;
                 }
             }
         }
@@ -356,12 +350,13 @@ namespace Connections
             soc.Bind(ipRemote);
 
             EndPoint d = new IPEndPoint(IPAddress.Any, 0);
+            IPAddress remote = ((IPEndPoint)Net.Client.RemoteEndPoint).Address;
             byte[] rxbuf = new byte[tempbuf.Length];
 
             while (true)
             {
                 int len = soc.ReceiveFrom(rxbuf, ref d);
-                if (!((IPEndPoint)d).Address.Equals(((IPEndPoint)Net.Client.RemoteEndPoint).Address))
+                if (!((IPEndPoint)d).Address.Equals(remote))
                     continue;
                 Array.Copy(rxbuf, tempbuf, len);
                 RxLen = len;
