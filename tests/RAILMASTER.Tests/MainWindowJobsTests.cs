@@ -34,17 +34,21 @@ namespace RAILMASTER.Tests
             main.Ui(() =>
             {
                 string before = Form1.LOGIN;
-                Login("admin");
+                Login("ADMIN");
                 Call(main.Window, "ShowLoginDialogPrimary", null, EventArgs.Empty);
                 Assert.Equal("ADMIN", Form1.LOGIN);
-                Login("super");
+                Login("SUPER");
                 Call(main.Window, "ShowLoginDialogSecondary", null, EventArgs.Empty);
                 Assert.Equal("SUPERUSER", Form1.LOGIN);
-                Login("admin");
-                Timer box = Answer("MessageBoxForm", f => f.Close());
-                Call(main.Window, "ShowLoginDialogSecondary", null, EventArgs.Empty);
-                box.Dispose();
-                Assert.Equal("USER", Form1.LOGIN);
+                // The passwords are the settings' values as typed: another password, or the right one in other case, is refused.
+                foreach (string wrong in new[] { "ADMIN", "admin" })
+                {
+                    Login(wrong);
+                    Timer box = Answer("MessageBoxForm", f => f.Close());
+                    Call(main.Window, wrong == "ADMIN" ? "ShowLoginDialogSecondary" : "ShowLoginDialogPrimary", null, EventArgs.Empty);
+                    box.Dispose();
+                    Assert.Equal("USER", Form1.LOGIN);
+                }
                 Form1.LOGIN = "ADMIN";
                 Call(main.Window, "UserLoginClick", null, EventArgs.Empty);
                 Assert.Equal("USER", Form1.LOGIN);

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Windows.Forms;
 
 namespace RAILMASTER
@@ -16,11 +17,11 @@ namespace RAILMASTER
 		{
 			try
 			{
-				// Only ADMIN and SUPERUSER selections check the case-insensitive password; a
-				// mismatch sets USER.
+				// Only ADMIN and SUPERUSER selections check the password, as typed, against the app
+				// settings AdminPassword and SuperuserPassword; a mismatch sets USER.
 				if (this.selezione == "ADMIN")
 				{
-					if (this.textBox_login.Text.ToUpper() == "ADMIN")
+					if (this.textBox_login.Text == ConfigurationManager.AppSettings["AdminPassword"])
 					{
 						Form1.LOGIN = "ADMIN";
 					}
@@ -32,7 +33,7 @@ namespace RAILMASTER
 				}
 				if (this.selezione == "SUPERUSER")
 				{
-					if (this.textBox_login.Text.ToUpper() == "SUPER")
+					if (this.textBox_login.Text == ConfigurationManager.AppSettings["SuperuserPassword"])
 					{
 						Form1.LOGIN = "SUPERUSER";
 					}
