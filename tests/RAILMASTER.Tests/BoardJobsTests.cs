@@ -178,6 +178,9 @@ namespace RAILMASTER.Tests
                     Assert.True(Form1.programma_bloccato_per_allarme);
                     Assert.False(Field<PictureBox>("IndicatorFive").Enabled);
                     Assert.True(BoardGot(Form1.comando.TERMOREGOLAZIONE_OFF, sent));
+                    // Both vacuum lines go off, and none is switched back on.
+                    Assert.True(BoardGot(Form1.comando.SET_VACUUM_OFF2, sent));
+                    Assert.DoesNotContain(Form1.comando.SET_VACUUM_ON1, main.BoardCommands().Skip(sent));
                     Assert.Contains(Form1.comando.SET_EV1_OFF, Form1.buffer_oneshot);
                     TickToDashboard();
                     Assert.True(BoardGot(Form1.comando.SET_EV1_OFF, sent));

@@ -363,7 +363,7 @@ namespace RAILMASTER
                     SendCommand(comando.SET_POMPA_OFF, 0);
                     SendCommand(comando.TERMOREGOLAZIONE_OFF, 0);
                     SendCommand(comando.SET_VACUUM_OFF1, 0);
-                    SendCommand(comando.SET_VACUUM_ON1, 0);
+                    SendCommand(comando.SET_VACUUM_OFF2, 0);
                 }
             }
 
