@@ -262,6 +262,14 @@ namespace RAILMASTER.Tests
             {
                 Call(main.Window, "ShowAdjustPanel", null, EventArgs.Empty);
                 Assert.Same(main.Window.panel_main, Form1.formadjust.panel1.Parent);
+                // Every channel box and the Setup button lie inside the panel, none over another (Mono's boxes are a
+                // few pixels taller than designed, so neighbours may touch).
+                Control[] inputs = new[] { "Adjust_ch1", "Adjust_ch2", "Adjust_ch3", "Adjust_ch4", "Adjust_ch5", "Adjust_ch6", "Adjust_setup" }.Select(n => Get<Control>(Form1.formadjust, n)).ToArray();
+                foreach (Control c in inputs)
+                {
+                    Assert.True(Form1.formadjust.panel1.ClientRectangle.Contains(c.Bounds), c.Name);
+                    Assert.DoesNotContain(inputs, o => o != c && System.Drawing.Rectangle.Intersect(o.Bounds, c.Bounds).Height > c.Height / 2);
+                }
                 Get<NumericUpDown>(Form1.formadjust, "Adjust_ch3").Value = 4.5m;
                 Timer box = Answer("MessageBoxForm", f => f.Close());
                 Call(Form1.formadjust, "Adjust_setup_Click", null, EventArgs.Empty);

@@ -142,7 +142,7 @@ namespace RAILMASTER
             base.SuspendLayout();
             this.label1.AutoSize = true;
             this.label1.Font = new Font("Microsoft Sans Serif", 12f);
-            this.label1.Location = new Point(0x1f, 0x4d);
+            this.label1.Location = new Point(0x1f, 0x29);
             this.label1.Name = "label1";
             this.label1.Size = new Size(0x18, 0x35);
             this.label1.TabIndex = 0;
@@ -163,7 +163,7 @@ namespace RAILMASTER
             this.label3.Text = "11/10:";
             this.label4.AutoSize = true;
             this.label4.Font = new Font("Microsoft Sans Serif", 12f);
-            this.label4.Location = new Point(0x83, 0x4d);
+            this.label4.Location = new Point(0x83, 0x29);
             this.label4.Name = "label4";
             this.label4.Size = new Size(0x4d, 0x35);
             this.label4.TabIndex = 3;
@@ -197,7 +197,7 @@ namespace RAILMASTER
             this.panel1.Controls.Add(this.label3);
             this.panel1.Location = new Point(4, 3);
             this.panel1.Name = "panel1";
-            this.panel1.Size = new Size(0xc3, 0xc4);
+            this.panel1.Size = new Size(0x134, 0x112);
             this.panel1.TabIndex = 9;
             this.Adjust_ch6.BackColor = SystemColors.ActiveCaption;
             this.Adjust_ch6.DecimalPlaces = 4;
@@ -221,7 +221,7 @@ namespace RAILMASTER
             this.Adjust_ch4.DecimalPlaces = 4;
             this.Adjust_ch4.Font = new Font("Courier New", 16f, FontStyle.Regular, GraphicsUnit.Point, (byte) 0);
             this.Adjust_ch4.Increment = new decimal(new int[] { 1, 0, 0, 0x10000 });
-            this.Adjust_ch4.Location = new Point(0xc6, 0x4d);
+            this.Adjust_ch4.Location = new Point(0xc6, 0x29);
             this.Adjust_ch4.Maximum = new decimal(new int[] { 12, 0, 0, 0 });
             this.Adjust_ch4.Name = "Adjust_ch4";
             this.Adjust_ch4.Size = new Size(0x69, 0x1b);
@@ -256,7 +256,7 @@ namespace RAILMASTER
             this.Adjust_setup.BackColor = SystemColors.ActiveCaption;
             this.Adjust_setup.Font = new Font("Courier New", 12f, FontStyle.Regular, GraphicsUnit.Point, (byte) 0);
             this.Adjust_setup.ForeColor = SystemColors.ActiveCaptionText;
-            this.Adjust_setup.Location = new Point(0xc6, 199);
+            this.Adjust_setup.Location = new Point(0xc6, 0xe3);
             this.Adjust_setup.Name = "Adjust_setup";
             this.Adjust_setup.Size = new Size(0x69, 0x2a);
             this.Adjust_setup.TabIndex = 14;
@@ -266,7 +266,7 @@ namespace RAILMASTER
             base.AutoScaleDimensions = new SizeF(9f, 16f);
             base.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = SystemColors.ActiveCaptionText;
-            base.ClientSize = new Size(200, 0xc9);
+            base.ClientSize = new Size(0x13c, 0x119);
             base.Controls.Add(this.panel1);
             this.ForeColor = SystemColors.ActiveCaption;
             base.Name = "FormAdjust";
