@@ -314,7 +314,7 @@ namespace RAILMASTER
                         // A negative value means no voltage was entered, and nothing is sent.
                         if (f.value >= 0)
                         {
-                            PulserBoard.SetHighVoltage((byte)f.value);
+                            PulserBoard.SetHighVoltage(f.value);
                         }
                         f.Close();
                     }

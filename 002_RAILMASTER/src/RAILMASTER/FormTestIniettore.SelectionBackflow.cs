@@ -200,7 +200,7 @@ namespace RAILMASTER
 							int pulser_HV = Form1.datitest[INIETTORE_DA_TESTARE, TEST_DA_ESEGUIRE].Pulser_HV;
 							// The value returned by SetHighVoltage replaces the requested one and
 							// is what gets displayed.
-							pulser_HV = PulserBoard.SetHighVoltage((byte)pulser_HV, NumberTable.GetInt(1) != 0, NumberTable.GetInt(1) != 0);
+							pulser_HV = PulserBoard.SetHighVoltage(pulser_HV, NumberTable.GetInt(1) != 0, NumberTable.GetInt(1) != 0);
 
 							if (Form1.LOGIN == ResourceLookup.GetString(63374))
 							{

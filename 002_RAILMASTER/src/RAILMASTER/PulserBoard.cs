@@ -166,7 +166,7 @@ namespace RAILMASTER
         }
 
         /*****************************************/
-        public static byte SetHighVoltage(byte value, bool apply_setpoint = true, bool apply_divisor = true)
+        public static byte SetHighVoltage(int value, bool apply_setpoint = true, bool apply_divisor = true)
         {
             byte volt = 0;
             try
@@ -186,7 +186,7 @@ namespace RAILMASTER
                 else
                 {
                     Form1.PrintLogReserved("0x33 value: " + value.ToString());
-                    CurrentPulser.SetHighVoltage(value); volt = value;
+                    CurrentPulser.SetHighVoltage((byte)value); volt = (byte)value;
                 
                 }
                 
