@@ -64,6 +64,13 @@ namespace RAILMASTER.Tests
             string chars = new string(CodeEncoder.GetCharBuffer(), 0, 6);
             Assert.Equal("RSPVNV", chars);
             Assert.True(coder.ValidateCode(chars + "00"));
+            // Deviations of +13 and +15 steps: a character past the weight table, and a lower-case one.
+            coder.WriteCharacter(5, 10f, 16.5f, 0.5f);
+            coder.WriteCharacter(6, 10f, 17.5f, 0.5f);
+            chars = new string(CodeEncoder.GetCharBuffer(), 0, 6);
+            Assert.Equal("RSPV\u0099a", chars);
+            Assert.True(coder.ValidateCode(chars + "00"));
+            Assert.True(coder.ValidateCode(chars.ToUpper() + "00"));
         }
 
         [Theory]

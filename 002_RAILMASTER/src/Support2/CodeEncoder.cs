@@ -172,7 +172,12 @@ namespace Support2
 				// that character is rejected as well.
 				if (index < 49 && index != 0)
 				{
-					checksum += (byte)(weights[index] * (i + 1));
+					// The weight table stops at index 30; the checksum is not compared, so later
+					// characters add no weight.
+					if (index < weights.Length)
+					{
+						checksum += (byte)(weights[index] * (i + 1));
+					}
 					valid = true;
 				}
 				else
@@ -193,7 +198,8 @@ namespace Support2
 			character = char.ToUpper(character);
 			for (byte i = 0; i < 49; i++)
 			{
-				if (AlphabetChars[i] == character)
+				// Both sides are upper-cased, so the alphabet's lower-case letters match too.
+				if (char.ToUpper(AlphabetChars[i]) == character)
 				{
 					result = i;
 					break;
