@@ -48,6 +48,17 @@ namespace RAILMASTER.Tests
             Assert.False(denso.ValidateCode("b0", code.Substring(0, 41) + "0", "1F"));
         }
 
+        // CONTROLLACODICE, Denso b2 and b4h: four-digit fields side by side, the last the XOR of the others.
+        [Theory]
+        [InlineData("b2", "0012003400560070")]
+        [InlineData("b4h", "000100020004000800100020003F000")]
+        public void DensoShortCodesValidateAgainstTheirLastField(string type, string code)
+        {
+            CodeGenerator2 denso = new CodeGenerator2();
+            Assert.True(denso.ValidateCode(type, code, "1F"));
+            Assert.False(denso.ValidateCode(type, code.Substring(0, 3) + "9" + code.Substring(4), "1F"));
+        }
+
         // FormTestIniettore: ApplyKey(NominalClass, CharsMap), one WriteCharacter per coding step (field,
         // nominal, measured, resolution); Form1 sends GetCharBuffer; CONTROLLACODICE checks an 8-character code.
         [Fact]

@@ -43,12 +43,13 @@ namespace Support2
                 case "b2":
                     if (rx.Length != 16)
                         return false;
-                    for (a = 0; a < 9; a += 2)
-                        r[a] = Convert.ToByte(rx.Substring((int)(a * 4), 4),16);
-                     for (a = 0; a < 10; a += 2)
+                    // Four four-digit fields side by side in slots 0..6; the last is the XOR of the others.
+                    for (a = 0; a < 8; a += 2)
+                        r[a] = Convert.ToByte(rx.Substring((int)(a * 2), 4),16);
+                     for (a = 0; a < 6; a += 2)
                         cs_rx ^= r[a];
 
-                    if (cs_rx != r[10])
+                    if (cs_rx != r[6])
                         return false;
                     return true;
 
@@ -56,12 +57,13 @@ namespace Support2
                 case "b4h":
                     if (rx.Length != 31)
                         return false;
+                    // Seven four-digit fields side by side in slots 0..12; the last is the XOR of the others.
                     for (a = 0; a < 14; a += 2)
-                        r[a] = Convert.ToByte(rx.Substring((int)(a * 4), 4), 16);
-                    for (a = 0; a < 13; a += 2)
+                        r[a] = Convert.ToByte(rx.Substring((int)(a * 2), 4), 16);
+                    for (a = 0; a < 12; a += 2)
                         cs_rx ^= r[a];
 
-                    if (cs_rx != r[13])
+                    if (cs_rx != r[12])
                         return false;
                     return true;
 
