@@ -123,6 +123,17 @@ namespace RAILMASTER.Tests
             Assert.False(window.CONTROLLACODICE(code.Substring(2), 1));
         }
 
+        // A channel's preset button puts its slider on the maker's value (ApplyTrackBar1High: HYUNDAI, 256).
+        [Fact]
+        public void PresetButtonSetsTheChannelSlider()
+        {
+            FormTestIniettore window = new FormTestIniettore();
+            Get<Label>(window, "label_c1").Text = "1";
+            Form1.datiiniettore[1].Manufacturer = "Hyundai";
+            Handler(window, "ApplyTrackBar1High");
+            Assert.Equal(256, Get<TrackBar>(window, "trackBar1").Value);
+        }
+
         // One step for the injector in slot 1, started with START (OnStartTestClick) and advanced as Form1's timer
         // advances it (GESTIONE_TESTS_INIETTORE), the rail and the flow read as ParseBoardMessage reads them. The band is
         // nominal 10 +/- FlowRange 20 % (8.0 to 12.0, bounds in); a coded PHOENIX slot is judged on the coding band

@@ -2188,8 +2188,8 @@ namespace RAILMASTER
 			this.trackBar6.AutoSize = false;
 			this.trackBar6.BackColor = global::System.Drawing.Color.Silver;
 			this.trackBar6.Location = new global::System.Drawing.Point(885, 491);
-			this.trackBar6.Maximum = 108;
-			this.trackBar6.Minimum = 833;
+			this.trackBar6.Maximum = 833;
+			this.trackBar6.Minimum = 108;
 			this.trackBar6.Name = "trackBar6";
 			this.trackBar6.Size = new global::System.Drawing.Size(153, 42);
 			this.trackBar6.TabIndex = 279;
@@ -2199,8 +2199,8 @@ namespace RAILMASTER
 			this.trackBar5.AutoSize = false;
 			this.trackBar5.BackColor = global::System.Drawing.Color.LightSteelBlue;
 			this.trackBar5.Location = new global::System.Drawing.Point(885, 727);
-			this.trackBar5.Maximum = 108;
-			this.trackBar5.Minimum = 833;
+			this.trackBar5.Maximum = 833;
+			this.trackBar5.Minimum = 108;
 			this.trackBar5.Name = "trackBar5";
 			this.trackBar5.Size = new global::System.Drawing.Size(153, 42);
 			this.trackBar5.TabIndex = 441;
@@ -2210,8 +2210,8 @@ namespace RAILMASTER
 			this.trackBar4.AutoSize = false;
 			this.trackBar4.BackColor = global::System.Drawing.Color.Silver;
 			this.trackBar4.Location = new global::System.Drawing.Point(885, 167);
-			this.trackBar4.Maximum = 108;
-			this.trackBar4.Minimum = 833;
+			this.trackBar4.Maximum = 833;
+			this.trackBar4.Minimum = 108;
 			this.trackBar4.Name = "trackBar4";
 			this.trackBar4.Size = new global::System.Drawing.Size(153, 42);
 			this.trackBar4.TabIndex = 442;
@@ -2221,8 +2221,8 @@ namespace RAILMASTER
 			this.trackBar3.AutoSize = false;
 			this.trackBar3.BackColor = global::System.Drawing.Color.LightSteelBlue;
 			this.trackBar3.Location = new global::System.Drawing.Point(885, 311);
-			this.trackBar3.Maximum = 108;
-			this.trackBar3.Minimum = 833;
+			this.trackBar3.Maximum = 833;
+			this.trackBar3.Minimum = 108;
 			this.trackBar3.Name = "trackBar3";
 			this.trackBar3.Size = new global::System.Drawing.Size(153, 42);
 			this.trackBar3.TabIndex = 443;
@@ -2232,8 +2232,8 @@ namespace RAILMASTER
 			this.trackBar2.AutoSize = false;
 			this.trackBar2.BackColor = global::System.Drawing.Color.Silver;
 			this.trackBar2.Location = new global::System.Drawing.Point(885, 115);
-			this.trackBar2.Maximum = 108;
-			this.trackBar2.Minimum = 833;
+			this.trackBar2.Maximum = 833;
+			this.trackBar2.Minimum = 108;
 			this.trackBar2.Name = "trackBar2";
 			this.trackBar2.Size = new global::System.Drawing.Size(153, 42);
 			this.trackBar2.TabIndex = 444;
@@ -2243,8 +2243,8 @@ namespace RAILMASTER
 			this.trackBar1.AutoSize = false;
 			this.trackBar1.BackColor = global::System.Drawing.Color.LightSteelBlue;
 			this.trackBar1.Location = new global::System.Drawing.Point(885, 61);
-			this.trackBar1.Maximum = 108;
-			this.trackBar1.Minimum = 833;
+			this.trackBar1.Maximum = 833;
+			this.trackBar1.Minimum = 108;
 			this.trackBar1.Name = "trackBar1";
 			this.trackBar1.Size = new global::System.Drawing.Size(153, 42);
 			this.trackBar1.TabIndex = 446;
