@@ -41,11 +41,11 @@ namespace RAILMASTER.Tests
                 Call(main.Window, "ShowLoginDialogSecondary", null, EventArgs.Empty);
                 Assert.Equal("SUPERUSER", Form1.LOGIN);
                 // The passwords are the settings' values as typed: another password, or the right one in other case, is refused.
-                foreach (string wrong in new[] { "ADMIN", "admin" })
+                foreach (var (wrong, dialog) in new[] { ("ADMIN", "ShowLoginDialogSecondary"), ("admin", "ShowLoginDialogPrimary") })
                 {
                     Login(wrong);
                     Timer box = Answer("MessageBoxForm", f => f.Close());
-                    Call(main.Window, wrong == "ADMIN" ? "ShowLoginDialogSecondary" : "ShowLoginDialogPrimary", null, EventArgs.Empty);
+                    Call(main.Window, dialog, null, EventArgs.Empty);
                     box.Dispose();
                     Assert.Equal("USER", Form1.LOGIN);
                 }
